@@ -950,8 +950,8 @@ namespace LorlaRel.NDK
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LorlaRel.NDK.Units.GisLayerE00).TypeHandle);
 		}
 
-			private static bool IsKeyword(ref App.Attributes.TextFields tokens, string keyword ) { bool ret = System.String.CompareOrdinal(tokens.Name, keyword) == 0; return ret; }
-			private static bool IsLayerKeyword(DRAROVEL_LayerE00 _this, ref App.Attributes.TextFields tokens, string keyword ) { bool ret = System.String.CompareOrdinal(tokens.Name, _this.fileBaseName + keyword) == 0; return ret; }
+			private static bool IsKeyword(ref App.Attributes.TextFields tokens, string keyword ) { return System.String.CompareOrdinal(tokens.Name, keyword) == 0; }
+			private static bool IsLayerKeyword(DRAROVEL_LayerE00 _this, ref App.Attributes.TextFields tokens, string keyword ) { return System.String.CompareOrdinal(tokens.Name, _this.fileBaseName + keyword) == 0; }
 			private static void SplitLine(DRAROVEL_LayerE00 _this, ref App.Attributes.TextFields tokens ) {
 				tokens.Name = "";
 				tokens.Description = "";
@@ -1108,7 +1108,7 @@ namespace LorlaRel.NDK
 					}
 				}
 			}
-			private static bool IsSuffix(ref NameHolders.NameHolder suffix, string expected ) { bool ret = SysUtils.CompareText(suffix.Name, expected) == 0; return ret; }
+			private static bool IsSuffix(ref NameHolders.NameHolder suffix, string expected ) { return SysUtils.CompareText(suffix.Name, expected) == 0; }
 			[System.Runtime.InteropServices.ComVisible(false)]
 			[System.CLSCompliant(false)]
 			public class LayerE00Factory : DRAROVEL_LayerVector.LayerVectorClass

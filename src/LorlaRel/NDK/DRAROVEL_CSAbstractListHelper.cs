@@ -219,8 +219,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				DRAROVEL_CSAbstract result = selectedItem;
-				return result;
+				return selectedItem;
 			}
 		}
 
@@ -230,8 +229,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = showLinearUnits;
-				return result;
+				return showLinearUnits;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -246,8 +244,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = showAngularUnits;
-				return result;
+				return showAngularUnits;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -262,8 +259,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = showRevertibleProjections;
-				return result;
+				return showRevertibleProjections;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -278,8 +274,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = showUnrevertibleProjections;
-				return result;
+				return showUnrevertibleProjections;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -294,8 +289,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = showStandardProjections;
-				return result;
+				return showStandardProjections;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -310,8 +304,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = showGridProjections;
-				return result;
+				return showGridProjections;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set

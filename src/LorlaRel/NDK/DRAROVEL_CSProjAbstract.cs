@@ -103,8 +103,7 @@ namespace LorlaRel.NDK
            
         )
         {
-            string Result = SysUtils.Trim( FDescription ) ;
-            return Result ;
+            return SysUtils.Trim( FDescription );
         }
 
         //--------------------------------------------
@@ -1039,8 +1038,7 @@ namespace LorlaRel.NDK
         {
             // m = cosφ / √(1 − e² sin²φ). Example: at the equator m = 1; on a sphere m = cosφ.
             // Requires e²sin²φ < 1.
-            double Result = ( _cosphi / System.Math.Sqrt( 1.0 - _es * _sinphi * _sinphi ) ) ;
-            return Result ;
+            return ( _cosphi / System.Math.Sqrt( 1.0 - _es * _sinphi * _sinphi ) );
         }
 
         //-------------------------------------------
@@ -1067,8 +1065,7 @@ namespace LorlaRel.NDK
             _sinphi = _sinphi * ( _e ) ;
             // t = tan(π/4 − φ/2) / ((1 − e sinφ)/(1 + e sinφ))^(e/2). Example: φ = 0 gives 1 and φ
             // = π/2 gives 0.
-            double Result = ( System.Math.Tan( 0.5 * ( System.Math.PI / 2 - ( _phi ) ) ) / ( System.Math.Pow( ( ( 1.0 - _sinphi ) / ( 1.0 + _sinphi ) ), ( 0.5 * _e ) ) ) ) ;
-            return Result ;
+            return ( System.Math.Tan( 0.5 * ( System.Math.PI / 2 - ( _phi ) ) ) / ( System.Math.Pow( ( ( 1.0 - _sinphi ) / ( 1.0 + _sinphi ) ), ( 0.5 * _e ) ) ) );
         }
 
         //---------------------------------------------
@@ -1336,8 +1333,7 @@ namespace LorlaRel.NDK
             t = p.Real ;
             p.Real = _z.Real * t - ( _z.Imaginary * p.Imaginary ) ;
             p.Imaginary = _z.Real * p.Imaginary + ( _z.Imaginary * t ) ;
-            DRAROVEL_Complex Result = p ;
-            return Result ;
+            return p;
         }
 
         //---------------------------------------
@@ -1400,8 +1396,7 @@ namespace LorlaRel.NDK
             p.Real = _z.Real * t - _z.Imaginary * p.Imaginary ;
             p.Imaginary = _z.Real * p.Imaginary + _z.Imaginary * t ;
             _der = q ;
-            DRAROVEL_Complex Result = p ;
-            return Result ;
+            return p;
         }
 
         /// <summary>
@@ -1777,8 +1772,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    bool Result = FIsRevertible;
-			    return Result;
+			    return FIsRevertible;
 		    }
 	    }
 
@@ -1788,8 +1782,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    bool Result = FIsEllipsoid;
-			    return Result;
+			    return FIsEllipsoid;
 		    }
 	    }
 
@@ -1799,8 +1792,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    bool Result = FIsSpheroid;
-			    return Result;
+			    return FIsSpheroid;
 		    }
 	    }
 
@@ -1810,8 +1802,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    bool Result = FIsGrid;
-			    return Result;
+			    return FIsGrid;
 		    }
 	    }
 
@@ -1821,8 +1812,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    bool Result = FIsXYZ;
-			    return Result;
+			    return FIsXYZ;
 		    }
 	    }
 
@@ -1832,8 +1822,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    DRAROVEL_Extent Result = FValidityExtent;
-			    return Result;
+			    return FValidityExtent;
 		    }
 	    }
         [ Browsable(false) ]
@@ -1842,8 +1831,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    DRAROVEL_Point Result = FValidityOrigin;
-			    return Result;
+			    return FValidityOrigin;
 		    }
 	    }
 
@@ -1853,8 +1841,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    string Result = getDescription();
-			    return Result;
+			    return getDescription();
 		    }
 	    }
 	    /// <summary>
@@ -1866,8 +1853,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    int Result = FError;
-			    return Result;
+			    return FError;
 		    }
 	    }
 
@@ -1881,8 +1867,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    DRAROVEL_CSProjParameterSet Result = FParametersSet;
-			    return Result;
+			    return FParametersSet;
 		    }
 	    }
 
@@ -1892,8 +1877,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    DRAROVEL_CSDatum Result = FDatum;
-			    return Result;
+			    return FDatum;
 		    }
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    set
@@ -1909,8 +1893,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    DRAROVEL_CSEllipsoid Result = FEllipsoid;
-			    return Result;
+			    return FEllipsoid;
 		    }
 	    }
 
@@ -1920,8 +1903,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    double Result = FParameters.CentralMeridian;
-			    return Result;
+			    return FParameters.CentralMeridian;
 		    }
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    set
@@ -1938,8 +1920,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    double Result = FParameters.LatitudeOfOrigin;
-			    return Result;
+			    return FParameters.LatitudeOfOrigin;
 		    }
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    set
@@ -1954,8 +1935,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    double Result = FParameters.FalseEasting;
-			    return Result;
+			    return FParameters.FalseEasting;
 		    }
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    set
@@ -1970,8 +1950,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    double Result = FParameters.FalseNorthing;
-			    return Result;
+			    return FParameters.FalseNorthing;
 		    }
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    set
@@ -1986,8 +1965,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    double Result = FParameters.StandardParallel_1;
-			    return Result;
+			    return FParameters.StandardParallel_1;
 		    }
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    set
@@ -2002,8 +1980,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    double Result = FParameters.StandardParallel_2;
-			    return Result;
+			    return FParameters.StandardParallel_2;
 		    }
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    set
@@ -2018,8 +1995,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    double Result = FParameters.PseudoStandardParallel_1;
-			    return Result;
+			    return FParameters.PseudoStandardParallel_1;
 		    }
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    set
@@ -2034,8 +2010,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    int Result = FParameters.Zone;
-			    return Result;
+			    return FParameters.Zone;
 		    }
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    set
@@ -2050,8 +2025,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    double Result = FParameters.ScaleFactor;
-			    return Result;
+			    return FParameters.ScaleFactor;
 		    }
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    set
@@ -2066,8 +2040,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    double Result = FParameters.LongitudeOfCenter;
-			    return Result;
+			    return FParameters.LongitudeOfCenter;
 		    }
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    set
@@ -2082,8 +2055,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    double Result = FParameters.LatitudeOfCenter;
-			    return Result;
+			    return FParameters.LatitudeOfCenter;
 		    }
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    set
@@ -2098,8 +2070,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    double Result = FParameters.Azimuth;
-			    return Result;
+			    return FParameters.Azimuth;
 		    }
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    set
@@ -2114,8 +2085,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    double Result = FParameters.LongitudeOfPoint_1;
-			    return Result;
+			    return FParameters.LongitudeOfPoint_1;
 		    }
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    set
@@ -2130,8 +2100,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    double Result = FParameters.LatitudeOfPoint_1;
-			    return Result;
+			    return FParameters.LatitudeOfPoint_1;
 		    }
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    set
@@ -2146,8 +2115,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    double Result = FParameters.LongitudeOfPoint_2;
-			    return Result;
+			    return FParameters.LongitudeOfPoint_2;
 		    }
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    set
@@ -2162,8 +2130,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    double Result = FParameters.LatitudeOfPoint_2;
-			    return Result;
+			    return FParameters.LatitudeOfPoint_2;
 		    }
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    set
@@ -2178,8 +2145,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    double Result = FParameters.XScale;
-			    return Result;
+			    return FParameters.XScale;
 		    }
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    set
@@ -2194,8 +2160,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    double Result = FParameters.YScale;
-			    return Result;
+			    return FParameters.YScale;
 		    }
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    set
@@ -2210,8 +2175,7 @@ namespace LorlaRel.NDK
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    get
 		    {
-			    double Result = FParameters.XYPlaneRotation;
-			    return Result;
+			    return FParameters.XYPlaneRotation;
 		    }
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    set
@@ -2228,8 +2192,7 @@ namespace LorlaRel.NDK
 		    {
 			    // Returns a fresh struct with NaN in unused fields. Changing it has no effect on
 			    // the projection until it is assigned back.
-			    DRAROVEL_CSProjParameters Result = getParameters();
-			    return Result;
+			    return getParameters();
 		    }
 		    [ MethodImpl( MethodImplOptions.NoInlining ) ]
 		    set

@@ -326,8 +326,7 @@ namespace LorlaRel.NDK
                        double sideC
                      )
         {
-            double Result = projection.utAacos((0.5 * (sideA * sideA + sideB * sideB - sideC * sideC)) / (sideA * sideB));
-            return Result;
+            return projection.utAacos((0.5 * (sideA * sideA + sideB * sideB - sideC * sideC)) / (sideA * sideB));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -338,8 +337,7 @@ namespace LorlaRel.NDK
                        double sideC
                      )
         {
-            double Result = projection.utAacos((0.5 * (sideA * sideA + sideB * sideB - sideC * sideC)) / (sideA * sideB));
-            return Result;
+            return projection.utAacos((0.5 * (sideA * sideA + sideB * sideB - sideC * sideC)) / (sideA * sideB));
         }
 
         /// <inheritdoc cref="LorlaRel.NDK.DRAROVEL_CSProjAbstract"/>

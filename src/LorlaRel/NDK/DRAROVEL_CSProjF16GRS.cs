@@ -23,8 +23,7 @@ namespace LorlaRel.NDK {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override string ProjectedTxt([System.Runtime.InteropServices.In] DRAROVEL_Point _coords) {
             // Default precision is 5, the largest value the two-argument overload accepts.
-            string result = ProjectedTxt(_coords, 5);
-            return result;
+            return ProjectedTxt(_coords, 5);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override string ProjectedTxt([System.Runtime.InteropServices.In] DRAROVEL_Point _coords, [System.Runtime.InteropServices.In] int _prec) {

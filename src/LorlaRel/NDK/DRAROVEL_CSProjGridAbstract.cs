@@ -46,8 +46,7 @@ namespace LorlaRel.NDK {
             public override object CreateAbstract([System.Runtime.InteropServices.In] int _epsg, [System.Runtime.InteropServices.In] string _wkt) {
                 // The abstract grid class has no concrete instance, so the factory always returns
                 // null.
-                object result = null;
-                return result;
+                return null;
             }
         }
     }

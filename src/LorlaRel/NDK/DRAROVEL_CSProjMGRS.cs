@@ -57,9 +57,7 @@ namespace LorlaRel.NDK
 		public override string ProjectedTxt(DRAROVEL_Point _coords)
 		{
 			// The default precision of 5 gives 1 m digits.
-			string Result = ProjectedTxt(_coords, 5);
-
-			return Result;
+			return ProjectedTxt(_coords, 5);
 		}// ProjectedTxt (2)
 
 

@@ -75,11 +75,10 @@ namespace LorlaRel.NDK
 			// them to write parameters in this system's units.
 			LParams.Y = this.Geocs.Units.Factor;
 			LParams.X = this.Units.Factor;
-			string __global_result = Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(47154),
+			return Borland.Vcl.Units.SysUtils.Format(Strings.ResourceStrings.ResolveString(47154),
 				new object[] {WKT, Geocs.FullWKT, Projection.WKT,
 				authorityWKT(Projection), parametersWKT(this, ref LParams), this.Units.WKT, LorlaRel.NDK.Units.GisDefs.DotFloatToStr(this.Units.Factor),
 				authorityWKT(this.Units), authorityWKT(this)});
-			return __global_result;
 		} /*getFullWKT*/
 
 		/**
@@ -408,8 +407,7 @@ namespace LorlaRel.NDK
 		[System.ComponentModel.Browsable(false)]
 		public DRAROVEL_CSGeographicCoordinateSystem Geocs {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get {
-				DRAROVEL_CSGeographicCoordinateSystem Result = geographicSystem;
-				return Result;
+				return geographicSystem;
 			}
 		} /*Geocs*/
 
@@ -419,8 +417,7 @@ namespace LorlaRel.NDK
 		[System.ComponentModel.Browsable(false)]
 		public DRAROVEL_CSProjAbstract Projection {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get {
-				DRAROVEL_CSProjAbstract Result = activeProjection;
-				return Result;
+				return activeProjection;
 			}
 		} /*Projection*/
 
@@ -431,8 +428,7 @@ namespace LorlaRel.NDK
 		[System.ComponentModel.Browsable(false)]
 		public DRAROVEL_CSUnits Units {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get {
-				DRAROVEL_CSUnits Result = linearUnits;
-				return Result;
+				return linearUnits;
 			}
 		} /*Units*/
 
@@ -557,8 +553,7 @@ namespace LorlaRel.NDK
 			if ((_cs.Projection.ParametersSet & DRAROVEL_CSProjParameterSet.gppXYPlaneRotation) != 0) {
 				addParameterAngular(ref _params, Strings.ResourceStrings.ResolveString(47984), _cs.Projection.XYPlaneRotation);
 			}
-			string Result = _params.Label;
-			return Result;
+			return _params.Label;
 		} /* parametersWKT */
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -595,8 +590,7 @@ namespace LorlaRel.NDK
 			_params.Min = _params.Min - _params.Max;
 			_params.Max = _params.Max / 10;
 			_params.Min = _params.Min + _params.Max;
-			bool Result = _params.Max < 0.00001;
-			return Result;
+			return _params.Max < 0.00001;
 		} /* refineStep */
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -623,8 +617,7 @@ namespace LorlaRel.NDK
 				// Error 103 is set when no corner could be used. The inverted start extent is then
 				// returned unchanged.
 				_cs.FError = 103; } else { _cs.FError = 0; }
-			DRAROVEL_Extent Result = LParams.TargetExtent;
-			return Result;
+			return LParams.TargetExtent;
 		} /* extentFromWGSByCorners */
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -733,8 +726,7 @@ namespace LorlaRel.NDK
 			_params.Start = _params.Start - _params.End;
 			_params.End = _params.End / 10;
 			_params.Start = _params.Start + _params.End;
-			bool Result = _params.End < 0.00001;
-			return Result;
+			return _params.End < 0.00001;
 		} /* refineRange */
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -817,8 +809,7 @@ namespace LorlaRel.NDK
 			}
 			if (!LIn) {
 				_cs.FError = 103; } else { _cs.FError = 0; }
-			DRAROVEL_Extent Result = LParams.SecondExtent;
-			return Result;
+			return LParams.SecondExtent;
 		} /* extentToWGSByCorners */
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -923,8 +914,7 @@ namespace LorlaRel.NDK
 			_params.X = _params.X - _params.Y;
 			_params.Y = _params.Y / 10;
 			_params.X = _params.X + _params.Y;
-			bool Result = _params.Y < 0.00001;
-			return Result;
+			return _params.Y < 0.00001;
 		} /* refinePoint */
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

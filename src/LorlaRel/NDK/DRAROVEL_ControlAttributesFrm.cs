@@ -510,8 +510,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				DRAROVEL_FieldInfo result = this.EditedField;
-				return result;
+				return this.EditedField;
 			}
 		}
 

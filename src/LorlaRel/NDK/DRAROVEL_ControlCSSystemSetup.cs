@@ -1262,17 +1262,13 @@ namespace LorlaRel.NDK
 
             // The result is whatever closed the dialog. The chosen system is read afterwards
             // through CS.
-            DialogResult result = ShowDialog();
-
-            return result;
+            return ShowDialog();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DialogResult Execute( /* [In] */ DRAROVEL_CSCoordinateSystem _cs)
         {
-            DialogResult result = Execute(_cs, null);
-
-            return result;
+            return Execute(_cs, null);
         }
 
         [Browsable(false)]
@@ -1281,9 +1277,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                DRAROVEL_CSCoordinateSystem result = coordinateSystem;
-
-                return result;
+                return coordinateSystem;
             }
         }
 

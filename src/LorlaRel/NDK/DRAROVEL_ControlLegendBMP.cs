@@ -316,8 +316,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				LorlaRel.NDK.DRAROVEL_Bitmap result = bitmap;
-				return result;
+				return bitmap;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[param: System.Runtime.InteropServices.In]

@@ -652,9 +652,7 @@ namespace LorlaRel.NDK
                 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
                 get
                 {
-                    LorlaRel.NDK.DRAROVEL_SymbolFont
-                                                 symbol = SelectedSymbol ;
-                    return symbol ;
+                    return SelectedSymbol;
                  }
             }
 

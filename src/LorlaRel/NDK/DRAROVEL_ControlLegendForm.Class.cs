@@ -59,8 +59,7 @@ namespace LorlaRel.NDK
 
     private static string AppendSuffix(string a)
     {
-      string b = a + global::Strings.ResourceStrings.ResolveString(613742);
-      return b;
+      return a + global::Strings.ResourceStrings.ResolveString(613742);
     }
 
     private static string FormatScale(double _val)

@@ -593,8 +593,7 @@ namespace LorlaRel.NDK
             // This must run after the values are set and before ShowDialog, so the page state and
             // the enabled state of the average controls are correct when the form opens.
             UpdateControlStates(null);
-            DialogResult Result = ShowDialog();
-            return Result;
+            return ShowDialog();
         }
         #endregion
     }

@@ -35,19 +35,19 @@ namespace LorlaRel.NDK {
         [Browsable(false)]
         public int Data
         {
-            get { int result = dataOffset; return result; }
+            get { return dataOffset; }
         }
 
         [Browsable(false)]
         public int DataSize
         {
-            get { int result = dataLength; return result; }
+            get { return dataLength; }
         }
 
         [Browsable(false)]
         public DRAROVEL_DDFFieldDefn FieldDefn
         {
-            get { DRAROVEL_DDFFieldDefn result = fieldDefn; return result; }
+            get { return fieldDefn; }
         }
 
         /// <summary>

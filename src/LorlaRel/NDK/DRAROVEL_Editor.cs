@@ -209,8 +209,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal int getPointCount()
 		{
-			int result = pointState.Count;
-			return result;
+			return pointState.Count;
 		}
 
 		/// <summary>
@@ -224,8 +223,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal int getPointPos()
 		{
-			int result = pointState.Pos;
-			return result;
+			return pointState.Pos;
 		}
 
 		/// <summary>
@@ -292,8 +290,7 @@ namespace LorlaRel.NDK
 		protected internal bool getUndoState()
 		{
 			// Group markers count here, so this can be true while only a marker remains.
-			bool result = undoStack.Count > 0;
-			return result;
+			return undoStack.Count > 0;
 		}
 
 		/// <summary>
@@ -321,8 +318,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal bool getRedoState()
 		{
-			bool result = redoStack.Count > 0;
-			return result;
+			return redoStack.Count > 0;
 		}
 		#endregion Properties handling
 
@@ -1073,8 +1069,7 @@ namespace LorlaRel.NDK
 			{
 				// Holds what MakeEditable returned for the shape given to EditShape; null after
 				// EndEdit.
-				object result = editedShape;
-				return result;
+				return editedShape;
 			}
 		}
 
@@ -1091,8 +1086,7 @@ namespace LorlaRel.NDK
 			{
 				// True from BeginEditing until the end of FinishEditing. Uid, Layer and most
 				// operations depend on it.
-				bool result = editing;
-				return result;
+				return editing;
 			}
 		}
 
@@ -1107,8 +1101,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				object result = viewerControl;
-				return result;
+				return viewerControl;
 			}
 		}
 
@@ -1123,8 +1116,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = getUid();
-				return result;
+				return getUid();
 			}
 		}
 
@@ -1147,8 +1139,7 @@ namespace LorlaRel.NDK
 			get
 			{
 				// Reads and writes the buffer, not the shape.
-				DRAROVEL_Point3D result = getPoint(_pos);
-				return result;
+				return getPoint(_pos);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1171,8 +1162,7 @@ namespace LorlaRel.NDK
 			{
 				// Reset to 0 when the edited part is deleted, and set to the new part's index when
 				// a part is created.
-				int result = partIndex;
-				return result;
+				return partIndex;
 			}
 		}
 
@@ -1187,8 +1177,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				object result = getLayer();
-				return result;
+				return getLayer();
 			}
 		}
 
@@ -1205,8 +1194,7 @@ namespace LorlaRel.NDK
 			{
 				// Counts buffer entries; after a reload a polygon's last vertex and repeated
 				// vertices are not included.
-				int result = getPointCount();
-				return result;
+				return getPointCount();
 			}
 		}
 
@@ -1222,8 +1210,7 @@ namespace LorlaRel.NDK
 			get
 			{
 				// Ranges over 0..PointCount-1, or -1 to prepend.
-				int result = getPointPos();
-				return result;
+				return getPointPos();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1245,8 +1232,7 @@ namespace LorlaRel.NDK
 			get
 			{
 				// Null disables snapping.
-				object result = snapLayerRef;
-				return result;
+				return snapLayerRef;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -1266,8 +1252,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				DRAROVEL_EditorSnapType result = snapTypeValue;
-				return result;
+				return snapTypeValue;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1289,8 +1274,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				DRAROVEL_EditorMode result = modeValue;
-				return result;
+				return modeValue;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1313,8 +1297,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = getUndoState();
-				return result;
+				return getUndoState();
 			}
 		}
 
@@ -1329,8 +1312,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = getRedoState();
-				return result;
+				return getRedoState();
 			}
 		}
 
@@ -1369,8 +1351,7 @@ namespace LorlaRel.NDK
 			{
 				// Given in twips and converted to pixels, then compared against the drag distance
 				// on mouse release.
-				int result = minMoveValue;
-				return result;
+				return minMoveValue;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1393,8 +1374,7 @@ namespace LorlaRel.NDK
 			get
 			{
 				// Given in twips; after conversion it is never below 5 pixels.
-				int result = selectToleranceValue;
-				return result;
+				return selectToleranceValue;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1418,8 +1398,7 @@ namespace LorlaRel.NDK
 			{
 				// Given in twips. It sets the snap search radius and, when the snap layer is the
 				// edited layer, the radius for locating vertices.
-				int result = snapMarginValue;
-				return result;
+				return snapMarginValue;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1443,8 +1422,7 @@ namespace LorlaRel.NDK
 			{
 				// With a snap layer set, edits redraw the whole visible map instead of the shape
 				// extent.
-				bool result = showTrackingFlag;
-				return result;
+				return showTrackingFlag;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1466,8 +1444,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = showDraggingTrackFlag;
-				return result;
+				return showDraggingTrackFlag;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1491,8 +1468,7 @@ namespace LorlaRel.NDK
 				// When off, the edited layer gets transparency 60 during the edit and every redraw
 				// is full. Transparency is saved and restored according to the value at each end
 				// of the edit, so change this only outside an edit.
-				bool result = showFastFlag;
-				return result;
+				return showFastFlag;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1514,8 +1490,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = showPointsNumbersFlag;
-				return result;
+				return showPointsNumbersFlag;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1537,8 +1512,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = showPoints3DFlag;
-				return result;
+				return showPoints3DFlag;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1559,8 +1533,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				DRAROVEL_EditorStyle result = linesStyle;
-				return result;
+				return linesStyle;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1582,8 +1555,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				DRAROVEL_EditorEditingPointsStyle result = pointsStyle;
-				return result;
+				return pointsStyle;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1604,8 +1576,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				DRAROVEL_EditorModeEx result = editorModeValue;
-				return result;
+				return editorModeValue;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set

@@ -82,8 +82,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				bool l0 = is32Flag;
-				return l0;
+				return is32Flag;
 			}
 		}
 
@@ -93,8 +92,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				bool l0 = is64Flag;
-				return l0;
+				return is64Flag;
 			}
 		}
 
@@ -104,8 +102,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				bool l0 = isWindowsFlag;
-				return l0;
+				return isWindowsFlag;
 			}
 		}
 
@@ -115,8 +112,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				bool l0 = isUnixFlag;
-				return l0;
+				return isUnixFlag;
 			}
 		}
 
@@ -126,8 +122,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				bool l0 = isNativeFlag;
-				return l0;
+				return isNativeFlag;
 			}
 		}
 
@@ -137,8 +132,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				bool l0 = isNetFlag;
-				return l0;
+				return isNetFlag;
 			}
 		}
 
@@ -148,8 +142,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				bool l0 = isMsNetFlag;
-				return l0;
+				return isMsNetFlag;
 			}
 		}
 
@@ -159,8 +152,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				bool l0 = isMonoFlag;
-				return l0;
+				return isMonoFlag;
 			}
 		}
 
@@ -170,8 +162,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				char l0 = dirSeparator;
-				return l0;
+				return dirSeparator;
 			}
 		}
 

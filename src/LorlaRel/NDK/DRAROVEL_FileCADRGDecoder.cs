@@ -1182,8 +1182,7 @@ namespace LorlaRel.NDK
         {
             get
             {
-                Byte Result = ProductTypeCode;
-                return Result;
+                return ProductTypeCode;
             }
         }
 
@@ -1195,8 +1194,7 @@ namespace LorlaRel.NDK
         {
             get
             {
-                Byte Result = TransparentRedComponent;
-                return Result;
+                return TransparentRedComponent;
             }
         }
 
@@ -1208,8 +1206,7 @@ namespace LorlaRel.NDK
         {
             get
             {
-                Byte Result = TransparentBlueComponent;
-                return Result;
+                return TransparentBlueComponent;
             }
         }
 
@@ -1221,16 +1218,14 @@ namespace LorlaRel.NDK
         {
             get
             {
-                Byte Result = TransparentGreenComponent;
-                return Result;
+                return TransparentGreenComponent;
             }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public DRAROVEL_FileCADRG_ReadFrameEvent get_OnReadFrame()
         {
-            DRAROVEL_FileCADRG_ReadFrameEvent Result = ReadFrameHandler;
-            return Result;
+            return ReadFrameHandler;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]

@@ -224,9 +224,7 @@ namespace LorlaRel.NDK
            [In] int _bytes
          )
          {
-          int result= 0;
-
-            return result;
+          return 0;
          }
         #endregion method writeLine
 
@@ -326,8 +324,7 @@ namespace LorlaRel.NDK
         {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get{
-            String result = FPath;
-            return result;
+            return FPath;
           }
         }
         #endregion Path
@@ -337,8 +334,7 @@ namespace LorlaRel.NDK
         {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get{
-            int result = FWidth;
-            return result;
+            return FWidth;
           }
         }
         #endregion Width
@@ -348,8 +344,7 @@ namespace LorlaRel.NDK
         {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get{
-            int result = FHeight;
-            return result;
+            return FHeight;
           }
         }
         #endregion Height
@@ -359,8 +354,7 @@ namespace LorlaRel.NDK
         {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get{
-            int result = FWriteTileWidth;
-            return result;
+            return FWriteTileWidth;
           }
         }
         #endregion WriteTileWidth
@@ -370,8 +364,7 @@ namespace LorlaRel.NDK
         {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get{
-            int result = FWriteTileHeight;
-            return result;
+            return FWriteTileHeight;
           }
         }
         #endregion WriteTileHeight
@@ -381,8 +374,7 @@ namespace LorlaRel.NDK
         {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get{
-            DRAROVEL_Extent result = FExtent;
-            return result;
+            return FExtent;
           }
         }
         #endregion Extent
@@ -392,8 +384,7 @@ namespace LorlaRel.NDK
         {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get{
-            int result = FCompression;
-            return result;
+            return FCompression;
           }
         }
         #endregion Compression
@@ -403,8 +394,7 @@ namespace LorlaRel.NDK
         {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get{
-            int result = FDpi;
-            return result;
+            return FDpi;
           }
         }
         #endregion Dpi
@@ -414,8 +404,7 @@ namespace LorlaRel.NDK
         {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get{
-            TPixelFormat result = FPixelFormat;
-            return result;
+            return FPixelFormat;
           }
         }
         #endregion PixelFormat
@@ -425,8 +414,7 @@ namespace LorlaRel.NDK
         {
           [MethodImpl(MethodImplOptions.NoInlining)]
           get{
-            TObjectList result = FCapabilities;
-            return result;
+            return FCapabilities;
           }
         }
         #endregion Capabilities

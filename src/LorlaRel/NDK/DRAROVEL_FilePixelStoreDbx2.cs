@@ -29,8 +29,7 @@ namespace LorlaRel.NDK
 		/// </summary>
 		protected internal TSQLConnection getSharedConnection(  )
 		{
-			TSQLConnection result = (  oGisDB as DRAROVEL_DbDbx ).SharedConnection ;
-			return result;
+			return (  oGisDB as DRAROVEL_DbDbx ).SharedConnection;
 		}
 
 		#endregion //private
@@ -169,8 +168,7 @@ namespace LorlaRel.NDK
 		public override bool Prerecognize( string _path )
 		{
 			// Only a result of 2 from doPrerecognize counts as recognized.
-			bool result = doPrerecognize( _path ) == 2;
-			return result;
+			return doPrerecognize( _path ) == 2;
 		}
 
 		/// <summary>
@@ -181,8 +179,7 @@ namespace LorlaRel.NDK
 		{
 			get
 			{
-				TSQLConnection result = getSharedConnection(  );
-				return result;
+				return getSharedConnection(  );
 			}
 			set
 			{

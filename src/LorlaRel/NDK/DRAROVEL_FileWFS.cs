@@ -1119,9 +1119,7 @@ namespace LorlaRel.NDK {
           get 
           {
             // Returns the internal list itself, so changes to it change this object's state.
-            Borland.Vcl.TStringList result = allLayers;
-
-            return result; 
+            return allLayers; 
           }
         }
 
@@ -1134,9 +1132,7 @@ namespace LorlaRel.NDK {
           [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
           get 
           {
-            Borland.Vcl.TStringList result = allLayersTitles;
-
-            return result; 
+            return allLayersTitles; 
           }
         }
 
@@ -1150,9 +1146,7 @@ namespace LorlaRel.NDK {
           get 
           {
             // This is set only by Load and holds parseError from that call.
-            string result = lastError;
-
-            return result; 
+            return lastError; 
           }
         }
 
@@ -1165,9 +1159,7 @@ namespace LorlaRel.NDK {
           [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
           get 
           {
-            Borland.Vcl.TStringList result = predefinedLayers;
-
-            return result; 
+            return predefinedLayers; 
           }
         }
 
@@ -1181,9 +1173,7 @@ namespace LorlaRel.NDK {
           get 
           {
             // Parsed again on each read from the extent text in the source URL.
-            LorlaRel.NDK.DRAROVEL_Extent result = getPredefinedBox();
-
-            return result; 
+            return getPredefinedBox(); 
           }
         }
 
@@ -1196,9 +1186,7 @@ namespace LorlaRel.NDK {
           [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
           get 
           {
-            string result = version;
-
-            return result; 
+            return version; 
           }
         }
 

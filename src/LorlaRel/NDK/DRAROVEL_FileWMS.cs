@@ -134,8 +134,7 @@ namespace LorlaRel.NDK {
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-                  global::System.String result = getLastUrl();
-				  return result;
+                  return getLastUrl();
 			}
 		}
 
@@ -145,8 +144,7 @@ namespace LorlaRel.NDK {
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-                  global::Borland.Vcl.TStrings result = getImageFormats();
-				  return result;
+                  return getImageFormats();
 			}
 		}
 
@@ -156,8 +154,7 @@ namespace LorlaRel.NDK {
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-                  global::Borland.Vcl.TStrings result = getQueryableLayers();
-				  return result;
+                  return getQueryableLayers();
 			}
 		}
 
@@ -167,8 +164,7 @@ namespace LorlaRel.NDK {
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-                  global::Borland.Vcl.TStrings result = getAllLayers();
-				  return result;
+                  return getAllLayers();
 			}
 		}
 
@@ -178,8 +174,7 @@ namespace LorlaRel.NDK {
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-                  global::Borland.Vcl.TStrings result = getAllSRS();
-				  return result;
+                  return getAllSRS();
 			}
 		}
 
@@ -189,8 +184,7 @@ namespace LorlaRel.NDK {
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-                  global::Borland.Vcl.TStrings result = getAllLayersCaptions();
-				  return result;
+                  return getAllLayersCaptions();
 			}
 		}
 
@@ -200,8 +194,7 @@ namespace LorlaRel.NDK {
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-                  global::System.String result = getSRS();
-				  return result;
+                  return getSRS();
 			}
 		}
 
@@ -211,8 +204,7 @@ namespace LorlaRel.NDK {
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-                  global::System.String result = getPredefinedVersion();
-				  return result;
+                  return getPredefinedVersion();
 			}
 		}
 
@@ -222,8 +214,7 @@ namespace LorlaRel.NDK {
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-                  global::System.String result = getPredefinedFormat();
-				  return result;
+                  return getPredefinedFormat();
 			}
 		}
 
@@ -233,8 +224,7 @@ namespace LorlaRel.NDK {
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-                  global::System.String result = getPredefinedStyles();
-				  return result;
+                  return getPredefinedStyles();
 			}
 		}
 
@@ -244,8 +234,7 @@ namespace LorlaRel.NDK {
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-                  global::Borland.Vcl.TStrings result = getPredefinedLayers();
-				  return result;
+                  return getPredefinedLayers();
 			}
 		}
 
@@ -255,8 +244,7 @@ namespace LorlaRel.NDK {
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-                  global::System.String result = lastError;
-				  return result;
+                  return lastError;
 			}
 		}
 
@@ -266,8 +254,7 @@ namespace LorlaRel.NDK {
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-                  global::System.Int32 result = getMaxWidth();
-				  return result;
+                  return getMaxWidth();
 			}
 		}
 
@@ -277,8 +264,7 @@ namespace LorlaRel.NDK {
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-                  global::System.Int32 result = getMaxHeight();
-				  return result;
+                  return getMaxHeight();
 			}
 		}
 
@@ -286,8 +272,7 @@ namespace LorlaRel.NDK {
 		public DRAROVEL_TemplateProducerEvent get_OnPassword(
 			)
 		{
-			DRAROVEL_TemplateProducerEvent result = passwordHandler;
-			return result;
+			return passwordHandler;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -319,8 +304,7 @@ namespace LorlaRel.NDK {
 		protected internal string getLastUrl(
 			)
 		{
-			global::System.String result = (Backend as WmsService).LastFetchUrl;
-			return result;
+			return (Backend as WmsService).LastFetchUrl;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -367,24 +351,21 @@ namespace LorlaRel.NDK {
 		protected internal string getPredefinedVersion(
 			)
 		{
-			global::System.String result = (Backend as WmsService).ImageFormat;
-			return result;
+			return (Backend as WmsService).ImageFormat;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string getPredefinedFormat(
 			)
 		{
-			global::System.String result = (Backend as WmsService).MapStyles;
-			return result;
+			return (Backend as WmsService).MapStyles;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string getPredefinedStyles(
 			)
 		{
-			global::System.String result = (Backend as WmsService).Layers;
-			return result;
+			return (Backend as WmsService).Layers;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -429,16 +410,14 @@ namespace LorlaRel.NDK {
 		protected internal int getMaxWidth(
 			)
 		{
-			global::System.Int32 result = (Backend as WmsService).MaxWidth;
-			return result;
+			return (Backend as WmsService).MaxWidth;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal int getMaxHeight(
 			)
 		{
-			global::System.Int32 result = (Backend as WmsService).MaxHeight;
-			return result;
+			return (Backend as WmsService).MaxHeight;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

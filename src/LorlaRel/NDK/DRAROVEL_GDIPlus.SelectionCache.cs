@@ -28,15 +28,13 @@ namespace LorlaRel.NDK
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool DrawSelection()
         {
-            bool Result = false;
-            return Result;
+            return false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool DrawSelectionEx()
         {
-            bool Result = SelectionState.IsSolid;
-            return Result;
+            return SelectionState.IsSolid;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -705,8 +703,7 @@ namespace LorlaRel.NDK
         {
             // GetHbitmap creates a new GDI bitmap handle on each call. The caller owns it and must
             // free it with DeleteObject.
-            IntPtr Result = Bitmap.GetHbitmap();
-            return Result;
+            return Bitmap.GetHbitmap();
         }
 
         /// <summary>
@@ -939,8 +936,7 @@ namespace LorlaRel.NDK
          [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
-             Graphics Result = getGraphics();
-             return Result;
+             return getGraphics();
          }
          [MethodImpl(MethodImplOptions.NoInlining)]
          [param: In]
@@ -957,8 +953,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                DRAROVEL_Pen Result = getPen();
-                return Result;
+                return getPen();
             }
 
         }
@@ -970,8 +965,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                DRAROVEL_Brush Result = getBrush();
-                return Result;
+                return getBrush();
             }
         }
 
@@ -982,8 +976,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                DRAROVEL_Font Result = getFont();
-                return Result;
+                return getFont();
             }
         }
 	}

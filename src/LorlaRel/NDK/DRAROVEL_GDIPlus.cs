@@ -412,8 +412,7 @@ namespace LorlaRel.NDK
 	    [MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override bool getAssignedGraphics()
 		{
-			bool result = getAssignedCanvasEx();
-			return result;
+			return getAssignedCanvasEx();
 		}
 
 		/// <inheritdoc/>
@@ -451,8 +450,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override Graphics getCanvas()
 		{
-			Graphics result = getGraphics();
-			return result;
+			return getGraphics();
 		}
 
 		/// <inheritdoc/>
@@ -477,8 +475,7 @@ namespace LorlaRel.NDK
 				CanvasGraphics.ReleaseHdc(Hdc);
 
 			Hdc = System.IntPtr.Zero;
-			Graphics result = CanvasGraphics;
-			return result;
+			return CanvasGraphics;
 		}
 
         /// <summary>
@@ -507,8 +504,7 @@ namespace LorlaRel.NDK
 			if (Hdc == System.IntPtr.Zero)
 				Hdc = CanvasGraphics.GetHdc();
 
-			System.IntPtr Result = Hdc;
-			return Result;
+			return Hdc;
 		}
 
 		/// <inheritdoc/>
@@ -573,8 +569,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal Metafile getMetafile()
 		{
-			Metafile result = FMetafile as Metafile;
-			return result;
+			return FMetafile as Metafile;
 		}
 
 		/// <inheritdoc/>
@@ -605,8 +600,7 @@ namespace LorlaRel.NDK
 	    [MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override int getWidth()
 		{
-			int result = FBitmap.Width;
-			return result;
+			return FBitmap.Width;
 		}
 
 		/// <inheritdoc/>
@@ -632,8 +626,7 @@ namespace LorlaRel.NDK
 	    [MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override int getHeight()
 		{
-			int result = FBitmap.Height;
-			return result;
+			return FBitmap.Height;
 		}
 
 		/// <inheritdoc/>
@@ -666,16 +659,14 @@ namespace LorlaRel.NDK
 			// FVclBitmap is refreshed from Bitmap on every call, and the same TBitmap instance is
 			// returned each time.
 			FVclBitmap.Assign(Bitmap);
-			TBitmap result = FVclBitmap;
-			return result;
+			return FVclBitmap;
 		}
 
         /// <inheritdoc/>
 	    [MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override Bitmap getBitmapSelection()
 		{
-			Bitmap result = FBitmapSelection;
-			return result;
+			return FBitmapSelection;
 		}
 
         /// <summary>

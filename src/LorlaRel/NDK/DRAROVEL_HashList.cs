@@ -253,8 +253,7 @@ namespace LorlaRel.NDK {
           (*d).Item = _item;
           (*d).Data = _data;
           (*a).Count = (*a).Count + 1;
-          object result = _data;
-          return result;
+          return _data;
         }
       }
     }
@@ -363,8 +362,7 @@ namespace LorlaRel.NDK {
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public bool ForEach([In] LorlaRel.NDK.DRAROVEL_HashProc _proc) {
-      bool result = this.ForEach(_proc, null);
-      return result;
+      return this.ForEach(_proc, null);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -503,8 +501,7 @@ namespace LorlaRel.NDK {
     public int HashLevel {
       [MethodImpl(MethodImplOptions.NoInlining)]
       get {
-        int result = this.BucketCount;
-        return result;
+        return this.BucketCount;
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -520,8 +517,7 @@ namespace LorlaRel.NDK {
     public object this[[In] [global::Borland.Vcl.Variant] object _item] {
       [MethodImpl(MethodImplOptions.NoInlining)]
       get {
-        object result = this.GetData(_item);
-        return result;
+        return this.GetData(_item);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -535,8 +531,7 @@ namespace LorlaRel.NDK {
     public bool FastAdding {
       [MethodImpl(MethodImplOptions.NoInlining)]
       get {
-        bool result = this.FastAddingEnabled;
-        return result;
+        return this.FastAddingEnabled;
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -615,8 +610,7 @@ namespace LorlaRel.NDK {
     protected internal LorlaRel.NDK.DRAROVEL_Hash[] Hashs {
       [MethodImpl(MethodImplOptions.NoInlining)]
       get {
-        LorlaRel.NDK.DRAROVEL_Hash[] result = this.Buckets;
-        return result;
+        return this.Buckets;
       }
     }
   }

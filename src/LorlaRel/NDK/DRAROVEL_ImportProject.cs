@@ -193,8 +193,7 @@ namespace LorlaRel.NDK {
             rest = (int)(color >> 8);
             int green = rest % 256;
             int blue = rest / 256;
-            string result = System.Convert.ToString(red) + Strings.ResourceStrings.ResolveString(579212) + System.Convert.ToString(green) + Strings.ResourceStrings.ResolveString(579218) + System.Convert.ToString(blue);
-            return result;
+            return System.Convert.ToString(red) + Strings.ResourceStrings.ResolveString(579212) + System.Convert.ToString(green) + Strings.ResourceStrings.ResolveString(579218) + System.Convert.ToString(blue);
         }
 
         /// <summary>
@@ -909,8 +908,7 @@ namespace LorlaRel.NDK {
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static bool IsEndMarker(string line) {
-            bool result = Borland.Delphi.Units.System.CompareStrings(line, Strings.ResourceStrings.ResolveString(579820)) == 0;
-            return result;
+            return Borland.Delphi.Units.System.CompareStrings(line, Strings.ResourceStrings.ResolveString(579820)) == 0;
         }
 
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -47,8 +47,7 @@ namespace LorlaRel.NDK
 		protected internal string getPrjLayerName([System.Runtime.InteropServices.In] int _index)
 		{
 			// Empty when the section or key is missing.
-			string l0 = IniFile.ReadString(getSectionName(_index, 0), Strings.ResourceStrings.ResolveString(35882), "");
-			return l0;
+			return IniFile.ReadString(getSectionName(_index, 0), Strings.ResourceStrings.ResolveString(35882), "");
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -56,8 +55,7 @@ namespace LorlaRel.NDK
 		{
 			// The stored value is passed through ParamString before it is returned. A missing key
 			// is passed as an empty string.
-			string l0 = GisParams.ParamString(IniFile.ReadString(getSectionName(_index, 0), Strings.ResourceStrings.ResolveString(35894), ""), "");
-			return l0;
+			return GisParams.ParamString(IniFile.ReadString(getSectionName(_index, 0), Strings.ResourceStrings.ResolveString(35894), ""), "");
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -65,8 +63,7 @@ namespace LorlaRel.NDK
 		{
 			// A missing config key falls back to the layer's path, so for such layers this equals
 			// get_PrjLayerPath.
-			string l0 = IniFile.ReadString(getSectionName(_index, 0), Strings.ResourceStrings.ResolveString(35906), get_PrjLayerPath(_index));
-			return l0;
+			return IniFile.ReadString(getSectionName(_index, 0), Strings.ResourceStrings.ResolveString(35906), get_PrjLayerPath(_index));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -390,8 +387,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				int l0 = getPrjLayersCount();
-				return l0;
+				return getPrjLayersCount();
 			}
 		}
 
@@ -402,8 +398,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string l0 = getPrjLayerName(_index);
-				return l0;
+				return getPrjLayerName(_index);
 			}
 		}
 
@@ -411,16 +406,14 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.SpecialName]
 		public string get_PrjLayerPath([System.Runtime.InteropServices.In] int _index)
 		{
-			string l0 = getPrjLayerPath(_index);
-			return l0;
+			return getPrjLayerPath(_index);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[System.Runtime.CompilerServices.SpecialName]
 		public string get_PrjLayerConfig([System.Runtime.InteropServices.In] int _index)
 		{
-			string l0 = getPrjLayerConfig(_index);
-			return l0;
+			return getPrjLayerConfig(_index);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -302,8 +302,7 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] 
 		internal string KeepText([System.Runtime.InteropServices.In] string a, [System.Runtime.InteropServices.In] params double[] _tab)
 		{
-			string b = a;
-			return b;
+			return a;
 		}
 		
 		/// <summary>

@@ -659,8 +659,7 @@ namespace LorlaRel.NDK
             // Visibility is looked up and stored by layer name through GetFlag and SetFlag.
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool result = GetFlag( _name );
-                return result;
+                return GetFlag( _name );
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -679,8 +678,7 @@ namespace LorlaRel.NDK
             get {
                 // This returns the list object itself, so changes made by the caller act on the
                 // layer's own names.
-                Borland.Vcl.TStringList result = FlagsByName;
-                return result;
+                return FlagsByName;
             }
         }
 
@@ -694,8 +692,7 @@ namespace LorlaRel.NDK
             get {
                 // The flag is applied while the file is being read, so it must be set before
                 // loading to affect which shapes are kept.
-                bool result = ForceExtentFlag;
-                return result;
+                return ForceExtentFlag;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {

@@ -709,8 +709,7 @@ namespace LorlaRel.NDK {
         }
 
         internal string GetAttributeNameByType([In] string typeName) {
-          string name = AttributeValues.get_Values(typeName);
-          return name;
+          return AttributeValues.get_Values(typeName);
         }
 
         internal void SeekCompositeShape([In] string name) {
@@ -863,8 +862,7 @@ namespace LorlaRel.NDK {
         }
 
         internal bool HasContinuation([In] string line) {
-          bool result = (line[80 + GisDefs.StringFirst() - 1 - 1]=='1');
-          return result;
+          return (line[80 + GisDefs.StringFirst() - 1 - 1]=='1');
         }
 
         internal bool IsSameTag([In] string tag, [In] string line) {

@@ -335,8 +335,7 @@ namespace LorlaRel.NDK {
             }
         }
         
-        bool Result = true;
-        return Result;
+        return true;
     }
     
     /// <summary>
@@ -492,8 +491,7 @@ namespace LorlaRel.NDK {
         [System.Runtime.InteropServices.In]       string _sql
     )
     {
-        bool Result = FStore.ExecuteSQL( _sql );
-        return Result;
+        return FStore.ExecuteSQL( _sql );
     }
 
     /// <include file="_GLOBAL_Examples.xml" path="GLOBAL/PreRecognize/MTM[@name='Example']/*"/>
@@ -525,8 +523,7 @@ namespace LorlaRel.NDK {
         // Parameters are refreshed first so the store has a current connect string and table
         // settings.
         getSqlParameters();
-        Borland.Vcl.TStrings Result = FStore.GetAvailableLayers();
-        return Result;
+        return FStore.GetAvailableLayers();
     }
     
     /// <summary>
@@ -536,8 +533,7 @@ namespace LorlaRel.NDK {
     public string SQLPath {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get {
-            string Result = sqlPath;
-            return Result;
+            return sqlPath;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         set {
@@ -553,8 +549,7 @@ namespace LorlaRel.NDK {
     public string WhereFilter {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get {
-            string Result = whereFilter;
-            return Result;
+            return whereFilter;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         set {
@@ -572,8 +567,7 @@ namespace LorlaRel.NDK {
     ] {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get {
-          string Result = getSQLParameter(_name);
-          return Result;
+          return getSQLParameter(_name);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [param: System.Runtime.InteropServices.In]

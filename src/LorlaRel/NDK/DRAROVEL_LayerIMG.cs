@@ -1918,15 +1918,13 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static int ReadBufferInt32(ref ByteBuffer _buffer, int _offset)
 		{
-			int value = _buffer.Data[_offset] + (_buffer.Data[_offset + 1] << 8) + (_buffer.Data[_offset + 2] << 16) + (_buffer.Data[_offset + 3] << 24);
-			return value;
+			return _buffer.Data[_offset] + (_buffer.Data[_offset + 1] << 8) + (_buffer.Data[_offset + 2] << 16) + (_buffer.Data[_offset + 3] << 24);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private static int ReadHolderInt32(ref BytesHolder _holder, int _offset)
 		{
-			int value = _holder.Bytes[_offset] + (_holder.Bytes[_offset + 1] << 8) + (_holder.Bytes[_offset + 2] << 16) + (_holder.Bytes[_offset + 3] << 24);
-			return value;
+			return _holder.Bytes[_offset] + (_holder.Bytes[_offset + 1] << 8) + (_holder.Bytes[_offset + 2] << 16) + (_holder.Bytes[_offset + 3] << 24);
 		}
 	}
 }

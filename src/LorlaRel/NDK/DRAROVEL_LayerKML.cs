@@ -136,13 +136,11 @@ namespace LorlaRel.NDK {
           {
                // Writes X, Y and Z and drops M. The Dot conversions are used both here and in
                // ParseCoordinates, so written values parse back the same way.
-               string text =
-                    LorlaRel.NDK.Units.GisDefs.DotFloatToStr(point.X) +
+               return LorlaRel.NDK.Units.GisDefs.DotFloatToStr(point.X) +
                     Strings.ResourceStrings.ResolveString(325528) +
                     LorlaRel.NDK.Units.GisDefs.DotFloatToStr(point.Y) +
                     Strings.ResourceStrings.ResolveString(325534) +
                     LorlaRel.NDK.Units.GisDefs.DotFloatToStr(point.Z);
-               return text;
           }
           internal void WritePoints(
                DRAROVEL_Shape shape,
@@ -1537,8 +1535,7 @@ namespace LorlaRel.NDK {
                // the shape's label is used.
                get
                {
-                    string value = nameField;
-                    return value;
+                    return nameField;
                }
                set
                {
@@ -1554,8 +1551,7 @@ namespace LorlaRel.NDK {
           {
                get
                {
-                    bool value = tessellateEnabled;
-                    return value;
+                    return tessellateEnabled;
                }
                set
                {
@@ -1571,8 +1567,7 @@ namespace LorlaRel.NDK {
           {
                get
                {
-                    bool value = extrudeEnabled;
-                    return value;
+                    return extrudeEnabled;
                }
                set
                {
@@ -1588,8 +1583,7 @@ namespace LorlaRel.NDK {
           {
                get
                {
-                    bool value = lookAtEnabled;
-                    return value;
+                    return lookAtEnabled;
                }
                set
                {

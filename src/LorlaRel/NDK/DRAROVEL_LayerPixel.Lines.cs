@@ -144,8 +144,7 @@ namespace LorlaRel.NDK
         {
             // 1 keeps full resolution. Overrides return a value below 1 to make DrawExtent read a
             // reduced level.
-            double result = 1.0;
-            return result;
+            return 1.0;
         }
 
         /// <summary>
@@ -631,8 +630,7 @@ namespace LorlaRel.NDK
         )
         {
             // The base layer never reports a hit.
-            bool value = false ;
-            return value ;
+            return false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

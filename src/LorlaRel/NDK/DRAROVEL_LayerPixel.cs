@@ -657,9 +657,7 @@ namespace LorlaRel.NDK
     )
     {
       // as yields null when Params is not a DRAROVEL_ParamsSectionPixel.
-      DRAROVEL_ParamsSectionPixel oResult = base.Params as DRAROVEL_ParamsSectionPixel;
-
-      return oResult;
+      return base.Params as DRAROVEL_ParamsSectionPixel;
     }
 
     /// <summary>
@@ -852,8 +850,7 @@ namespace LorlaRel.NDK
         buf[i] = buf[7 - i];
         buf[7 - i] = c;
       }
-      double result = BitConverter.ToDouble(buf, 0);
-      return result;
+      return BitConverter.ToDouble(buf, 0);
     }
 
     /// <summary>

@@ -789,8 +789,7 @@ namespace LorlaRel.NDK
 			// has run.
 			FStore.Path = Path;
 			FStore.Name = Name;
-			TStrings result = FStore.GetAvailableLayers();
-			return result;
+			return FStore.GetAvailableLayers();
 		}
 
 		/// <summary>
@@ -840,8 +839,7 @@ namespace LorlaRel.NDK
 		{
 			get
 			{
-				DRAROVEL_FilePixelStoreAbstract2 result = FStore;
-				return result;
+				return FStore;
 			}
 		}
 

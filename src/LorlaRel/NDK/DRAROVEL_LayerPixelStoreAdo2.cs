@@ -79,9 +79,7 @@ namespace LorlaRel.NDK
 		{
 
 			// The store alone decides recognition, and _newPath is passed back as received.
-			Boolean result = Store.Prerecognize( _path );
-
-			return result;
+			return Store.Prerecognize( _path );
 		}
 	}
 }

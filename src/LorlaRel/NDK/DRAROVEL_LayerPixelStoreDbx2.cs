@@ -52,7 +52,7 @@ namespace LorlaRel.NDK
         {
           // The decision rests only on the store. _newPath is left as given.
           bool res = Store.Prerecognize(_path)    ;
-          { bool goRET_ = res;return goRET_;}
+          { return res;}
         }
          /// <summary>
          /// Forces the unit's class constructor so that its initialization runs before this type is

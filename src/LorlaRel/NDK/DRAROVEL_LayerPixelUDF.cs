@@ -338,8 +338,7 @@ using LorlaRel.NDK.Units ;
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)]
 		public DRAROVEL_OnSetUpEvent get_OnSetUp(
 		) {
-			DRAROVEL_OnSetUpEvent lv_result = onSetUpHandler; 
-			return lv_result ;
+			return onSetUpHandler;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)]
@@ -352,8 +351,7 @@ using LorlaRel.NDK.Units ;
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)]
 		public DRAROVEL_OnGetLineEvent get_OnGetLine(
 		) {
-			DRAROVEL_OnGetLineEvent lv_result = onGetLineHandler; 
-			return lv_result ;
+			return onGetLineHandler;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)]
@@ -366,8 +364,7 @@ using LorlaRel.NDK.Units ;
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)]
 		public DRAROVEL_OnGetNativeLineEvent get_OnGetNativeLine(
 		) {
-			DRAROVEL_OnGetNativeLineEvent lv_result = onGetNativeLineHandler; 
-			return lv_result ;
+			return onGetNativeLineHandler;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)]
@@ -380,8 +377,7 @@ using LorlaRel.NDK.Units ;
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)]
 		public DRAROVEL_OnGetNativeValueEvent get_OnGetNativeValue(
 		) {
-			DRAROVEL_OnGetNativeValueEvent lv_result = onGetNativeValueHandler; 
-			return lv_result ;
+			return onGetNativeValueHandler;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining|MethodImplOptions.Synchronized)]

@@ -1099,8 +1099,7 @@ namespace LorlaRel.NDK
 			ref DRAROVEL_Point _proj
 		)
 		{
-			DRAROVEL_ShapeAbstract result = LocateEx(_ptg, _prec, _uid, ref _dist, ref _part, ref _proj, true);
-			return result;
+			return LocateEx(_ptg, _prec, _uid, ref _dist, ref _part, ref _proj, true);
 		}
 		
 		/// <inheritdoc/>
@@ -1195,8 +1194,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				TObjectList result = layerItems;
-				return result;
+				return layerItems;
 			}
 		}
 		
@@ -1208,8 +1206,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				TStrings result = hierarchyStrings;
-				return result;
+				return hierarchyStrings;
 			}
 		}
 		#endregion Externals

@@ -2618,8 +2618,7 @@ namespace LorlaRel.NDK {
 			/// The abstract class cannot be instantiated, so the factory always returns null.
 			/// </summary>
 			public override object CreateInstance() {
-				object result = null;
-				return result;
+				return null;
 			}
 		}
 

@@ -145,8 +145,7 @@ namespace LorlaRel.NDK
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal override object sqlQueryGetGEOUID([global::System.Runtime.InteropServices.In] int _cursor)
         {
-            object Result = oGisDB.sqlQueryGetGEOUID(sqlQueryNameGEOUID(_cursor), _cursor);
-            return Result;
+            return oGisDB.sqlQueryGetGEOUID(sqlQueryNameGEOUID(_cursor), _cursor);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal override string sqlQueryNameGEOUID([global::System.Runtime.InteropServices.In] int _cursor)
@@ -156,14 +155,12 @@ namespace LorlaRel.NDK
             if (fixGEOUID < 0)
                 fixGEOUID = oGisDB.sqlQueryNameGEOUID(getCmdGEOUID(0), getCmdGEOUID(1), _cursor)   ;
 
-            string Result = getCmdGEOUID(fixGEOUID);
-            return Result;
+            return getCmdGEOUID(fixGEOUID);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal override int bindFieldInternal([global::System.Runtime.InteropServices.In] string _field, [global::System.Runtime.InteropServices.In] int _cursor)
         {
-            int Result = oGisDB.sqlBindField(_field, _cursor);
-            return Result;
+            return oGisDB.sqlBindField(_field, _cursor);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal override object getBindedFieldInternal([global::System.Runtime.InteropServices.In] object _shape, [global::System.Runtime.InteropServices.In] int _field, [global::System.Runtime.InteropServices.In] int _cursor)
@@ -220,8 +217,7 @@ namespace LorlaRel.NDK
         public override bool PreRecognize([global::System.Runtime.InteropServices.In] string _path, ref string _newPath)
         {
             // _newPath is never changed here.
-            bool Result = oGisDB.PreRecognize(_path, Strings.ResourceStrings.ResolveString(404182), 1);
-            return Result;
+            return oGisDB.PreRecognize(_path, Strings.ResourceStrings.ResolveString(404182), 1);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static DRAROVEL_LayerSqlAdo()

@@ -46,7 +46,7 @@ namespace LorlaRel.NDK
         
         )
 		{
-		  { Borland.Vcl.TSQLConnection goRET_ = (oGisDB as DRAROVEL_DbDbx).SharedConnection ;return goRET_;}  
+		  { return (oGisDB as DRAROVEL_DbDbx).SharedConnection;}  
 		}
 
         /// <summary>
@@ -275,8 +275,7 @@ namespace LorlaRel.NDK
             {
               fixGEOUID = oGisDB.sqlQueryNameGEOUID(getCmdGEOUID(0),getCmdGEOUID(1),_cursor);
             }
-            { string goRET_ = getCmdGEOUID(fixGEOUID);
-		    return goRET_;}
+            { return getCmdGEOUID(fixGEOUID);}
         }
 
         /// <summary>
@@ -294,7 +293,7 @@ namespace LorlaRel.NDK
               [In] int _cursor
         )
         {
-          {object goRET_ = oGisDB.sqlQueryGetGEOUID(sqlQueryNameGEOUID(_cursor),_cursor);return goRET_;}	
+          {return oGisDB.sqlQueryGetGEOUID(sqlQueryNameGEOUID(_cursor),_cursor);}	
         }
 
         /// <summary>
@@ -358,7 +357,7 @@ namespace LorlaRel.NDK
               [In] int _cursor
         )
         {
-          {int goRET_ = oGisDB.sqlBindField(_field,_cursor);return goRET_;}	
+          {return oGisDB.sqlBindField(_field,_cursor);}	
         }
 
         /// <summary>
@@ -413,7 +412,7 @@ namespace LorlaRel.NDK
 
             res = oGisDB.sqlGetBindedField(_field,fetch,_cursor);
           }
-          {object goRET_ = res;return goRET_;}	
+          {return res;}	
         }
         /// <summary>
         ///   Create an instance.
@@ -473,7 +472,7 @@ namespace LorlaRel.NDK
           // The driver wrapper decides, using a fixed resource string and the generic SQL system.
           // _newPath is left as given.
           bool res = oGisDB.PreRecognize(_path,Strings.ResourceStrings.ResolveString(503438),2);
-          { bool goRET_ = res;return goRET_;}  
+          { return res;}  
         }
       
         /// <summary>
@@ -489,7 +488,7 @@ namespace LorlaRel.NDK
           [MethodImpl(MethodImplOptions.NoInlining)]
           get 
           {
-            { Borland.Vcl.TSQLConnection goRET_ = getSharedConnection();return goRET_;}
+            { return getSharedConnection();}
            
           }
           [MethodImpl(MethodImplOptions.NoInlining)]

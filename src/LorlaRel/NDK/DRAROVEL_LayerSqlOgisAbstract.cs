@@ -150,8 +150,7 @@ namespace LorlaRel.NDK {
 		protected internal string getTableMaster(
 		)
 		{
-			string result = getCmd( 68 );
-				return result;
+			return getCmd( 68 );
 			}
 
 		/// <summary>
@@ -587,40 +586,35 @@ namespace LorlaRel.NDK {
 		protected internal string getCmdSHAPETYPE(
 		)
 		{
-			string result = getCmd( 77 );
-				return result;
+			return getCmd( 77 );
 			}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal string getCmdXMIN(
 		)
 		{
-			string result = getCmd( 72 );
-				return result;
+			return getCmd( 72 );
 			}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal string getCmdYMIN(
 		)
 		{
-			string result = getCmd( 74 );
-				return result;
+			return getCmd( 74 );
 			}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal string getCmdGEOMETRY(
 		)
 		{
-			string result = getCmd( 84 );
-				return result;
+			return getCmd( 84 );
 			}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal string getCmdGEOMETRYWkt(
 		)
 		{
-			string result = getCmd( 85 );
-				return result;
+			return getCmd( 85 );
 			}
 
 		/// <summary>

@@ -52,7 +52,7 @@ namespace LorlaRel.NDK
         
         )
 		{
-		  { Borland.Vcl.TSQLConnection goRET_ = (oGisDB as DRAROVEL_DbDbx).SharedConnection;return goRET_;}  
+		  { return (oGisDB as DRAROVEL_DbDbx).SharedConnection;}  
 		}
 
         /// <summary>
@@ -364,8 +364,7 @@ namespace LorlaRel.NDK
             {
               fixGEOUID = oGisDB.sqlQueryNameGEOUID(getCmdGEOUID(0),getCmdGEOUID(1),_cursor);
             }
-            { string goRET_ = getCmdGEOUID(fixGEOUID);
-		    return goRET_;}
+            { return getCmdGEOUID(fixGEOUID);}
         }
 
         /// <summary>
@@ -383,8 +382,8 @@ namespace LorlaRel.NDK
               [In] int _cursor
         )
         {
-          { object goRET_ = oGisDB
-                .sqlQueryGetGEOUID(sqlQueryNameGEOUID(_cursor),_cursor);return goRET_;}
+          { return oGisDB
+                .sqlQueryGetGEOUID(sqlQueryNameGEOUID(_cursor),_cursor);}
         }
 
         /// <summary>
@@ -405,7 +404,7 @@ namespace LorlaRel.NDK
               [In] int _cursor
         )
         {
-          {int goRET_ = oGisDB.sqlBindField(_field,_cursor);return goRET_;}	
+          {return oGisDB.sqlBindField(_field,_cursor);}	
         }
 
         /// <summary>
@@ -458,7 +457,7 @@ namespace LorlaRel.NDK
 
             res = oGisDB.sqlGetBindedField(_field,fetch,_cursor);
           }
-          {object goRET_ = res;return goRET_;}	
+          {return res;}	
         }
         /// <summary>
         ///   Create an instance.
@@ -521,7 +520,7 @@ namespace LorlaRel.NDK
 									   ,
 										  Strings.ResourceStrings.ResolveString(503458),
 									   2);
-          { bool goRET_ = res;return goRET_;}  
+          { return res;}  
         }
       
         /// <summary>
@@ -537,7 +536,7 @@ namespace LorlaRel.NDK
           [MethodImpl(MethodImplOptions.NoInlining)]
           get 
           {
-            { Borland.Vcl.TSQLConnection goRET_ = getSharedConnection();return goRET_;}
+            { return getSharedConnection();}
            
           }
           [MethodImpl(MethodImplOptions.NoInlining)]

@@ -538,9 +538,7 @@ namespace LorlaRel.NDK
 														bool _toHex
 													)
 		{
-			object result = exportToWkbHex( _shp, _toHex ) ;
-
-			return result;
+			return exportToWkbHex( _shp, _toHex );
 		} // writeGeometry
 
 		/// <summary>
@@ -2743,8 +2741,7 @@ namespace LorlaRel.NDK
 														[DefaultParameterValue(0)]						int _cursor
 													)
 		{
-			bool result = cursorSql[_cursor].IsEof ;
-			return result;
+			return cursorSql[_cursor].IsEof;
 		} // cursorEof
 
 		/// <summary>
@@ -3397,8 +3394,7 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public override int GetNewUid()
 		{
-			int result = macroUidReserve();
-			return result;
+			return macroUidReserve();
 		} // GetNewUid
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -3519,8 +3515,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = getTableMaster();
-				return result;
+				return getTableMaster();
 			} // get
 		} // TableMaster
 
@@ -3535,8 +3530,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = currTable;
-				return result;
+				return currTable;
 			} // get
 		} // TableConfig
 		#endregion Public methods

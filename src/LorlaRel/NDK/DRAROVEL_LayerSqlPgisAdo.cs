@@ -160,7 +160,7 @@ public class DRAROVEL_LayerSqlPgisAdo : DRAROVEL_LayerSqlPgisAbstract {
       if ( fixGEOUID < 0 ) {
         fixGEOUID = oGisDB.sqlQueryNameGEOUID( getCmdGEOUID(0), getCmdGEOUID(1), _cursor ) ;
       }
-      string result = getCmdGEOUID( fixGEOUID );return result;
+      return getCmdGEOUID( fixGEOUID );
    } // sqlQueryNameGEOUID
 
    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -169,7 +169,7 @@ public class DRAROVEL_LayerSqlPgisAdo : DRAROVEL_LayerSqlPgisAbstract {
             object sqlQueryGetGEOUID(
                [System.Runtime.InteropServices.In] int _cursor
             ) {
-      object result = oGisDB.sqlQueryGetGEOUID( sqlQueryNameGEOUID( _cursor ), _cursor ); return result;
+      return oGisDB.sqlQueryGetGEOUID( sqlQueryNameGEOUID( _cursor ), _cursor );
    } // sqlQueryGetGEOUID
 
    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -225,7 +225,7 @@ public class DRAROVEL_LayerSqlPgisAdo : DRAROVEL_LayerSqlPgisAbstract {
                [System.Runtime.InteropServices.In] string _field,
                [System.Runtime.InteropServices.In] int    _cursor
             ) {
-      int result = oGisDB.sqlBindField( _field, _cursor ); return result;
+      return oGisDB.sqlBindField( _field, _cursor );
    } // bindFieldInternal
 
    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -318,7 +318,7 @@ public class DRAROVEL_LayerSqlPgisAdo : DRAROVEL_LayerSqlPgisAbstract {
    public override bool PreRecognize( [System.Runtime.InteropServices.In] string _path, 
                                       ref string _newPath
                                     ) {
-      bool result = oGisDB.PreRecognize( _path, Strings.ResourceStrings.ResolveString(512854) , 1 ); return result;
+      return oGisDB.PreRecognize( _path, Strings.ResourceStrings.ResolveString(512854) , 1 );
    } // PreRecognize
    
    #endregion

@@ -763,8 +763,7 @@ namespace LorlaRel.NDK
             [In] int _cursor
         )
         {
-            bool result = cursorSql[_cursor].isEof ;
-            return result;
+            return cursorSql[_cursor].isEof;
         } // cursorEOF 
 
         /// <inheritdoc/>
@@ -1200,8 +1199,7 @@ namespace LorlaRel.NDK
         public override int GetLastUid(
         )
         {
-            int result = lastUid() ;
-            return result;
+            return lastUid();
         } // GetLastUid 
 
         /// <inheritdoc/>
@@ -1443,8 +1441,7 @@ namespace LorlaRel.NDK
                 // Null until LoadParameters has run.
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get {
-                    string result = connectionString  ;
-                    return result;
+                    return connectionString;
                 }
     
             }
@@ -1457,8 +1454,7 @@ namespace LorlaRel.NDK
             {
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get {
-                    string result = schemaName  ;
-                    return result;
+                    return schemaName;
                 }
     
             }
@@ -1471,8 +1467,7 @@ namespace LorlaRel.NDK
             {
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get {
-                    string result = tableName  ;
-                    return result;
+                    return tableName;
                 }
     
             }
@@ -1486,8 +1481,7 @@ namespace LorlaRel.NDK
             {
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get {
-                    string result = geometryColumn  ;
-                    return result;
+                    return geometryColumn;
                 }
     
                 // Leaving this empty makes opening ask the database for the geometry column.
@@ -1506,8 +1500,7 @@ namespace LorlaRel.NDK
             {
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get {
-                    string result = indexColumn  ;
-                    return result;
+                    return indexColumn;
                 }
     
                 [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1525,8 +1518,7 @@ namespace LorlaRel.NDK
             {
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get {
-                    bool result = ignoreExtent  ;
-                    return result;
+                    return ignoreExtent;
                 }
     
                 [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1544,8 +1536,7 @@ namespace LorlaRel.NDK
             {
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get {
-                    bool result = useSdoFilter  ;
-                    return result;
+                    return useSdoFilter;
                 }
     
                 [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1563,8 +1554,7 @@ namespace LorlaRel.NDK
             {
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get {
-                    bool result = isSpatialIndex  ;
-                    return result;
+                    return isSpatialIndex;
                 }
     
             }
@@ -1577,8 +1567,7 @@ namespace LorlaRel.NDK
             {
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get {
-                    int result = srid  ;
-                    return result;
+                    return srid;
                 }
     
             }
@@ -1591,8 +1580,7 @@ namespace LorlaRel.NDK
             {
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get {
-                    int result = dimension  ;
-                    return result;
+                    return dimension;
                 }
     
             }
@@ -1605,8 +1593,7 @@ namespace LorlaRel.NDK
             {
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get {
-                    bool result = isReadOnly  ;
-                    return result;
+                    return isReadOnly;
                 }
     
             }
@@ -1651,8 +1638,7 @@ namespace LorlaRel.NDK
             )
             {
                 // The class is abstract, so no instance is created here.
-                object result = null;
-                return result;
+                return null;
             }
 
            public static DRAROVEL_LayerSqlSdoAbstract.SqlClassInfo Instance414;

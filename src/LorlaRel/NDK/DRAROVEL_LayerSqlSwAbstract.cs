@@ -31,9 +31,7 @@ namespace LorlaRel.NDK
 		    [MethodImpl(MethodImplOptions.NoInlining)]
 		    public override object CreateInstance()
 		    {
-				object result = null;
-
-				return result;
+				return null;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -222,8 +222,7 @@ DRAROVEL_DimensionType.gisDimensionType2D                ) ;
            fixGEOUID = oGisDB.sqlQueryNameGEOUID(getCmdGEOUID(0), getCmdGEOUID(1),
                                               _cursor);
         }
-        string result = getCmdGEOUID(fixGEOUID);
-        return result;
+        return getCmdGEOUID(fixGEOUID);
     }
     
     /// <summary>
@@ -246,8 +245,7 @@ DRAROVEL_DimensionType.gisDimensionType2D                ) ;
        oVAR = oGisDB.sqlQueryGetGEOUID(
                  sqlQueryNameGEOUID(_cursor),
                  _cursor);
-       object result = oVAR;
-       return result;
+       return oVAR;
     }
     
     /// <summary>
@@ -314,8 +312,7 @@ DRAROVEL_DimensionType.gisDimensionType2D                ) ;
         [System.Runtime.InteropServices.In]       int _cursor
     )
     {
-        int result = oGisDB.sqlBindField(_field, _cursor);
-        return result;
+        return oGisDB.sqlBindField(_field, _cursor);
     }
     
     /// <summary>
@@ -423,8 +420,7 @@ DRAROVEL_DimensionType.gisDimensionType2D                ) ;
         public Borland.Vcl.TSQLConnection SharedConnection {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get {
-           Borland.Vcl.TSQLConnection Result =  getSharedConnection();
-           return Result;
+           return getSharedConnection();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [param: System.Runtime.InteropServices.In]

@@ -646,8 +646,7 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal string ReadLastUrl( )
 		{
-			string tmp_Result = wmsFile.LastUrl;
-			return tmp_Result;
+			return wmsFile.LastUrl;
 		}
 		#endregion LastUrl
 

@@ -408,11 +408,7 @@ namespace LorlaRel.NDK
             {
                 // Getters return this object's backing field directly, without going through
                 // prepareParams.
-                var _result =
-                    this.symbolBacking
-                ;
-
-                return _result;
+                return this.symbolBacking;
             }
             [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -429,11 +425,7 @@ namespace LorlaRel.NDK
             [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                var _result =
-                    this.symbolSizeBacking
-                ;
-
-                return _result;
+                return this.symbolSizeBacking;
             }
             [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -450,11 +442,7 @@ namespace LorlaRel.NDK
             [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                var _result =
-                    this.symbolGapBacking
-                ;
-
-                return _result;
+                return this.symbolGapBacking;
             }
             [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -471,11 +459,7 @@ namespace LorlaRel.NDK
             [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                var _result =
-                    this.symbolRotateBacking
-                ;
-
-                return _result;
+                return this.symbolRotateBacking;
             }
             [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -494,11 +478,7 @@ namespace LorlaRel.NDK
             [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                var _result =
-                    this.symbolRotateExBacking
-                ;
-
-                return _result;
+                return this.symbolRotateExBacking;
             }
         }
 
@@ -509,11 +489,7 @@ namespace LorlaRel.NDK
             [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                var _result =
-                    this.outlineStyleExBacking
-                ;
-
-                return _result;
+                return this.outlineStyleExBacking;
             }
             [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -530,11 +506,7 @@ namespace LorlaRel.NDK
             [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                var _result =
-                    this.outlineSymbolBacking
-                ;
-
-                return _result;
+                return this.outlineSymbolBacking;
             }
             [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -551,11 +523,7 @@ namespace LorlaRel.NDK
             [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                var _result =
-                    this.outlineSymbolGapBacking
-                ;
-
-                return _result;
+                return this.outlineSymbolGapBacking;
             }
             [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -572,11 +540,7 @@ namespace LorlaRel.NDK
             [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                var _result =
-                    this.outlineSymbolRotateBacking
-                ;
-
-                return _result;
+                return this.outlineSymbolRotateBacking;
             }
             [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]

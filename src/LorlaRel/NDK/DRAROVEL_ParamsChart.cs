@@ -330,8 +330,7 @@ namespace LorlaRel.NDK {
     {
       get
       {
-        DRAROVEL_ChartStyle result = styleValue;
-        return result;
+        return styleValue;
       }
       [param: In]
       set
@@ -348,8 +347,7 @@ namespace LorlaRel.NDK {
     {
       get
       {
-        int result = sizeValue;
-        return result;
+        return sizeValue;
       }
       [param: In]
       set
@@ -366,8 +364,7 @@ namespace LorlaRel.NDK {
     {
       get
       {
-        string result = getValues();
-        return result;
+        return getValues();
       }
       [param: In]
       set
@@ -384,8 +381,7 @@ namespace LorlaRel.NDK {
     {
       get
       {
-        string result = legendValue;
-        return result;
+        return legendValue;
       }
       [param: In]
       set

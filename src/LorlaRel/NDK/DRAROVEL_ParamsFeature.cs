@@ -410,9 +410,7 @@ namespace LorlaRel.NDK
         ) {
             // This returns the stored instance itself, not a copy, so it stays owned by this
             // object and is replaced or freed by later assigns.
-            DRAROVEL_Bitmap val = BitmapStore ;
-
-            return val ;
+            return BitmapStore;
         }
 
         /// <summary>
@@ -451,9 +449,7 @@ namespace LorlaRel.NDK
         ) {
             // This returns the stored instance itself, not a copy, so it stays owned by this
             // object and is replaced or freed by later assigns.
-            DRAROVEL_Bitmap val = OutlineBitmapStore ;
-
-            return val ;
+            return OutlineBitmapStore;
         }
 
         #region public properties
@@ -467,8 +463,7 @@ namespace LorlaRel.NDK
               [MethodImpl( MethodImplOptions.NoInlining )]
 
               get {
-                 Boolean value = ShowLegendFlag;
-                 return value;
+                 return ShowLegendFlag;
               }
 
               [MethodImpl( MethodImplOptions.NoInlining )]
@@ -488,8 +483,7 @@ namespace LorlaRel.NDK
               [MethodImpl( MethodImplOptions.NoInlining )]
 
               get {
-                 int value = SmartSizeValue;
-                 return value;
+                 return SmartSizeValue;
               }
 
               [MethodImpl( MethodImplOptions.NoInlining )]
@@ -509,8 +503,7 @@ namespace LorlaRel.NDK
               [MethodImpl( MethodImplOptions.NoInlining )]
 
               get {
-                 string value = SmartSizeFieldName;
-                 return value;
+                 return SmartSizeFieldName;
               }
 
               [MethodImpl( MethodImplOptions.NoInlining )]
@@ -530,8 +523,7 @@ namespace LorlaRel.NDK
               [MethodImpl( MethodImplOptions.NoInlining )]
 
               get {
-                 global::System.Drawing.Color value = ColorValue;
-                 return value;
+                 return ColorValue;
               }
 
               [MethodImpl( MethodImplOptions.NoInlining )]
@@ -552,8 +544,7 @@ namespace LorlaRel.NDK
               // through Assign.
               [MethodImpl( MethodImplOptions.NoInlining )]
               get {
-                 DRAROVEL_ParamsField value = ColorExParams ;
-                 return value;
+                 return ColorExParams;
               }
             }
             #endregion
@@ -566,8 +557,7 @@ namespace LorlaRel.NDK
               [MethodImpl( MethodImplOptions.NoInlining )]
 
               get {
-                 global::System.Drawing.Bitmap value = getBitmap();
-                 return value;
+                 return getBitmap();
               }
 
               [MethodImpl( MethodImplOptions.NoInlining )]
@@ -587,8 +577,7 @@ namespace LorlaRel.NDK
               [MethodImpl( MethodImplOptions.NoInlining )]
 
               get {
-                 DRAROVEL_BrushStyle value = PatternStyle;
-                 return value;
+                 return PatternStyle;
               }
 
               [MethodImpl( MethodImplOptions.NoInlining )]
@@ -608,8 +597,7 @@ namespace LorlaRel.NDK
               [MethodImpl( MethodImplOptions.NoInlining )]
 
               get {
-                 DRAROVEL_PenStyle value = OutlineStyleValue;
-                 return value;
+                 return OutlineStyleValue;
               }
 
               [MethodImpl( MethodImplOptions.NoInlining )]
@@ -629,8 +617,7 @@ namespace LorlaRel.NDK
               [MethodImpl( MethodImplOptions.NoInlining )]
 
               get {
-                 int value = OutlineWidthValue;
-                 return value;
+                 return OutlineWidthValue;
               }
 
               [MethodImpl( MethodImplOptions.NoInlining )]
@@ -650,8 +637,7 @@ namespace LorlaRel.NDK
               [MethodImpl( MethodImplOptions.NoInlining )]
 
               get {
-                 global::System.Drawing.Color value = OutlineColorValue;
-                 return value;
+                 return OutlineColorValue;
               }
 
               [MethodImpl( MethodImplOptions.NoInlining )]
@@ -672,8 +658,7 @@ namespace LorlaRel.NDK
               // or through Assign.
               [MethodImpl( MethodImplOptions.NoInlining )]
               get {
-                 DRAROVEL_ParamsField value = OutlineColorParams ;
-                 return value;
+                 return OutlineColorParams;
               }
             }
             #endregion
@@ -686,8 +671,7 @@ namespace LorlaRel.NDK
               [MethodImpl( MethodImplOptions.NoInlining )]
 
               get {
-                 global::System.Drawing.Bitmap value = getOutlineBitmap();
-                 return value;
+                 return getOutlineBitmap();
               }
 
               [MethodImpl( MethodImplOptions.NoInlining )]
@@ -707,8 +691,7 @@ namespace LorlaRel.NDK
               [MethodImpl( MethodImplOptions.NoInlining )]
 
               get {
-                 DRAROVEL_BrushStyle value = OutlinePatternStyle;
-                 return value;
+                 return OutlinePatternStyle;
               }
 
               [MethodImpl( MethodImplOptions.NoInlining )]

@@ -335,8 +335,7 @@ namespace LorlaRel.NDK {
 		public DRAROVEL_PenStyle Style {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
-				DRAROVEL_PenStyle Result = this.penStyle;
-				return Result;
+				return this.penStyle;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[param: System.Runtime.InteropServices.In]
@@ -353,8 +352,7 @@ set
 		public DRAROVEL_SymbolAbstract Symbol {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
-				DRAROVEL_SymbolAbstract Result = this.symbolRef;
-				return Result;
+				return this.symbolRef;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[param: System.Runtime.InteropServices.In]
@@ -371,8 +369,7 @@ set
 		public Int32 Width {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
-				Int32 Result = this.widthValue;
-				return Result;
+				return this.widthValue;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[param: System.Runtime.InteropServices.In]
@@ -389,8 +386,7 @@ set
 		public DRAROVEL_ParamsField WidthEx {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
-				DRAROVEL_ParamsField Result = this.widthFields;
-				return Result;
+				return this.widthFields;
 			}
 		}
 
@@ -401,8 +397,7 @@ set
 		public Int32 SymbolGap {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
-				Int32 Result = this.symbolGapValue;
-				return Result;
+				return this.symbolGapValue;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[param: System.Runtime.InteropServices.In]
@@ -419,8 +414,7 @@ set
 		public Double SymbolRotate {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
-				Double Result = this.symbolRotateValue;
-				return Result;
+				return this.symbolRotateValue;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[param: System.Runtime.InteropServices.In]
@@ -437,8 +431,7 @@ set
 		public DRAROVEL_ParamsField SymbolRotateEx {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
-				DRAROVEL_ParamsField Result = this.symbolRotateFields;
-				return Result;
+				return this.symbolRotateFields;
 			}
 		}
 
@@ -449,8 +442,7 @@ set
 		public String OutlineStyleEx {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
-				String Result = this.outlineStyleText;
-				return Result;
+				return this.outlineStyleText;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			[param: System.Runtime.InteropServices.In]

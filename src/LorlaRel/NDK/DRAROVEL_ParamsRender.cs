@@ -316,8 +316,7 @@ namespace LorlaRel.NDK
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]		protected internal Color getColorDefault()
 		{
-			Color result = LorlaRel.NDK.Units.GisDefs.ConvertColor(ColorDefaultStore);
-			return result;
+			return LorlaRel.NDK.Units.GisDefs.ConvertColor(ColorDefaultStore);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]		protected internal void setColorDefault( Color _value ) {
@@ -355,8 +354,7 @@ namespace LorlaRel.NDK
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]		protected internal Color getStartColor()
 		{
-			Color result = LorlaRel.NDK.Units.GisDefs.ConvertColor(StartColorStore);
-			return result;
+			return LorlaRel.NDK.Units.GisDefs.ConvertColor(StartColorStore);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]		protected internal void setStartColor( Color _value ) {
@@ -372,8 +370,7 @@ namespace LorlaRel.NDK
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]		protected internal Color getEndColor()
 		{
-			Color result = LorlaRel.NDK.Units.GisDefs.ConvertColor(EndColorStore);
-			return result;
+			return LorlaRel.NDK.Units.GisDefs.ConvertColor(EndColorStore);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]		protected internal void setEndColor( Color _value ) {
@@ -411,8 +408,7 @@ namespace LorlaRel.NDK
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]		protected internal Color getStartColorEx()
 		{
-			Color result = LorlaRel.NDK.Units.GisDefs.ConvertColor(StartColorExStore);
-			return result;
+			return LorlaRel.NDK.Units.GisDefs.ConvertColor(StartColorExStore);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]		protected internal void setStartColorEx( Color _value ) {
@@ -428,8 +424,7 @@ namespace LorlaRel.NDK
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]		protected internal Color getEndColorEx()
 		{
-			Color result = LorlaRel.NDK.Units.GisDefs.ConvertColor(EndColorExStore);
-			return result;
+			return LorlaRel.NDK.Units.GisDefs.ConvertColor(EndColorExStore);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]		protected internal void setEndColorEx( Color _value ) {
@@ -765,8 +760,7 @@ namespace LorlaRel.NDK
 		[Browsable(false)]		public string Expression {
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			get {
-				string result = getExpression();
-				return result;
+				return getExpression();
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			set {
@@ -781,8 +775,7 @@ namespace LorlaRel.NDK
 		[Browsable(false)]		public DRAROVEL_SqlQuery ExpressionObj {
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			get {
-				DRAROVEL_SqlQuery result = ExpressionQuery;
-				return result;
+				return ExpressionQuery;
 			}
 		}
 		
@@ -793,16 +786,14 @@ namespace LorlaRel.NDK
 		[Browsable(false)]		public Borland.Vcl.TList ChartObj {
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			get {
-				Borland.Vcl.TList result = ChartQueries;
-				return result;
+				return ChartQueries;
 			}
 		}
 		
 		[Browsable(false)]		public string Chart {
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			get {
-				string result = ChartText;
-				return result;
+				return ChartText;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			set {
@@ -813,8 +804,7 @@ namespace LorlaRel.NDK
 		[Browsable(false)]		public double MinVal {
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			get {
-				double result = MinValueStore;
-				return result;
+				return MinValueStore;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			set {
@@ -825,8 +815,7 @@ namespace LorlaRel.NDK
 		[Browsable(false)]		public double MaxVal {
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			get {
-				double result = MaxValueStore;
-				return result;
+				return MaxValueStore;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			set {
@@ -837,8 +826,7 @@ namespace LorlaRel.NDK
 		[Browsable(false)]		public int Zones {
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			get {
-				int result = ZonesStore;
-				return result;
+				return ZonesStore;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			set {
@@ -849,8 +837,7 @@ namespace LorlaRel.NDK
 		[Browsable(false)]		public double MinValEx {
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			get {
-				double result = MinValueExStore;
-				return result;
+				return MinValueExStore;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			set {
@@ -861,8 +848,7 @@ namespace LorlaRel.NDK
 		[Browsable(false)]		public double MaxValEx {
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			get {
-				double result = MaxValueExStore;
-				return result;
+				return MaxValueExStore;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			set {
@@ -873,8 +859,7 @@ namespace LorlaRel.NDK
 		[Browsable(false)]		public int ZonesEx {
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			get {
-				int result = ZonesExStore;
-				return result;
+				return ZonesExStore;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			set {
@@ -885,8 +870,7 @@ namespace LorlaRel.NDK
 		[Browsable(false)]		public int SizeDefault {
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			get {
-				int result = SizeDefaultStore;
-				return result;
+				return SizeDefaultStore;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			set {
@@ -897,8 +881,7 @@ namespace LorlaRel.NDK
 		[Browsable(false)]		public Color ColorDefault {
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			get {
-				Color result = getColorDefault();
-				return result;
+				return getColorDefault();
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			set {
@@ -909,8 +892,7 @@ namespace LorlaRel.NDK
 		[Browsable(false)]		public int StartSize {
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			get {
-				int result = StartSizeStore;
-				return result;
+				return StartSizeStore;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			set {
@@ -921,8 +903,7 @@ namespace LorlaRel.NDK
 		[Browsable(false)]		public int EndSize {
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			get {
-				int result = EndSizeStore;
-				return result;
+				return EndSizeStore;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			set {
@@ -933,8 +914,7 @@ namespace LorlaRel.NDK
 		[Browsable(false)]		public Color StartColor {
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			get {
-				Color result = getStartColor();
-				return result;
+				return getStartColor();
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			set {
@@ -945,8 +925,7 @@ namespace LorlaRel.NDK
 		[Browsable(false)]		public Color EndColor {
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			get {
-				Color result = getEndColor();
-				return result;
+				return getEndColor();
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			set {
@@ -957,8 +936,7 @@ namespace LorlaRel.NDK
 		[Browsable(false)]		public int StartSizeEx {
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			get {
-				int result = StartSizeExStore;
-				return result;
+				return StartSizeExStore;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			set {
@@ -969,8 +947,7 @@ namespace LorlaRel.NDK
 		[Browsable(false)]		public int EndSizeEx {
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			get {
-				int result = EndSizeExStore;
-				return result;
+				return EndSizeExStore;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			set {
@@ -981,8 +958,7 @@ namespace LorlaRel.NDK
 		[Browsable(false)]		public Color StartColorEx {
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			get {
-				Color result = getStartColorEx();
-				return result;
+				return getStartColorEx();
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			set {
@@ -993,8 +969,7 @@ namespace LorlaRel.NDK
 		[Browsable(false)]		public Color EndColorEx {
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			get {
-				Color result = getEndColorEx();
-				return result;
+				return getEndColorEx();
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			set {
@@ -1005,8 +980,7 @@ namespace LorlaRel.NDK
 		[Browsable(false)]		public int Round {
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			get {
-				int result = RoundStore;
-				return result;
+				return RoundStore;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]			set {

@@ -121,8 +121,7 @@ namespace LorlaRel.NDK
 				PixelParams = new DRAROVEL_ParamsPixel( );
 				PixelParams.Parent = this ;
 			}
-			DRAROVEL_ParamsPixel result = PixelParams ;
-			return result ;
+			return PixelParams;
 		}
 
 		/// <summary>

@@ -60,8 +60,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			Borland.Vcl.TPixelFormat a = pixelFormat;
-			return a;
+			return pixelFormat;
 		}
 	}
     /// <summary>
@@ -73,8 +72,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			bool a = grayScale;
-			return a;
+			return grayScale;
 		}
 	}
     /// <summary>
@@ -104,8 +102,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			int a = subformat;
-			return a;
+			return subformat;
 		}
 	}
     /// <summary>
@@ -117,8 +114,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			DRAROVEL_CompressionType a = compression;
-			return a;
+			return compression;
 		}
 	}
 
@@ -168,8 +164,7 @@ namespace LorlaRel.NDK
 	{
 		// Builds a separate instance through the public constructor with the same four values, so
 		// later writes to the internal fields of one object leave the other as it was.
-		DRAROVEL_PixelCapabilities a = new DRAROVEL_PixelCapabilities(pixelFormat, grayScale, subformat, compression);
-		return a;
+		return new DRAROVEL_PixelCapabilities(pixelFormat, grayScale, subformat, compression);
 	}
     /// <summary>
     ///   Destructor.

@@ -691,8 +691,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int FindFirst([In] int _cursor, [In] DRAROVEL_Extent _ext)
 		{
-			int result = FindFirst(_cursor, _ext, -1);
-			return result;
+			return FindFirst(_cursor, _ext, -1);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -772,8 +771,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = filePath;
-				return result;
+				return filePath;
 			}
 		}
 	
@@ -786,8 +784,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				DateTime result = fileAge;
-				return result;
+				return fileAge;
 			}
 		}
 
@@ -800,8 +797,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = readOnly;
-				return result;
+				return readOnly;
 			}
 		}
 	
@@ -814,8 +810,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = isInMemory;
-				return result;
+				return isInMemory;
 			}
 		}
 	
@@ -828,8 +823,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = HasNoItems();
-				return result;
+				return HasNoItems();
 			}
 		}
 	
@@ -842,8 +836,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = HeaderCommitted();
-				return result;
+				return HeaderCommitted();
 			}
 		}
 

@@ -312,8 +312,7 @@ namespace LorlaRel.NDK
             [System.Runtime.InteropServices.In] bool        _lockInternal2
         )
         {
-            DRAROVEL_Shape result_ = null ;
-            return result_ ;
+            return null;
         }
 
         /// <summary>
@@ -336,8 +335,7 @@ namespace LorlaRel.NDK
             [System.Runtime.InteropServices.In] bool        _lockInternal2
         )
         {
-            DRAROVEL_Shape result_ = null ;
-            return result_ ;
+            return null;
         }
 
         /// <summary>

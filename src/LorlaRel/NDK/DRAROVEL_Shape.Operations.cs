@@ -127,8 +127,7 @@ namespace LorlaRel.NDK
         {
             // The single-argument overload always returns a new object and never changes this
             // shape.
-            DRAROVEL_Shape result = Simplify(_tolerance, true);
-            return result;
+            return Simplify(_tolerance, true);
         }
 
         /// <summary>
@@ -254,8 +253,7 @@ namespace LorlaRel.NDK
         {
             // The single-argument overload always returns a new object and never changes this
             // shape.
-            DRAROVEL_Shape result = Smooth(_factor, true);
-            return result;
+            return Smooth(_factor, true);
         }
 
         /// <summary>
@@ -1012,8 +1010,7 @@ namespace LorlaRel.NDK
                                 [In] DRAROVEL_Shape _shape
                                )
         {
-            DRAROVEL_Shape result = Union(_shape, true);
-            return result;
+            return Union(_shape, true);
         }
 
         /// <summary>
@@ -1083,8 +1080,7 @@ namespace LorlaRel.NDK
                                        [In] DRAROVEL_Shape _shape
                                       )
         {
-            DRAROVEL_Shape result = Intersection(_shape, true);
-            return result;
+            return Intersection(_shape, true);
         }
 
         /// <summary>
@@ -1153,8 +1149,7 @@ namespace LorlaRel.NDK
                                      [In] DRAROVEL_Shape _shape
                                     )
         {
-            DRAROVEL_Shape result = Difference(_shape, true);
-            return result;
+            return Difference(_shape, true);
         }
 
         /// <summary>
@@ -1222,8 +1217,7 @@ namespace LorlaRel.NDK
                                                 [In] DRAROVEL_Shape _shape
                                                )
         {
-            DRAROVEL_Shape result = SymmetricalDifference(_shape, true);
-            return result;
+            return SymmetricalDifference(_shape, true);
         }
 
         /// <summary>
@@ -1298,8 +1292,7 @@ namespace LorlaRel.NDK
         {
             // The new shape is attached to this shape's layer but gets uid -1. It is a separate
             // object that the caller owns and must free.
-            DRAROVEL_Shape result = LorlaRel.NDK.Units.GisGeometryFactory.GisCreateShapeFromWKT(_wkt, null, null, false, -1, Layer);
-            return result;
+            return LorlaRel.NDK.Units.GisGeometryFactory.GisCreateShapeFromWKT(_wkt, null, null, false, -1, Layer);
         }
 
         /// <summary>
@@ -1316,8 +1309,7 @@ namespace LorlaRel.NDK
                                                 [In] object _wkb
                                                )
         {
-            DRAROVEL_Shape result = LorlaRel.NDK.Units.GisGeometryFactory.GisCreateShapeFromWKB(_wkb, null, null, false, -1, Layer);
-            return result;
+            return LorlaRel.NDK.Units.GisGeometryFactory.GisCreateShapeFromWKB(_wkb, null, null, false, -1, Layer);
         }
 
         /// <summary>
@@ -1334,8 +1326,7 @@ namespace LorlaRel.NDK
                                                 [In] object _gdo
                                                )
         {
-            DRAROVEL_Shape result = LorlaRel.NDK.Units.GisGeometryFactory.GisCreateShapeFromGDO(_gdo, null, null, false, -1, Layer);
-            return result;
+            return LorlaRel.NDK.Units.GisGeometryFactory.GisCreateShapeFromGDO(_gdo, null, null, false, -1, Layer);
         }
 
         /// <summary>
@@ -1352,8 +1343,7 @@ namespace LorlaRel.NDK
                                                  [In] string _json
                                                 )
         {
-            DRAROVEL_Shape result = LorlaRel.NDK.Units.GisGeometryFactory.GisCreateShapeFromJSON(_json, null, null, false, -1, Layer);
-            return result;
+            return LorlaRel.NDK.Units.GisGeometryFactory.GisCreateShapeFromJSON(_json, null, null, false, -1, Layer);
         }
 
 

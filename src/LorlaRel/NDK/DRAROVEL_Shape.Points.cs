@@ -726,11 +726,10 @@ namespace LorlaRel.NDK
 			  double _distance
 		)
 		{
-			bool res = AddPointBearing(
+			return AddPointBearing(
 				_bearing,
 				_distance, false
-			) ;
-			return res;
+			);
 		}
 		
 		/// <summary>

@@ -144,8 +144,7 @@ namespace LorlaRel.NDK
       int _part
     ) 
     {
-      int retValue = 0;
-      return retValue;
+      return 0;
     }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -772,8 +771,7 @@ namespace LorlaRel.NDK
     {
       // This is the centre of the projected extent, not the mean of the points. For (0,0), (0,2)
       // and (10,0) it is (5,1), while the mean is about (3.33,0.67).
-      DRAROVEL_Point result = GisDefs.GisCenterPoint(ProjectedExtent);
-      return result;
+      return GisDefs.GisCenterPoint(ProjectedExtent);
     }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -965,16 +963,14 @@ namespace LorlaRel.NDK
     )
     {
       // Each export passes this shape to the matching GisGeometryFactory multipoint routine.
-      String result = GisGeometryFactory.GisExportMultiPointToWKT(this);
-      return result;
+      return GisGeometryFactory.GisExportMultiPointToWKT(this);
     }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
     public override String ExportToGML(
     )
     {
-      String result = GisGeometryFactory.GisExportMultiPointToGML(this);
-      return result;
+      return GisGeometryFactory.GisExportMultiPointToGML(this);
     }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1005,8 +1001,7 @@ namespace LorlaRel.NDK
     public override String ExportToJSON(
     )
     {
-      String result = GisGeometryFactory.GisExportMultiPointToJSON(this);
-      return result;
+      return GisGeometryFactory.GisExportMultiPointToJSON(this);
     }
  		#endregion Public
   }

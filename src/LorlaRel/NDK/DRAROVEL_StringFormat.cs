@@ -36,8 +36,7 @@ namespace LorlaRel.NDK {
          // there.
          MixedValueRecord values = default(MixedValueRecord);
          values.Value = _value;
-         string result = FormatNumber(ref values, _format, values.Value);
-         return result;
+         return FormatNumber(ref values, _format, values.Value);
       }
 
       /// <summary>

@@ -107,8 +107,7 @@ namespace LorlaRel.NDK
         public DRAROVEL_SymbolAbstract Prepare([System.Runtime.InteropServices.In] string _name)
         {
             // Without a stream, file-based symbols are loaded from the path itself.
-            DRAROVEL_SymbolAbstract result = this.Prepare(_name, null);
-            return result;
+            return this.Prepare(_name, null);
         }
 
         /// <summary>

@@ -1086,9 +1086,7 @@ namespace LorlaRel.NDK
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                string Result = templatePath;
-
-                return Result;
+                return templatePath;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -1109,9 +1107,7 @@ namespace LorlaRel.NDK
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                Borland.Vcl.TStream Result = templateStream;
-
-                return Result;
+                return templateStream;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -1132,9 +1128,7 @@ namespace LorlaRel.NDK
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                string Result = templateText;
-
-                return Result;
+                return templateText;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -1154,9 +1148,7 @@ namespace LorlaRel.NDK
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                DRAROVEL_Viewer Result = GetViewer(_idx);
-
-                return Result;
+                return GetViewer(_idx);
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -1174,9 +1166,7 @@ namespace LorlaRel.NDK
         [System.Runtime.CompilerServices.SpecialName]
         public DRAROVEL_Extent get_GIS_ViewerExtent([System.Runtime.InteropServices.In]int _idx)
         {
-            DRAROVEL_Extent Result = GetViewerExtent(_idx);
-
-            return Result;
+            return GetViewerExtent(_idx);
         }
 
         /// <summary>
@@ -1200,9 +1190,7 @@ namespace LorlaRel.NDK
         [System.Runtime.CompilerServices.SpecialName]
         public double get_GIS_ViewerScale([System.Runtime.InteropServices.In]int _idx)
         {
-            double Result = GetViewerScale(_idx);
-
-            return Result;
+            return GetViewerScale(_idx);
         }
 
         /// <summary>
@@ -1226,9 +1214,7 @@ namespace LorlaRel.NDK
         [System.Runtime.CompilerServices.SpecialName]
         public DRAROVEL_ControlLegend get_GIS_Legend([System.Runtime.InteropServices.In]int _idx)
         {
-            DRAROVEL_ControlLegend Result = GetLegend(_idx);
-
-            return Result;
+            return GetLegend(_idx);
         }
 
         /// <summary>
@@ -1252,9 +1238,7 @@ namespace LorlaRel.NDK
         [System.Runtime.CompilerServices.SpecialName]
         public DRAROVEL_ControlScale get_GIS_Scale([System.Runtime.InteropServices.In]int _idx)
         {
-            DRAROVEL_ControlScale Result = GetScaleControl(_idx);
-
-            return Result;
+            return GetScaleControl(_idx);
         }
 
         /// <summary>
@@ -1280,9 +1264,7 @@ namespace LorlaRel.NDK
         [System.Runtime.CompilerServices.SpecialName]
         public string get_Text([System.Runtime.InteropServices.In]int _idx)
         {
-            string Result = GetText(_idx);
-
-            return Result;
+            return GetText(_idx);
         }
 
         /// <summary>
@@ -1307,9 +1289,7 @@ namespace LorlaRel.NDK
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                string Result = JoinTexts();
-
-                return Result;
+                return JoinTexts();
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]

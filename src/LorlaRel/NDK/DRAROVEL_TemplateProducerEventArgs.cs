@@ -39,9 +39,7 @@ namespace LorlaRel.NDK
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                string
-                result = token;
-                return result;
+                return token;
             }
         }
         

@@ -393,45 +393,39 @@ namespace LorlaRel.NDK
         public  DRAROVEL_Shape Intersection([System.Runtime.InteropServices.In]DRAROVEL_Shape _shpA, [System.Runtime.InteropServices.In]DRAROVEL_Shape _shpB)
         {
             // Same as the three-argument overload with _fixshape false.
-            DRAROVEL_Shape Ttc=Intersection(_shpA,_shpB,false);
-            return Ttc;
+            return Intersection(_shpA,_shpB,false);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public  DRAROVEL_Shape Intersection([System.Runtime.InteropServices.In]DRAROVEL_Shape _shpA, [System.Runtime.InteropServices.In]DRAROVEL_Shape _shpB, [System.Runtime.InteropServices.In]bool _fixshape)
         {
-            DRAROVEL_Shape Ttc=Combine(_shpA,_shpB,DRAROVEL_TopologyCombineType.gisTopologyCombineTypeIntersection,_fixshape);
-            return Ttc;
+            return Combine(_shpA,_shpB,DRAROVEL_TopologyCombineType.gisTopologyCombineTypeIntersection,_fixshape);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public  DRAROVEL_Shape Difference([System.Runtime.InteropServices.In]DRAROVEL_Shape _shpA, [System.Runtime.InteropServices.In]DRAROVEL_Shape _shpB)
         {
             // Same as the three-argument overload with _fixshape false.
-            DRAROVEL_Shape Ttc=Difference(_shpA,_shpB,false);
-            return Ttc;
+            return Difference(_shpA,_shpB,false);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public  DRAROVEL_Shape Difference([System.Runtime.InteropServices.In]DRAROVEL_Shape _shpA, [System.Runtime.InteropServices.In]DRAROVEL_Shape _shpB, [System.Runtime.InteropServices.In]bool _fixshape)
         {
-            DRAROVEL_Shape Ttc=Combine(_shpA,_shpB,DRAROVEL_TopologyCombineType.gisTopologyCombineTypeDifference,_fixshape);
-            return Ttc;
+            return Combine(_shpA,_shpB,DRAROVEL_TopologyCombineType.gisTopologyCombineTypeDifference,_fixshape);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public  DRAROVEL_Shape SymmetricalDifference([System.Runtime.InteropServices.In]DRAROVEL_Shape _shpA, [System.Runtime.InteropServices.In]DRAROVEL_Shape _shpB)
         {
             // Same as the three-argument overload with _fixshape false.
-            DRAROVEL_Shape Ttc=SymmetricalDifference(_shpA,_shpB,false);
-            return Ttc;
+            return SymmetricalDifference(_shpA,_shpB,false);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public  DRAROVEL_Shape SymmetricalDifference([System.Runtime.InteropServices.In]DRAROVEL_Shape _shpA, [System.Runtime.InteropServices.In]DRAROVEL_Shape _shpB, [System.Runtime.InteropServices.In]bool _fixshape)
         {
-            DRAROVEL_Shape Ttc=Combine(_shpA,_shpB,DRAROVEL_TopologyCombineType.gisTopologyCombineTypeSymmetricalDifference,_fixshape);
-            return Ttc;
+            return Combine(_shpA,_shpB,DRAROVEL_TopologyCombineType.gisTopologyCombineTypeSymmetricalDifference,_fixshape);
         }
         #endregion
         #region ConvexHull
@@ -439,16 +433,14 @@ namespace LorlaRel.NDK
         public  DRAROVEL_ShapePolygon ConvexHull([System.Runtime.InteropServices.In]DRAROVEL_Shape _shpA)
         {
             // Hull of one shape, with no second shape and no fixing of the input.
-            DRAROVEL_ShapePolygon Ttc=ConvexHull(_shpA,null, false);
-            return Ttc;
+            return ConvexHull(_shpA,null, false);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public  DRAROVEL_ShapePolygon ConvexHull([System.Runtime.InteropServices.In]DRAROVEL_Shape _shpA, [System.Runtime.InteropServices.In]DRAROVEL_Shape _shpB)
         {
             // Same as the three-argument overload with _fixshape false.
-            DRAROVEL_ShapePolygon Ttc=ConvexHull(_shpA,_shpB,false);
-            return Ttc;
+            return ConvexHull(_shpA,_shpB,false);
         }
         #endregion
         #region ConvexHull
@@ -606,8 +598,7 @@ namespace LorlaRel.NDK
         public  DRAROVEL_Shape MakeBuffer([System.Runtime.InteropServices.In]DRAROVEL_Shape _shp, [System.Runtime.InteropServices.In]double _dist)
         {
             // Passes 9 and false as the remaining two arguments.
-            DRAROVEL_Shape Ttc=MakeBuffer(_shp,_dist, 9 , false );
-            return Ttc;
+            return MakeBuffer(_shp,_dist, 9 , false );
         }
         #endregion
         #endregion

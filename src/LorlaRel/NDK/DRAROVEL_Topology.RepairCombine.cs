@@ -132,8 +132,7 @@ namespace LorlaRel.NDK
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		public DRAROVEL_Shape ClearShape( [In]DRAROVEL_Shape _shp )
 		{
-			DRAROVEL_Shape result = ClearShape( _shp, false );
-			return result;
+			return ClearShape( _shp, false );
 		}
 
 		////<summary>
@@ -292,8 +291,7 @@ namespace LorlaRel.NDK
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		public DRAROVEL_Shape FindAndDeleteLoops( [In]DRAROVEL_Shape _shp )
 		{
-			DRAROVEL_Shape result = FindAndDeleteLoops( _shp, false );
-			return result;
+			return FindAndDeleteLoops( _shp, false );
 		}
 
 		////<summary>
@@ -455,8 +453,7 @@ namespace LorlaRel.NDK
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		public DRAROVEL_Shape Combine( [In]DRAROVEL_Shape _shpA, [In]DRAROVEL_Shape _shpB,  [In]DRAROVEL_TopologyCombineType _operation )
 		{
-			DRAROVEL_Shape result = Combine( _shpA, _shpB, _operation, false );
-			return result;
+			return Combine( _shpA, _shpB, _operation, false );
 		}
 
 		////<summary>
@@ -663,8 +660,7 @@ namespace LorlaRel.NDK
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		public DRAROVEL_Shape Union( [In]DRAROVEL_Shape _shpA, [In]DRAROVEL_Shape _shpB  )
 		{
-			DRAROVEL_Shape result = Union( _shpA, _shpB, false );
-			return result;
+			return Union( _shpA, _shpB, false );
 		}
 
 		////<summary>
@@ -688,8 +684,7 @@ namespace LorlaRel.NDK
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		public DRAROVEL_Shape Union( [In]DRAROVEL_Shape _shpA, [In]DRAROVEL_Shape _shpB, [In]bool _fixshape )
 		{
-			DRAROVEL_Shape result = Combine( _shpA, _shpB, DRAROVEL_TopologyCombineType.gisTopologyCombineTypeUnion, _fixshape );
-			return result;
+			return Combine( _shpA, _shpB, DRAROVEL_TopologyCombineType.gisTopologyCombineTypeUnion, _fixshape );
 		}
 
 		////<summary>
@@ -704,8 +699,7 @@ namespace LorlaRel.NDK
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		public DRAROVEL_Shape UnionOnList( [In]ArrayList _shpList )
 		{
-			DRAROVEL_Shape result = UnionOnList( _shpList, false );
-			return result;
+			return UnionOnList( _shpList, false );
 		}
 
 	} // End of DRAROVEL_Topology

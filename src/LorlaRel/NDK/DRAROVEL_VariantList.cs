@@ -47,8 +47,7 @@ namespace LorlaRel.NDK {
     {
       // Every value is wrapped in a new VariantItem, so Add and Insert only ever put wrappers into
       // the base list.
-      int result = base.Add(new VariantItems.VariantItem(_val )) ;
-      return result;
+      return base.Add(new VariantItems.VariantItem(_val ));
     }
     
     /// <summary>
@@ -82,8 +81,7 @@ namespace LorlaRel.NDK {
       [return: Variant]
       get
       {
-        Object result = getItem(_index );
-        return result;
+        return getItem(_index );
       }
       [param: In]
       [param: Variant]
@@ -263,8 +261,7 @@ namespace Borland.Vcl
     public static Type GetImplType()
     {
       // The type reported for this alias is always uint, matching the TAlias attribute.
-      Type result = typeof(uint);      
-      return result;
+      return typeof(uint);
     }
   }
 } // namespace

@@ -874,8 +874,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DRAROVEL_ShapeAbstract Locate([In] DRAROVEL_Point _ptg, [In] double _prec)
 		{
-			DRAROVEL_ShapeAbstract result = Locate(_ptg, _prec, true);
-			return result;
+			return Locate(_ptg, _prec, true);
 		}
 
 		/// <summary>
@@ -995,8 +994,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Point MapToScreen3D([In] DRAROVEL_Point3D _ptg)
 		{
-			Point pt = MapToScreen(GisDefs.GisPoint2DFrom3D(_ptg));
-			return pt;
+			return MapToScreen(GisDefs.GisPoint2DFrom3D(_ptg));
 		}
 
 		/// <summary>

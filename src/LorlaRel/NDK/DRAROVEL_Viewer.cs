@@ -333,8 +333,7 @@ namespace LorlaRel.NDK {
 			// Zeroing EscTick makes the ghost copy and Escape check due on this call, provided the
 			// tick count is above 2500.
 			hourglassState.EscTick = 0;
-			bool HourglassShakeEx_result = HourglassShake();
-			return HourglassShakeEx_result;
+			return HourglassShake();
 		}
 
 		public void BusyPrepare(object _sender, string _text) {

@@ -35,8 +35,7 @@ namespace LorlaRel.NDK
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = getScrollBarMargin();
-				return result;
+				return getScrollBarMargin();
 			}
 		}
 
@@ -65,8 +64,7 @@ namespace LorlaRel.NDK
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public System.EventHandler get_ColumnResize()
 		{
-			System.EventHandler result = this.ColumnResizeHandler;
-			return result;
+			return this.ColumnResizeHandler;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -196,8 +194,7 @@ namespace LorlaRel.NDK
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = this.EditEnabled;
-				return result;
+				return this.EditEnabled;
 			}
 
 			[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -232,8 +229,7 @@ namespace LorlaRel.NDK
 			}
 			// Always reports success, so the grid treats every commit as done. The result of
 			// base.Commit is not used.
-			bool result = true;
-			return result;
+			return true;
 		}
 
 		/// <summary>
@@ -289,23 +285,20 @@ namespace LorlaRel.NDK
 		protected override int GetMinimumHeight()
 		{
 			// Every row takes the grid's PreferredRowHeight, whatever the cell holds.
-			int _ = this.DataGridTableStyle.DataGrid.PreferredRowHeight;
-			return _;
+			return this.DataGridTableStyle.DataGrid.PreferredRowHeight;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected override int GetPreferredHeight(System.Drawing.Graphics _g, object _value)
 		{
-			int _ = this.DataGridTableStyle.DataGrid.PreferredRowHeight;
-			return _;
+			return this.DataGridTableStyle.DataGrid.PreferredRowHeight;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected override System.Drawing.Size GetPreferredSize(System.Drawing.Graphics _g, object _value)
 		{
 			// The width of 60 matches the fixed width of the read-only column.
-			System.Drawing.Size _ = new System.Drawing.Size(60, this.DataGridTableStyle.DataGrid.PreferredRowHeight);
-			return _;
+			return new System.Drawing.Size(60, this.DataGridTableStyle.DataGrid.PreferredRowHeight);
 		}
 
         
@@ -413,8 +406,7 @@ namespace LorlaRel.NDK
         
 		protected override bool Commit(System.Windows.Forms.CurrencyManager _dataSource, int _row)
 		{
-			bool result = true;
-			return result;
+			return true;
 		}
 
         
@@ -434,22 +426,19 @@ namespace LorlaRel.NDK
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected override int GetMinimumHeight()
 		{
-			int result = this.DataGridTableStyle.DataGrid.PreferredRowHeight;
-			return result;
+			return this.DataGridTableStyle.DataGrid.PreferredRowHeight;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected override int GetPreferredHeight(System.Drawing.Graphics _g, object _value)
 		{
-			int result = this.DataGridTableStyle.DataGrid.PreferredRowHeight;
-			return result;
+			return this.DataGridTableStyle.DataGrid.PreferredRowHeight;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected override System.Drawing.Size GetPreferredSize(System.Drawing.Graphics _g, object _value)
 		{
-			System.Drawing.Size result = new System.Drawing.Size(60, this.DataGridTableStyle.DataGrid.PreferredRowHeight);
-			return result;
+			return new System.Drawing.Size(60, this.DataGridTableStyle.DataGrid.PreferredRowHeight);
 		}
 
 

@@ -37,8 +37,7 @@ namespace LorlaRel.NDK
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal  DRAROVEL_Shape GetActiveShape()
         {
-            DRAROVEL_Shape shape = (this.Tables[0] as DRAROVEL_DataTable).ActiveShape;
-            return shape;
+            return (this.Tables[0] as DRAROVEL_DataTable).ActiveShape;
         }
 
         protected internal bool Disposed_ = false;
@@ -120,8 +119,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                DRAROVEL_Shape shape = GetActiveShape();
-                return shape;
+                return GetActiveShape();
             }
         }
         
@@ -1135,8 +1133,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                DRAROVEL_Shape shape = FetchActiveShape();
-                return shape;
+                return FetchActiveShape();
             }
         }
 
@@ -1149,8 +1146,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool enabled = InternalFieldsEnabled;
-                return enabled;
+                return InternalFieldsEnabled;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -378,8 +378,7 @@ namespace LorlaRel.NDK
 		{
 			uint low = bit_read_RS(ref _data);
 			uint high = bit_read_RS(ref _data);
-			uint result = (high << 16) | low;
-			return result;
+			return (high << 16) | low;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -387,8 +386,7 @@ namespace LorlaRel.NDK
 		{
 			byte low = bit_read_RC(ref _data);
 			byte high = bit_read_RC(ref _data);
-			uint result = ((uint)high << 8) | low;
-			return result;
+			return ((uint)high << 8) | low;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -477,8 +477,7 @@ namespace LorlaRel.NDK
 			get
 			{
 				{
-					int result = this.ActiveLayers;
-					return result;
+					return this.ActiveLayers;
 				}
 			}
 		}
@@ -491,8 +490,7 @@ namespace LorlaRel.NDK
 			get
 			{
 				{
-					LorlaRel.NDK.DRAROVEL_SDTS_CATD result = this.CatdFile;
-					return result;
+					return this.CatdFile;
 				}
 			}
 		}
@@ -505,8 +503,7 @@ namespace LorlaRel.NDK
 			get
 			{
 				{
-					LorlaRel.NDK.DRAROVEL_SDTS_IREF result = this.IrefFile;
-					return result;
+					return this.IrefFile;
 				}
 			}
 		}
@@ -519,8 +516,7 @@ namespace LorlaRel.NDK
 			get
 			{
 				{
-					LorlaRel.NDK.DRAROVEL_SDTS_XREF result = this.XrefFile;
-					return result;
+					return this.XrefFile;
 				}
 			}
 		}
@@ -529,8 +525,7 @@ namespace LorlaRel.NDK
 			string path = LorlaRel.NDK.Units.GisDefs.GetFilePath(_filename);
 			string name = LorlaRel.NDK.Units.GisDefs.GetFileName(_filename);
 			string ext = LorlaRel.NDK.Units.GisDefs.GetFileExt(_filename);
-			string result = path + Borland.Delphi.Units.System.CopyStringPart(name,LorlaRel.NDK.Units.GisDefs.StringFirst(),4) + Strings.ResourceStrings.ResolveString(374910) + ext;
-			return result;
+			return path + Borland.Delphi.Units.System.CopyStringPart(name,LorlaRel.NDK.Units.GisDefs.StringFirst(),4) + Strings.ResourceStrings.ResolveString(374910) + ext;
 		}
 		internal DRAROVEL_SDTS_CATD CatdFile;
 		internal DRAROVEL_SDTS_IREF IrefFile;
@@ -797,8 +792,7 @@ namespace LorlaRel.NDK
 			get
 			{
 				{
-					int result = this.entryTotal;
-					return result;
+					return this.entryTotal;
 				}
 			}
 		}
@@ -824,8 +818,7 @@ namespace LorlaRel.NDK
 		}
 		private static bool MatchesPrefix( [In] string _text, [In] string _prefix, [In] int _count )
 		{
-			bool result=Borland.Vcl.Units.SysUtils.CompareText(Borland.Delphi.Units.System.CopyStringPart(_text,LorlaRel.NDK.Units.GisDefs.StringFirst(),_count),_prefix) == 0;
-			return result;
+			return Borland.Vcl.Units.SysUtils.CompareText(Borland.Delphi.Units.System.CopyStringPart(_text,LorlaRel.NDK.Units.GisDefs.StringFirst(),_count),_prefix) == 0;
 		}
 	}
 

@@ -142,8 +142,7 @@ namespace LorlaRel.NDK
             // Size is not stored. It is derived back from the pixel height, so it can differ from
             // the value last set. At 36 dpi, setting 7 stores -MulDiv(7, 36, 72) = -4, and reading
             // gives -MulDiv(-4, 72, 36) = 8. DotsPerInch is the divisor here.
-            System.Int32 result = -Interop.NativeMethods.MulDiv(PixelHeight, 72, DotsPerInch);
-            return result;
+            return -Interop.NativeMethods.MulDiv(PixelHeight, 72, DotsPerInch);
         }
         /// <summary>
         /// Change size inside object.
@@ -296,8 +295,7 @@ namespace LorlaRel.NDK
             [return: TFontName()]
             get
             {
-                System.String _result = FontName;
-                return _result;
+                return FontName;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: TFontName()]
@@ -316,8 +314,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                System.Byte _result = GdiCharsetValue;
-                return _result;
+                return GdiCharsetValue;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -335,8 +332,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                System.Drawing.Color _result = FontColor;
-                return _result;
+                return FontColor;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -356,8 +352,7 @@ namespace LorlaRel.NDK
             {
                 // Negative for any positive point size. It is read-only here and changes through
                 // Size or PixelsPerInch.
-                System.Int32 _result = PixelHeight;
-                return _result;
+                return PixelHeight;
             }
         }
 
@@ -370,8 +365,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                System.Int32 _result = OrientationAngle;
-                return _result;
+                return OrientationAngle;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -389,8 +383,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                Borland.Vcl.TFontStyles _result = StyleFlags;
-                return _result;
+                return StyleFlags;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -408,8 +401,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                Borland.Vcl.TFontPitch _result = PitchKind;
-                return _result;
+                return PitchKind;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -427,8 +419,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                System.Int32 _result = getSize();
-                return _result;
+                return getSize();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -446,8 +437,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                System.Int32 _result = DotsPerInch;
-                return _result;
+                return DotsPerInch;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -577,14 +567,12 @@ namespace LorlaRel.NDK
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal System.Drawing.Imaging.Metafile getMetafile()
         {
-            System.Drawing.Imaging.Metafile _result = MetafileObject;
-            return _result;
+            return MetafileObject;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal System.Drawing.Graphics getCanvas()
         {
-            System.Drawing.Graphics _result = FCanvas;
-            return _result;
+            return FCanvas;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -773,8 +761,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                System.Drawing.Imaging.Metafile _result = getMetafile();
-                return _result;
+                return getMetafile();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -794,8 +781,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                System.Drawing.Graphics _result = getCanvas();
-                return _result;
+                return getCanvas();
             }
         }
 
@@ -808,8 +794,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                System.Int32 _result = FWidth;
-                return _result;
+                return FWidth;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -827,8 +812,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                System.Int32 _result = FHeight;
-                return _result;
+                return FHeight;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -846,8 +830,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                System.String _result = SourcePath;
-                return _result;
+                return SourcePath;
             }
         }
 

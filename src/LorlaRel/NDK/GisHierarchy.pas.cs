@@ -982,8 +982,7 @@ namespace LorlaRel.NDK
 		public DRAROVEL_HierarchyGroup this[string _name]
 		{
 			get {
-				 DRAROVEL_HierarchyGroup result = findGroup( _name );
-				return result;
+				 return findGroup( _name );
 			}
 		}
 		#endregion Properties
@@ -1001,8 +1000,7 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.SpecialName]
 		public DRAROVEL_HierarchyGroup get_Group(int _index)
 		{
-			 DRAROVEL_HierarchyGroup result = getGroup( _index );
-			return result;
+			 return getGroup( _index );
 		}
 		#endregion Properties
 		#region Properties
@@ -1014,8 +1012,7 @@ namespace LorlaRel.NDK
 		public int GroupsCount
 		{
 			get {
-				 int result = getGroupsCount();
-				return result;
+				 return getGroupsCount();
 			}
 		}
 		#endregion Properties
@@ -1030,8 +1027,7 @@ namespace LorlaRel.NDK
 		{
 			get
 				{
-					 object result = viewer;
-					return result;
+					 return viewer;
 				}
 			set
 				{
@@ -1049,8 +1045,7 @@ namespace LorlaRel.NDK
 		{
 			get
 				{
-					bool result = modified;
-					return result;
+					return modified;
 				}
 			set
 				{
@@ -1068,8 +1063,7 @@ namespace LorlaRel.NDK
 		{
 			get
 				{
-					Borland.Vcl.TObjectList result = layerItems;
-					return result;
+					return layerItems;
 				}
 		}
 		#endregion Properties
@@ -1160,8 +1154,7 @@ namespace LorlaRel.NDK
 					_entry.Name = Borland.Vcl.Units.SysUtils.TrimRight( Borland.Delphi.Units.System.CopyStringPart( _line, 1, i - 1 ));
 					_entry.Alias = Borland.Vcl.Units.SysUtils.TrimLeft( Borland.Delphi.Units.System.CopyStringPart( _line, i + 1, int.MaxValue ));
 				}
-				bool result = i > 0;
-				return result;
+				return i > 0;
 			}
 			
 			private static string GetLayerNames( DRAROVEL_HierarchyGroup _group)

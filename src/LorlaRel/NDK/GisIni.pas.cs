@@ -1112,8 +1112,7 @@ namespace LorlaRel.NDK
         {
             if (!ValueExists(_name))
                 return _default;
-            LorlaRel.NDK.DRAROVEL_LabelAlignment result = LorlaRel.NDK.Units.GisParams.ParamAlignment(ReadRawValue(_name), _default);
-            return result;
+            return LorlaRel.NDK.Units.GisParams.ParamAlignment(ReadRawValue(_name), _default);
         }
 	
 		/// <summary>
@@ -1153,8 +1152,7 @@ namespace LorlaRel.NDK
                 return _default;
             // The stored path may be relative to the ini folder, so it is made absolute before
             // ParamBitmap parses it.
-            LorlaRel.NDK.DRAROVEL_Bitmap result = LorlaRel.NDK.Units.GisParams.ParamBitmap(MakeAbsolutePath(ReadRawValue(_name)), _default);
-            return result;
+            return LorlaRel.NDK.Units.GisParams.ParamBitmap(MakeAbsolutePath(ReadRawValue(_name)), _default);
         }
 
 		/// <summary>
@@ -1212,8 +1210,7 @@ namespace LorlaRel.NDK
         {
             if (!ValueExists(_name))
                 return _default;
-            bool result = LorlaRel.NDK.Units.GisParams.ParamBoolean(ReadRawValue(_name), _default);
-            return result;
+            return LorlaRel.NDK.Units.GisParams.ParamBoolean(ReadRawValue(_name), _default);
         }
 
         /// <summary>
@@ -1253,8 +1250,7 @@ namespace LorlaRel.NDK
                 return _default;
             // ConvertColor is applied to the default before parsing and to the result after it, so
             // ParamColor works on the converted form.
-            System.Drawing.Color result = LorlaRel.NDK.Units.GisDefs.ConvertColor(LorlaRel.NDK.Units.GisParams.ParamColor(ReadRawValue(_name), LorlaRel.NDK.Units.GisDefs.ConvertColor(_default)));
-            return result;
+            return LorlaRel.NDK.Units.GisDefs.ConvertColor(LorlaRel.NDK.Units.GisParams.ParamColor(ReadRawValue(_name), LorlaRel.NDK.Units.GisDefs.ConvertColor(_default)));
         }
 
         /// <summary>
@@ -1294,8 +1290,7 @@ namespace LorlaRel.NDK
         {
             if (!ValueExists(_name))
                 return _default;
-            LorlaRel.NDK.DRAROVEL_LayerDormantMode result = LorlaRel.NDK.Units.GisParams.ParamDormant(ReadRawValue(_name), _default);
-            return result;
+            return LorlaRel.NDK.Units.GisParams.ParamDormant(ReadRawValue(_name), _default);
         }
 
         /// <summary>
@@ -1333,8 +1328,7 @@ namespace LorlaRel.NDK
         {
             if (!ValueExists(_name))
                 return _default;
-            System.Drawing.FontStyle result = LorlaRel.NDK.Units.GisParams.ParamFontStyle(ReadRawValue(_name), _default);
-            return result;
+            return LorlaRel.NDK.Units.GisParams.ParamFontStyle(ReadRawValue(_name), _default);
         }
 
         /// <summary>
@@ -1372,8 +1366,7 @@ namespace LorlaRel.NDK
         {
             if (!ValueExists(_name))
                 return _default;
-            Borland.Vcl.TFontCharset result = LorlaRel.NDK.Units.GisParams.ParamFontCharset(ReadRawValue(_name), _default);
-            return result;
+            return LorlaRel.NDK.Units.GisParams.ParamFontCharset(ReadRawValue(_name), _default);
         }
 
         /// <summary>
@@ -1411,8 +1404,7 @@ namespace LorlaRel.NDK
         {
             if (!ValueExists(_name))
                 return _default;
-            int result = LorlaRel.NDK.Units.GisParams.ParamInteger(ReadRawValue(_name), _default);
-            return result;
+            return LorlaRel.NDK.Units.GisParams.ParamInteger(ReadRawValue(_name), _default);
         }
 
         /// <summary>
@@ -1450,8 +1442,7 @@ namespace LorlaRel.NDK
         {
             if (!ValueExists(_name))
                 return _default;
-            LorlaRel.NDK.DRAROVEL_MarkerStyle result = LorlaRel.NDK.Units.GisParams.ParamMarker(ReadRawValue(_name), _default);
-            return result;
+            return LorlaRel.NDK.Units.GisParams.ParamMarker(ReadRawValue(_name), _default);
         }
 
         /// <summary>
@@ -1489,8 +1480,7 @@ namespace LorlaRel.NDK
         {
             if (!ValueExists(_name))
                 return _default;
-            LorlaRel.NDK.DRAROVEL_BrushStyle result = LorlaRel.NDK.Units.GisParams.ParamPattern(ReadRawValue(_name), _default);
-            return result;
+            return LorlaRel.NDK.Units.GisParams.ParamPattern(ReadRawValue(_name), _default);
         }
 
         /// <summary>
@@ -1530,8 +1520,7 @@ namespace LorlaRel.NDK
                 return _default;
             // The stored name may be a path relative to the ini folder, so it is made absolute
             // before ParamSymbol resolves it.
-            LorlaRel.NDK.DRAROVEL_SymbolAbstract result = LorlaRel.NDK.Units.GisParams.ParamSymbol(MakeAbsolutePath(ReadRawValue(_name)), _default);
-            return result;
+            return LorlaRel.NDK.Units.GisParams.ParamSymbol(MakeAbsolutePath(ReadRawValue(_name)), _default);
         }
 
         /// <summary>
@@ -1595,8 +1584,7 @@ namespace LorlaRel.NDK
         {
             if (!ValueExists(_name))
                 return _default;
-            LorlaRel.NDK.DRAROVEL_PenStyle result = LorlaRel.NDK.Units.GisParams.ParamPen(ReadRawValue(_name), _default);
-            return result;
+            return LorlaRel.NDK.Units.GisParams.ParamPen(ReadRawValue(_name), _default);
         }
 
         /// <summary>
@@ -1634,8 +1622,7 @@ namespace LorlaRel.NDK
         {
             if (!ValueExists(_name))
                 return _default;
-            LorlaRel.NDK.DRAROVEL_ChartStyle result = LorlaRel.NDK.Units.GisParams.ParamChart(ReadRawValue(_name), _default);
-            return result;
+            return LorlaRel.NDK.Units.GisParams.ParamChart(ReadRawValue(_name), _default);
         }
 
         /// <summary>
@@ -1673,8 +1660,7 @@ namespace LorlaRel.NDK
         {
             if (!ValueExists(_name))
                 return _default;
-            LorlaRel.NDK.DRAROVEL_LabelPositions result = LorlaRel.NDK.Units.GisParams.ParamPosition(ReadRawValue(_name), _default);
-            return result;
+            return LorlaRel.NDK.Units.GisParams.ParamPosition(ReadRawValue(_name), _default);
         }
 
         /// <summary>
@@ -1712,8 +1698,7 @@ namespace LorlaRel.NDK
         {
             if (!ValueExists(_name))
                 return _default;
-            double result = LorlaRel.NDK.Units.GisParams.ParamFloat(ReadRawValue(_name), _default);
-            return result;
+            return LorlaRel.NDK.Units.GisParams.ParamFloat(ReadRawValue(_name), _default);
         }
 
         /// <summary>
@@ -1943,8 +1928,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = mustSave;
-				return result;
+				return mustSave;
 			}
 		}
 	
@@ -1957,8 +1941,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = currentSection;
-				return result;
+				return currentSection;
 			}
 	
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1979,8 +1962,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				DRAROVEL_IniFile result = IniFile;
-				return result;
+				return IniFile;
 			}
 		}
 	
@@ -1996,8 +1978,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = useRelativePath;
-				return result;
+				return useRelativePath;
 			}
 		
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -2018,8 +1999,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = writeFull;
-				return result;
+				return writeFull;
 			}
 	
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -2040,8 +2020,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = sysCodePage;
-				return result;
+				return sysCodePage;
 			}
 	
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -2063,8 +2042,7 @@ namespace LorlaRel.NDK
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = gisCodePage;
-				return result;
+				return gisCodePage;
 			}
 	
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -393,9 +393,7 @@ namespace LorlaRel.NDK
 			// GetRawLine reads Decoder.Scale, so it must be set before rows are requested. The
 			// return value is the resulting scale, e.g. 0.125 for factor 8.
 			Decoder.Scale = factor;
-			double result = 1.0/Decoder.Scale;
-
-			return result;
+			return 1.0/Decoder.Scale;
 		}
 
 		#endregion setFileScale

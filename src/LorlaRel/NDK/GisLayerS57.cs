@@ -464,8 +464,7 @@ namespace LorlaRel.NDK
 		{
 			get
 			{
-				bool result = UseS57DrawFlag;
-				return result;
+				return UseS57DrawFlag;
 			} // UseS57Draw
 
 			set => UseS57DrawFlag = value;
@@ -476,8 +475,7 @@ namespace LorlaRel.NDK
 		{
 			get
 			{
-				string result = LayerNameValue;
-				return result;
+				return LayerNameValue;
 			} // LayerName
 			set => LayerNameValue = value;
 		} // LayerName

@@ -1977,18 +1977,15 @@ namespace LorlaRel.NDK {
 		}
 
 		private static double GetDoubleKey ( [System.Runtime.InteropServices.In] ref App.SignalSamples.SignalSamples2 _keys ) {
-			double value = _keys.Samples [ ( int ) _keys.Indices [_keys.SampleCount + 3] ] ;
-			return value ;
+			return _keys.Samples [ ( int ) _keys.Indices [_keys.SampleCount + 3] ];
 		}
 
 		private static int GetShortKey ( [System.Runtime.InteropServices.In] ref App.SignalSamples.SignalSamples2 _keys ) {
-			int value = ( int ) _keys.Indices [_keys.SampleCount + 3] ;
-			return value ;
+			return ( int ) _keys.Indices [_keys.SampleCount + 3];
 		}
 
 		private static string GetAsciiKey ( [System.Runtime.InteropServices.In] ref App.SignalSamples.SignalSamples2 _keys ) {
-			string value = Borland.Delphi.Units.System.CopyStringPart ( _keys.Label , ( int ) _keys.Indices [_keys.SampleCount + 3] + 1 , ( int ) _keys.Indices [_keys.SampleCount + 2] - 1 ) ;
-			return value ;
+			return Borland.Delphi.Units.System.CopyStringPart ( _keys.Label , ( int ) _keys.Indices [_keys.SampleCount + 3] + 1 , ( int ) _keys.Indices [_keys.SampleCount + 2] - 1 );
 		}
 
 		private static void AppendDoubleInfo ( [System.Runtime.InteropServices.In] DRAROVEL_LayerTIFF _layer, [System.Runtime.InteropServices.In] string _name, [System.Runtime.InteropServices.In] double _value ) {
@@ -2026,8 +2023,7 @@ namespace LorlaRel.NDK {
 
 		private static double DegreesToRadians ( [System.Runtime.InteropServices.In] double _value, [System.Runtime.InteropServices.In] double _default ) {
 			double degrees = ValueOrDefault ( _value , _default ) ;
-			double radians = degrees * 0.017453292519943295 ;
-			return radians ;
+			return degrees * 0.017453292519943295;
 		}
 
 		private static DRAROVEL_CSProjectedCoordinateSystem BuildProjectedCS ( [System.Runtime.InteropServices.In] ref App.SignalSamples.SignalSamples2 _keys, [System.Runtime.InteropServices.In] DRAROVEL_CSGeographicCoordinateSystem _geocs, [System.Runtime.InteropServices.In] DRAROVEL_CSUnits _units ) {

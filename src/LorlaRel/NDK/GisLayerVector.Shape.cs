@@ -561,10 +561,7 @@ namespace LorlaRel.NDK
 		public virtual DRAROVEL_Point PointOnShape(
 
 		) {
-			DRAROVEL_Point
-				result = Centroid();
-		
-			return result;
+			return Centroid();
 		}
 
 		/// <summary>
@@ -730,9 +727,7 @@ namespace LorlaRel.NDK
 			[In] double _range,
 			[In] DRAROVEL_InsideType _itype
 		) {
-			bool
-				result = false;
-			return result;
+			return false;
 		}
 
 		/// <summary>
@@ -858,9 +853,7 @@ namespace LorlaRel.NDK
 			[In] DRAROVEL_ShapePolygon _shape,
 			[In] DRAROVEL_InsideType _itype
 		) {
-			bool
-				result = false;
-			return result;
+			return false;
 		}
 	
 		/// <summary>
@@ -877,9 +870,7 @@ namespace LorlaRel.NDK
 		public virtual bool IsCommonPoint(
 			[In] DRAROVEL_Shape _shape
 		) {
-			bool
-				result = false;
-			return result;
+			return false;
 		}
 	
 		/// <summary>
@@ -1125,9 +1116,7 @@ namespace LorlaRel.NDK
 		public DRAROVEL_Shape Join(
 			[In] DRAROVEL_Shape _shape
 		) {
-			DRAROVEL_Shape
-				result = Join(_shape, true);
-			return result;
+			return Join(_shape, true);
 		}
 
 		/// <summary>
@@ -1269,9 +1258,7 @@ namespace LorlaRel.NDK
 		public DRAROVEL_Shape Reverse(
 			
 		) {
-			DRAROVEL_Shape
-				result = Reverse(true);
-			return result;
+			return Reverse(true);
 		}
 		#endregion External methods
 

@@ -313,11 +313,9 @@ namespace LorlaRel.NDK {
         py =  __ctx.Location.Y ;
     }
 
-    Borland.Vcl.TPoint result_ =
-        Borland.Vcl.Units.Types.Point(
+    return Borland.Vcl.Units.Types.Point(
             px, py
         );
-    return result_;
 }
 
         /// <summary>

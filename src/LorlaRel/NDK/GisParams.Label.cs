@@ -604,9 +604,7 @@ namespace LorlaRel.NDK
                 /// </returns>
                 public bool RestoreInternalLeadingFlag()
                 {
-                    bool res = InternalLeadingFlag;
-
-                    return res;
+                    return InternalLeadingFlag;
                 }
 
                 /// <summary>

@@ -248,71 +248,62 @@ namespace FeatureIndex
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Borland.Delphi.ComponentClassType GetClassType()
         {
-            Borland.Delphi.ComponentClassType result = Borland.Delphi.TObjectHelper.ClassType(this);
-            return result;
+            return Borland.Delphi.TObjectHelper.ClassType(this);
         }
 
         [Borland.Delphi.TMethodAttribute(0x4)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static String ClassNameOf(FeatureIndexEntryClass a)
         {
-            String result = Borland.Delphi.TObjectHelper.ClassName(a);
-            return result;
+            return Borland.Delphi.TObjectHelper.ClassName(a);
         }
 
         [Borland.Delphi.TMethodAttribute(0x4)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool IsClassNamed(FeatureIndexEntryClass a, [In]String b)
         {
-            bool result = Borland.Delphi.TObjectHelper.ClassNameIs(a, b);
-            return result;
+            return Borland.Delphi.TObjectHelper.ClassNameIs(a, b);
         }
 
         [Borland.Delphi.TMethodAttribute(0x4)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Borland.Delphi.ComponentClassType ClassParentOf(FeatureIndexEntryClass a)
         {
-            Borland.Delphi.ComponentClassType result = Borland.Delphi.TObjectHelper.ClassParent(a);
-            return result;
+            return Borland.Delphi.TObjectHelper.ClassParent(a);
         }
 
         [Borland.Delphi.TMethodAttribute(0x4)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Type ClassInfoOf(FeatureIndexEntryClass a)
         {
-            Type result = Borland.Delphi.TObjectHelper.ClassInfo(a);
-            return result;
+            return Borland.Delphi.TObjectHelper.ClassInfo(a);
         }
 
         [Borland.Delphi.TMethodAttribute(0x4)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool InheritsFromClass(FeatureIndexEntryClass a, Borland.Delphi.ComponentClassType b)
         {
-            bool result = Borland.Delphi.TObjectHelper.InheritsFrom(a, b);
-            return result;
+            return Borland.Delphi.TObjectHelper.InheritsFrom(a, b);
         }
 
         [Borland.Delphi.TMethodAttribute(0x4)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static System.Reflection.MemberInfo MethodAddressOf(FeatureIndexEntryClass a, [In]String b)
         {
-            System.Reflection.MemberInfo result = Borland.Delphi.TObjectHelper.MethodAddress(a, b);
-            return result;
+            return Borland.Delphi.TObjectHelper.MethodAddress(a, b);
         }
 
         [Borland.Delphi.TMethodAttribute(0x4)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static String MethodNameOf(FeatureIndexEntryClass a, System.Reflection.MemberInfo b)
         {
-            String result = Borland.Delphi.TObjectHelper.MethodName(a, b);
-            return result;
+            return Borland.Delphi.TObjectHelper.MethodName(a, b);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Object GetFieldAddress([In]String a)
         {
-            Object result = Borland.Delphi.TObjectHelper.FieldAddress(this, a);
-            return result;
+            return Borland.Delphi.TObjectHelper.FieldAddress(this, a);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -153,8 +153,7 @@ namespace LorlaRel.NDK
             // logicalPosition is the inner offset just past the last byte loaded into readBuffer,
             // so the unread bytes are subtracted. Example: logicalPosition 8192, bufferValidCount
             // 4096 and bufferReadIndex 100 give 8192 - 3996 = 4196.
-            long result  = logicalPosition - (bufferValidCount - bufferReadIndex);
-            return result;
+            return logicalPosition - (bufferValidCount - bufferReadIndex);
         }
         /// <summary>
         /// Goes through Seek, so repositioning also flushes pending writes.

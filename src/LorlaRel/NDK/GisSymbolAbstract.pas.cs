@@ -614,8 +614,7 @@ namespace LorlaRel.NDK
 			public virtual object CreateByName(string _name)
 			{
 				// This base version always returns null.
-				object result = default(object);
-				return result;
+				return default(object);
 			}
 
 			static ClassReference()

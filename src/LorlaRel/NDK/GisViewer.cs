@@ -38,9 +38,7 @@ namespace LorlaRel.NDK
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                System.Drawing.Printing.PrintDocument
-                result = printer;
-                return result;
+                return printer;
             }
         }
         
@@ -160,9 +158,7 @@ namespace LorlaRel.NDK
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                DRAROVEL_Printer
-                result = printer;
-                return result;
+                return printer;
             }
         }
         
@@ -174,9 +170,7 @@ namespace LorlaRel.NDK
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                DRAROVEL_GDI
-                result = canvas;
-                return result;
+                return canvas;
             }
         }
         
@@ -188,9 +182,7 @@ namespace LorlaRel.NDK
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                bool
-                result = lastPage;
-                return result;
+                return lastPage;
             }
             // LastPage is the only writable member of these arguments. A handler's change is
             // visible to whoever reads this same instance after the event.

@@ -329,10 +329,10 @@ namespace LorlaRel.NDK
 
 
 		// Property ThreadId matching .Net Get expression
-[System.ComponentModel.Browsable(false)]						public uint ThreadId								{ get { uint result = threadId; return result; } } 
+[System.ComponentModel.Browsable(false)]						public uint ThreadId								{ get { return threadId; } } 
 
 		// Property GisAliasList matching .Net Get expression
-[System.ComponentModel.Browsable(false)]						public DRAROVEL_AliasList GisAliasList					{ get { DRAROVEL_AliasList result = aliasList; return result; } } 
+[System.ComponentModel.Browsable(false)]						public DRAROVEL_AliasList GisAliasList					{ get { return aliasList; } } 
 
 		/// <summary>
 		///   Destroy this object.

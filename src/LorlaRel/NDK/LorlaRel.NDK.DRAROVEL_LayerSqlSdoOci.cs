@@ -215,10 +215,8 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		internal int ReadIntFromHandle( [In] int a )
 		{
-			int result =
-				LorlaRel.NDK.Units.GisLayerSqlSdoOci.SqlRecNo(
+			return LorlaRel.NDK.Units.GisLayerSqlSdoOci.SqlRecNo(
 					this.connectionHandle, a );
-			return result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -548,8 +546,7 @@ namespace LorlaRel.NDK
 		internal bool TryExecuteSql( [In] string a, [In] int b )
 		{
 			this.RunRawSql( a, 0, b );
-			bool result = true;
-			return result;
+			return true;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -592,11 +589,9 @@ namespace LorlaRel.NDK
 		protected internal override int bindFieldInternal(
 			[In] string _field, [In] int _cursor )
 		{
-			int result =
-				LorlaRel.NDK.Units.GisLayerSqlSdoOci.SqlBindField(
+			return LorlaRel.NDK.Units.GisLayerSqlSdoOci.SqlBindField(
 					this.connectionHandle, global::Borland.Delphi.Units.System.BytesToString(
 										global::Borland.Delphi.Units.System.StringToBytes( _field ) ), _cursor );
-			return result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -640,16 +635,13 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override double getVersion()
 		{
-			double result =
-				LorlaRel.NDK.Units.GisLayerSqlSdoOci.GetVersion();
-			return result;
+			return LorlaRel.NDK.Units.GisLayerSqlSdoOci.GetVersion();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override bool macroGetSDOGeometry( [In] int _cursor )
 		{
-			bool result =
-				LorlaRel.NDK.Units.GisLayerSqlSdoOci.MacroGetSdoGeometry(
+			return LorlaRel.NDK.Units.GisLayerSqlSdoOci.MacroGetSdoGeometry(
 					this.connectionHandle, global::Borland.Delphi.Units.System.BytesToString(
 										global::Borland.Delphi.Units.System.StringToBytes(
 											this.GeometryColumn ) ),
@@ -659,7 +651,6 @@ namespace LorlaRel.NDK
 					global::Strings.ResourceStrings.ResolveString(566140),
 					global::Strings.ResourceStrings.ResolveString(566146),
 					global::Strings.ResourceStrings.ResolveString(566176), _cursor )==1;
-			return result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -699,8 +690,7 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override LorlaRel.NDK.DRAROVEL_Extent macroGetSDOExtent()
 		{
-			LorlaRel.NDK.DRAROVEL_Extent result =
-				LorlaRel.NDK.Units.GisDefs.GisExtent(
+			return LorlaRel.NDK.Units.GisDefs.GisExtent(
 					LorlaRel.NDK.Units.GisLayerSqlSdoOci.MacroGetSdoExtent(
 						this.connectionHandle, 0 ),
 					LorlaRel.NDK.Units.GisLayerSqlSdoOci.MacroGetSdoExtent(
@@ -709,7 +699,6 @@ namespace LorlaRel.NDK
 						this.connectionHandle, 3 ),
 					LorlaRel.NDK.Units.GisLayerSqlSdoOci.MacroGetSdoExtent(
 						this.connectionHandle, 4 ) );
-			return result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -745,10 +734,8 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override int macroGetSDODIM()
 		{
-			int result =
-				LorlaRel.NDK.Units.GisLayerSqlSdoOci.MacroGetSdoDim(
+			return LorlaRel.NDK.Units.GisLayerSqlSdoOci.MacroGetSdoDim(
 					this.connectionHandle );
-			return result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1077,9 +1064,7 @@ namespace LorlaRel.NDK
 			string text = default(string);
 			LorlaRel.NDK.Units.GisLayerSqlSdoOci.GetLastErrorMessage(
 				this.connectionHandle, ref text );
-			string result =
-				global::Borland.Vcl.Units.SysUtils.Trim( text );
-			return result;
+			return global::Borland.Vcl.Units.SysUtils.Trim( text );
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1097,8 +1082,7 @@ namespace LorlaRel.NDK
 			{
 				num = 1;
 			}
-			bool result = num!=0;
-			return result;
+			return num!=0;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1168,22 +1152,18 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override bool sqlConnect( [In] string _connectStr )
 		{
-			bool result =
-				LorlaRel.NDK.Units.GisLayerSqlSdoOci.SqlConnect(
+			return LorlaRel.NDK.Units.GisLayerSqlSdoOci.SqlConnect(
 					this.connectionHandle, global::Borland.Delphi.Units.System.BytesToString(
 										global::Borland.Delphi.Units.System.StringToBytes( _connectStr ) ),
 					global::Borland.Delphi.Units.System.BytesToString( global::Borland.Delphi.Units.System.StringToBytes(
 														   this.SchemaName)))==1;
-			return result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override bool sqlDynasetEof( [In] int _cursor, [In] int _insert )
 		{
-			bool result =
-				LorlaRel.NDK.Units.GisLayerSqlSdoOci.SqlDynasetEof(
+			return LorlaRel.NDK.Units.GisLayerSqlSdoOci.SqlDynasetEof(
 					this.connectionHandle, _insert, _cursor ) == 1;
-			return result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -2281,8 +2261,7 @@ namespace LorlaRel.NDK
 				throw new LorlaRel.NDK.EGIS_Exception(
 					LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_SQLQUERY, ex.Message, 0);
 			}
-			bool result = true;
-			return result;
+			return true;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -2339,9 +2318,8 @@ namespace LorlaRel.NDK
 			LorlaRel.NDK.Units.GisDefs.GetSQLParamFromPath(
 				_path, global::Strings.ResourceStrings.ResolveString( 574088 ),
 				ref text );
-			bool result = global::Borland.Vcl.Units.SysUtils.CompareText(
+			return global::Borland.Vcl.Units.SysUtils.CompareText(
 							  text, global::Strings.ResourceStrings.ResolveString( 574106 ))==0;
-			return result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -2523,10 +2501,9 @@ namespace LorlaRel.NDK
 			double num12 = global::Borland.Delphi.Units.System.Sqrt(
 				num10 + num11 * num11);
 			double num13 = (num4 + num8 + num12) / 2.0;
-			double result = num4 * num8 * num12 / (4.0 *
+			return num4 * num8 * num12 / (4.0 *
 				global::Borland.Delphi.Units.System.Sqrt( num13 * (num13 - num4) * (num13 - num8) *
 					(num13 - num12) ));
-			return result;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -324,8 +324,7 @@ namespace LorlaRel.NDK
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       virtual public DRAROVEL_ShapeType GetShapeType(  ) {
         // The base object has no geometry, so subclasses must override this to produce a shape.
-        DRAROVEL_ShapeType result = DRAROVEL_ShapeType.gisShapeTypeUnknown ;
-        return result;
+        return DRAROVEL_ShapeType.gisShapeTypeUnknown;
       }
       
       /// <summary>
@@ -349,8 +348,7 @@ namespace LorlaRel.NDK
       virtual public T_DWG_Object Clone(  ) {
         // Only the graphic flag carries over into the clone. All header fields start from their
         // defaults.
-        T_DWG_Object result = new LorlaRel.NDK.T_DWG_Object(graphicsFlag);
-        return result;
+        return new LorlaRel.NDK.T_DWG_Object(graphicsFlag);
       }
     #endregion
     

@@ -626,8 +626,7 @@ namespace LorlaRel.NDK
 		private byte[] getMemory() {
 			
 			// Returns the live array, so writes through it change this buffer.
-			byte[] result = buffer;
-			return result;
+			return buffer;
 		}
 		#region Position
 
@@ -636,8 +635,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private int getPosition() {
 			
-			int result = readPosition;
-			return result;
+			return readPosition;
 		}
 		#endregion Position
 		

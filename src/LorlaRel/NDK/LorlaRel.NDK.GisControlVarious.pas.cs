@@ -310,8 +310,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				DRAROVEL_ParamsField result = fieldParams;
-				return result;
+				return fieldParams;
 			}
 		}
 
@@ -324,8 +323,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				Borland.Vcl.TStrings result = fieldNames;
-				return result;
+				return fieldNames;
 			}
 		}
 
@@ -356,8 +354,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				System.Windows.Forms.Control result = linkedControl;
-				return result;
+				return linkedControl;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -384,9 +381,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public DRAROVEL_HelpEvent get_OnHelp()
 		{
-			DRAROVEL_HelpEvent result = helpHandler;
-
-			return result;
+			return helpHandler;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]

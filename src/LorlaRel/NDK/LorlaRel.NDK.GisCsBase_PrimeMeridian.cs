@@ -55,7 +55,7 @@ namespace LorlaRel.NDK
         public double Longitude
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)] get {
-                double result = this.FLongitude; return result;
+                return this.FLongitude;
             }
 		}
 		#endregion

@@ -304,7 +304,7 @@ namespace LorlaRel.NDK
         [System.ComponentModel.Browsable(false)]
         public DRAROVEL_CSPrimeMeridian this[int _idx]  {
 			[MethodImpl(MethodImplOptions.NoInlining)] get {
-                DRAROVEL_CSPrimeMeridian result = getPrimeMeridian( _idx ); return result;
+                return getPrimeMeridian( _idx );
             }
 		}
 		#region IL
@@ -330,8 +330,7 @@ namespace LorlaRel.NDK
         {
             // Longitudes count as equal within 1e-10 degree, so 2.33722917 and 2.33722917000000001
             // match while 2.3372 does not.
-            bool result = System.Math.Abs(_meridian.Longitude - _state.Value) <= 1e-10;
-            return result;
+            return System.Math.Abs(_meridian.Longitude - _state.Value) <= 1e-10;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static DRAROVEL_CSPrimeMeridian CandidateAt([In] DRAROVEL_CSPrimeMeridianList _list, [In] int _idx)
@@ -361,8 +360,7 @@ namespace LorlaRel.NDK
             }
             // Code -1 adds the entry without an EPSG code; per the Add docs a non-positive code is
             // searched by name instead.
-            DRAROVEL_CSPrimeMeridian prime = _list.Add(-1, _state.Unit, _state.Value);
-            return prime;
+            return _list.Add(-1, _state.Unit, _state.Value);
         }
 
 		[global::System.Runtime.InteropServices.ComVisible(false)]

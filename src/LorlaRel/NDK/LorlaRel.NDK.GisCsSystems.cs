@@ -205,15 +205,13 @@
                     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
                     public virtual global::LorlaRel.NDK.DRAROVEL_Extent ExtentFromWGS([System.Runtime.InteropServices.In()] global::LorlaRel.NDK.DRAROVEL_Extent _extent)
                     {
-                        global::LorlaRel.NDK.DRAROVEL_Extent result = default(global::LorlaRel.NDK.DRAROVEL_Extent);
-                        return result;
+                        return default(global::LorlaRel.NDK.DRAROVEL_Extent);
                     }
                     
                     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
                     public virtual global::LorlaRel.NDK.DRAROVEL_Extent ExtentToWGS([System.Runtime.InteropServices.In()] global::LorlaRel.NDK.DRAROVEL_Extent _extent)
                     {
-                        global::LorlaRel.NDK.DRAROVEL_Extent result = default(global::LorlaRel.NDK.DRAROVEL_Extent);
-                        return result;
+                        return default(global::LorlaRel.NDK.DRAROVEL_Extent);
                     }
                     
                     /// <summary>

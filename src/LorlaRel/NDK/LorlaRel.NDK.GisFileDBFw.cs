@@ -1331,8 +1331,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = getRecordsCount() ;
-				return result;
+				return getRecordsCount();
 			}
 		}
 

@@ -127,8 +127,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				DRAROVEL_Extent extent = Extent;
-				return extent;
+				return Extent;
 			}
 		}
 
@@ -142,8 +141,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				byte[] buffer = Buffer;
-				return buffer;
+				return Buffer;
 			}
 		}
 
@@ -156,8 +154,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				float[][] grid = Grid;
-				return grid;
+				return Grid;
 			}
 		}
 
@@ -181,16 +178,14 @@ namespace LorlaRel.NDK
 		[TMethodAttribute(4u)]
 		public static string ClassName(GeorasterBandClass Self)
 		{
-			string result = TObjectHelper.ClassName(Self);
-			return result;
+			return TObjectHelper.ClassName(Self);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[TMethodAttribute(4u)]
 		public static bool ClassNameIs(GeorasterBandClass Self, [In] string Name)
 		{
-			bool result = TObjectHelper.ClassNameIs(Self, Name);
-			return result;
+			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -205,32 +200,28 @@ namespace LorlaRel.NDK
 		[TMethodAttribute(4u)]
 		public static Type ClassInfo(GeorasterBandClass Self)
 		{
-			Type result = TObjectHelper.ClassInfo(Self);
-			return result;
+			return TObjectHelper.ClassInfo(Self);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[TMethodAttribute(4u)]
 		public static bool InheritsFrom(GeorasterBandClass Self, Borland.Delphi.ComponentClassType AClass)
 		{
-			bool result = TObjectHelper.InheritsFrom(Self, AClass);
-			return result;
+			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[TMethodAttribute(4u)]
 		public static System.Reflection.MemberInfo MethodAddress(GeorasterBandClass Self, [In] string AName)
 		{
-			System.Reflection.MemberInfo result = TObjectHelper.MethodAddress(Self, AName);
-			return result;
+			return TObjectHelper.MethodAddress(Self, AName);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[TMethodAttribute(4u)]
 		public static string MethodName(GeorasterBandClass Self, System.Reflection.MemberInfo ACode)
 		{
-			string result = TObjectHelper.MethodName(Self, ACode);
-			return result;
+			return TObjectHelper.MethodName(Self, ACode);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -465,8 +465,7 @@ namespace LorlaRel.NDK
 
         internal DRAROVEL_GeorasterBand GetBand(int _index)
         {
-            DRAROVEL_GeorasterBand Result = bands[_index] as DRAROVEL_GeorasterBand;
-            return Result;
+            return bands[_index] as DRAROVEL_GeorasterBand;
         }
 
         public DRAROVEL_FileGeoraster()
@@ -1085,8 +1084,7 @@ namespace LorlaRel.NDK
 
         private static int ComputeTileIndex(int _band, int _tileX, int _tileY, int _bytesPerSample, int _width, int _height)
         {
-            int Result = (int)(Borland.Delphi.Units.System.TruncToInt64((_band - 1) / (double)_bytesPerSample) * _width * _height) + _tileY * _width + _tileX;
-            return Result;
+            return (int)(Borland.Delphi.Units.System.TruncToInt64((_band - 1) / (double)_bytesPerSample) * _width * _height) + _tileY * _width + _tileX;
         }
 
         private static double ReadSwappedDouble(byte[] _buffer, int _offset)

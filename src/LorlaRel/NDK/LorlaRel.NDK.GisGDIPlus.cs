@@ -21,8 +21,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				Bitmap bitmap = FBitmap;
-				return bitmap;
+				return FBitmap;
 			}
 		}
 		[Browsable(false)]
@@ -31,8 +30,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				Metafile metafile = getMetafile();
-				return metafile;
+				return getMetafile();
 			}
 		}
 		[Browsable(false)]
@@ -41,8 +39,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				Region region = ClipRegion2;
-				return region;
+				return ClipRegion2;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -56,8 +53,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				Region region = ExtraRegion;
-				return region;
+				return ExtraRegion;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -76,8 +72,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static char GetSpaceChar()
 		{
-			char space = ' ';
-			return space;
+			return ' ';
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -85,8 +80,7 @@ namespace LorlaRel.NDK
 		{
 			// Math.Round rounds halves to even, so a height of 12.5 becomes 12 and 13.5 becomes
 			// 14.
-			int height = (int)(long)global::System.Math.Round((double)font.TextFont.GetHeight(canvas.Graphics));
-			return height;
+			return (int)(long)global::System.Math.Round((double)font.TextFont.GetHeight(canvas.Graphics));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -115,15 +109,13 @@ namespace LorlaRel.NDK
 			// GetCellAscent and GetCellDescent return ints, so this is integer division and
 			// truncates before Convert.ToInt32. Example: ascent 1854, descent 434, height 15 gives
 			// 27810 / 2288 = 12.
-			int ascent = global::System.Convert.ToInt32(family.GetCellAscent(style) * LorlaRel.NDK.DRAROVEL_GDIPlus.GetTextHeight(canvas, ref font) / (family.GetCellAscent(style) + family.GetCellDescent(style)));
-			return ascent;
+			return global::System.Convert.ToInt32(family.GetCellAscent(style) * LorlaRel.NDK.DRAROVEL_GDIPlus.GetTextHeight(canvas, ref font) / (family.GetCellAscent(style) + family.GetCellDescent(style)));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static bool GetFalse()
 		{
-			bool result = false;
-			return result;
+			return false;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -175,8 +167,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static int CombineRegion([In] [THandle] IntPtr destination, [In] [THandle] IntPtr source1, [In] [THandle] IntPtr source2, [In] int mode)
 		{
-			int result = global::Interop.NativeMethods.CombineRgn(destination, source1, source2, mode);
-			return result;
+			return global::Interop.NativeMethods.CombineRgn(destination, source1, source2, mode);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

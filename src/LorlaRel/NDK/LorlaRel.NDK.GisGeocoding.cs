@@ -2120,8 +2120,7 @@ namespace LorlaRel.NDK {
       String _addr
     )
     {
-      int _result = Parse( _addr, true, true ) ;
-      return _result ;
+      return Parse( _addr, true, true );
     }
 
     /// <summary>

@@ -446,8 +446,7 @@ namespace LorlaRel.NDK
 		private static bool IsRecordType (ref TokenizerModels.TokenizerHolder holder, string recordType)
 		{
 			// The match ignores case. Callers ensure there is at least one token.
-			bool matches = (SysUtils.CompareText(holder.Tokenizer.Result[0], recordType) == 0);
-			return matches;
+			return (SysUtils.CompareText(holder.Tokenizer.Result[0], recordType) == 0);
 		}
 		
 		protected internal override void setUp ()

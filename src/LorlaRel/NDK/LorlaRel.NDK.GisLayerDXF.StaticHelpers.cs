@@ -492,8 +492,7 @@ namespace LorlaRel.NDK
 		 private static double FloatModulo( in double value, in double divisor )
 		{
 			int quotient = (int)Borland.Delphi.Units.System.TruncToInt64(value / divisor);
-			double remainder = value - divisor * quotient;
-			return remainder;
+			return value - divisor * quotient;
 		} // method end
 		 /// <summary>
 		 /// Only trailing whitespace is removed. AtEnd is refreshed after every read so callers can

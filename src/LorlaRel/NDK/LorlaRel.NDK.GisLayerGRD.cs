@@ -31,8 +31,7 @@ namespace LorlaRel.NDK {
     internal string nextToken(  )
     {
       fileToken = fileStream.ReadToken( ) ;
-      string result = fileToken ;
-      return result ;
+      return fileToken;
     }
 
     [System.Runtime.CompilerServices.MethodImpl( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]

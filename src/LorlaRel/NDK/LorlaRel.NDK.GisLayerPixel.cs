@@ -61,8 +61,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int page = this.FCurrentPage;
-                return page;
+                return this.FCurrentPage;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -80,8 +79,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                float height = this.FMinZ;
-                return height;
+                return this.FMinZ;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -99,8 +97,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                float height = this.FMaxZ;
-                return height;
+                return this.FMaxZ;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -116,8 +113,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int count = this.FBandsCount;
-                return count;
+                return this.FBandsCount;
             }
         }
 
@@ -127,8 +123,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool isGrid = this.FIsGridImage;
-                return isGrid;
+                return this.FIsGridImage;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -146,8 +141,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                float noData = this.FNoDataValue;
-                return noData;
+                return this.FNoDataValue;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -165,8 +159,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool isNative = this.FIsNativeGridImage;
-                return isNative;
+                return this.FIsNativeGridImage;
             }
         }
 
@@ -176,8 +169,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int band = this.FGridBand;
-                return band;
+                return this.FGridBand;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -193,8 +185,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                DRAROVEL_PixelFileInfo info = this.FPixelFileInfo;
-                return info;
+                return this.FPixelFileInfo;
             }
         }
 
@@ -204,8 +195,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int threshold = this.FMemoryThreshold;
-                return threshold;
+                return this.FMemoryThreshold;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -702,8 +692,7 @@ namespace LorlaRel.NDK
         private static double ReadDoubleFromLine([In, Out] ref App.Files.FileHolder file)
         {
             // Reads exactly one line and trims surrounding whitespace before parsing.
-            double value = LorlaRel.NDK.Units.GisDefs.DotStrToFloat(Borland.Vcl.Units.SysUtils.Trim(file.Stream.ReadLine()));
-            return value;
+            return LorlaRel.NDK.Units.GisDefs.DotStrToFloat(Borland.Vcl.Units.SysUtils.Trim(file.Stream.ReadLine()));
         }
 
         /// <summary>
@@ -897,8 +886,7 @@ namespace LorlaRel.NDK
             // Math.Round rounds midpoints to even. Example: Steps 2 with 0.125 gives 12.5, then
             // 12, then 0.12, while 3.14159 gives 3.14.
             double factor = (Borland.Vcl.Units.Math.IntPower(10d, parameters.Steps));
-            double result = ((long)Math.Round(value * factor) / factor);
-            return result;
+            return ((long)Math.Round(value * factor) / factor);
         }
     }
 }

@@ -59,8 +59,7 @@ namespace LorlaRel.NDK
           [MethodImpl(MethodImplOptions.NoInlining)]
           public override object CreateInstance()
           {
-            object _result = null;
-            return _result;
+            return null;
           }
       }
 
@@ -2175,8 +2174,7 @@ namespace LorlaRel.NDK
         // Only proposes the last UID plus one, for example 41 gives 42. _guaranted is always false
         // here, so callers must still handle a clash with another writer.
         _guaranted =  false  ;
-        var tmpId = macroUidLast () + 1;
-        return tmpId;
+        return macroUidLast () + 1;
       }
 
       /// <summary>

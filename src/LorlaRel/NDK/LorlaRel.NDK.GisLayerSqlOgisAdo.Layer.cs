@@ -445,9 +445,7 @@ namespace LorlaRel.NDK
             [In] int _cursor
         )
         {
-            int Result = this.oGisDB.sqlBindField(_field, _cursor);
-            
-            return Result;
+            return this.oGisDB.sqlBindField(_field, _cursor);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -557,9 +555,7 @@ namespace LorlaRel.NDK
         {
             // Only paths naming one of these six OLE DB providers are recognised. _newPath is left
             // unchanged.
-            bool Result = (this.oGisDB.PreRecognize(_path, "oledb:token_ole_creation_options: Provider=sqlncli", 1) || this.oGisDB.PreRecognize(_path, "oledb:token_ole_creation_options: Provider=sqloledb", 1) || this.oGisDB.PreRecognize(_path, "oledb:token_ole_creation_options: Provider=MSDASQL", 1) || this.oGisDB.PreRecognize(_path, "oledb:token_ole_creation_options: Provider=Microsoft.Jet.OLEDB.4.0", 1) || this.oGisDB.PreRecognize(_path, "oledb:token_ole_creation_options: Provider=Microsoft.ACE.OLEDB.12.0", 1) || this.oGisDB.PreRecognize(_path, "oledb:token_ole_creation_options: Provider=MSDAORA", 1));
-            
-            return Result;
+            return (this.oGisDB.PreRecognize(_path, "oledb:token_ole_creation_options: Provider=sqlncli", 1) || this.oGisDB.PreRecognize(_path, "oledb:token_ole_creation_options: Provider=sqloledb", 1) || this.oGisDB.PreRecognize(_path, "oledb:token_ole_creation_options: Provider=MSDASQL", 1) || this.oGisDB.PreRecognize(_path, "oledb:token_ole_creation_options: Provider=Microsoft.Jet.OLEDB.4.0", 1) || this.oGisDB.PreRecognize(_path, "oledb:token_ole_creation_options: Provider=Microsoft.ACE.OLEDB.12.0", 1) || this.oGisDB.PreRecognize(_path, "oledb:token_ole_creation_options: Provider=MSDAORA", 1));
         }
 
         #endregion

@@ -4318,8 +4318,7 @@ namespace LorlaRel.NDK
           [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] public override object CreateInstance()
           {
             // Always returns null; the described type is abstract and cannot be created directly.
-            object result = null;
-            return result;
+            return null;
           }
         }
 

@@ -280,8 +280,7 @@ namespace LorlaRel.NDK
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				TSQLConnection local1 = getSharedConnection();
-				return local1;
+				return getSharedConnection();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]

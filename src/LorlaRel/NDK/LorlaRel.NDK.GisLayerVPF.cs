@@ -95,8 +95,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             public override object CreateInstance()
             {
-                var obj = new DRAROVEL_LayerVPF() as object;
-                return obj;
+                return new DRAROVEL_LayerVPF() as object;
             }
         } // class LayerVpfClass
 
@@ -1805,8 +1804,7 @@ namespace LorlaRel.NDK
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal override bool cursorEof([In] int _cursor)
         {
-            bool result = Cursors[_cursor].CurrentShape == null;
-            return result;
+            return Cursors[_cursor].CurrentShape == null;
         } // cursorEof
 
         /// <summary>

@@ -416,8 +416,7 @@ namespace LorlaRel.NDK
 
        [MethodImpl(MethodImplOptions.NoInlining)]
        public virtual Object CreateInstance(){
-         Object result = null;
-         return result;
+         return null;
        }
 
        [MethodImpl(MethodImplOptions.NoInlining)]         
@@ -429,8 +428,7 @@ namespace LorlaRel.NDK
          DRAROVEL_LayerVector/*const*/  _layer
        )
        {
-         Object result = null;
-         return result;
+         return null;
        }
 
        [MethodImpl(MethodImplOptions.NoInlining)]
@@ -443,15 +441,13 @@ namespace LorlaRel.NDK
          DRAROVEL_DimensionType/*const*/ _dim
        )
        {
-         Object result = null;
-         return result;
+         return null;
        }
 
        [MethodImpl(MethodImplOptions.NoInlining)]
        public virtual Object CreateInstance([System.Runtime.InteropServices.In] DRAROVEL_DimensionType _dim)
        {
-         Object result = null;
-         return result;
+         return null;
        }
      }
    #endregion .NET

@@ -122,8 +122,7 @@ namespace LorlaRel.NDK
     )
     {
       // Always transforms a new copy; this shape is not changed.
-      var result = Transform( _origin, _m11, _m12, _m13, _m21, _m22, _m23, _m31, _m32, _m33, _dx, _dy, _dz, true );
-      return result;
+      return Transform( _origin, _m11, _m12, _m13, _m21, _m22, _m23, _m31, _m32, _m33, _dx, _dy, _dz, true );
     }
 
     /// <summary>
@@ -334,9 +333,8 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = getViewer(
+        return getViewer(
                         );
-        return result;
       }
     }
 
@@ -365,9 +363,8 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = getExtent(
+        return getExtent(
                );
-        return result;
       }
     }
 
@@ -378,9 +375,8 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = getProjectedExtent(
+        return getProjectedExtent(
                );
-        return result;
       }
     }
 
@@ -398,9 +394,8 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = getParts(
+        return getParts(
                );
-        return result;
       }
     }
 
@@ -410,9 +405,8 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = getPartsSize(
+        return getPartsSize(
                );
-        return result;
       }
     }
 
@@ -422,9 +416,8 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = getPoints(
+        return getPoints(
                );
-        return result;
       }
     }
 
@@ -434,9 +427,8 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = getPointsZ(
+        return getPointsZ(
                );
-        return result;
       }
     }
 
@@ -446,9 +438,8 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = getPointsM(
+        return getPointsM(
                );
-        return result;
       }
     }
 
@@ -458,9 +449,8 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = getPointsSize(
+        return getPointsSize(
                );
-        return result;
       }
     }
 
@@ -470,9 +460,8 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = getPointsZSize(
+        return getPointsZSize(
                );
-        return result;
       }
     }
     /// <inheritdoc/>
@@ -481,9 +470,8 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = getPointsMSize(
+        return getPointsMSize(
                );
-        return result;
       }
     }
 
@@ -493,9 +481,8 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = getPointsZMin(
+        return getPointsZMin(
                );
-        return result;
       }
     }
 
@@ -505,9 +492,8 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = getPointsZMax(
+        return getPointsZMax(
                );
-        return result;
       }
     }
 
@@ -517,9 +503,8 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = getPointsMMin(
+        return getPointsMMin(
                );
-        return result;
       }
     }
 
@@ -529,9 +514,8 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = getPointsMMax(
+        return getPointsMMax(
                );
-        return result;
       }
     }
 
@@ -541,9 +525,8 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = getGeometrySize(
+        return getGeometrySize(
                );
-        return result;
       }
     }
 
@@ -553,9 +536,8 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = getSmartSize(
+        return getSmartSize(
                );
-        return result;
       }
     }
 
@@ -624,9 +606,8 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = getIsEditable(
+        return getIsEditable(
                );
-        return result;
       }
     }
 
@@ -665,9 +646,8 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = getParams(
+        return getParams(
                );
-        return result;
       }
       set
       {
@@ -682,9 +662,8 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = getLocalParams(
+        return getLocalParams(
                );
-        return result;
       }
       set
       {
@@ -699,9 +678,8 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = getManageRTree(
+        return getManageRTree(
                );
-        return result;
       }
     }
 

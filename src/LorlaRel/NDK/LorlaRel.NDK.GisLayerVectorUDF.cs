@@ -34,8 +34,7 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = this.extent;
-        return result;
+        return this.extent;
       }
 
       // The setter is the handler's way to report the layer extent, and the value it writes
@@ -127,8 +126,7 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = this.field;
-        return result;
+        return this.field;
       }
     }
 
@@ -142,8 +140,7 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = this.uid;
-        return result;
+        return this.uid;
       }
     }
 
@@ -157,8 +154,7 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = this.cursor;
-        return result;
+        return this.cursor;
       }
     }
 
@@ -174,8 +170,7 @@ namespace LorlaRel.NDK
       [return: Borland.Vcl.Variant()]
       get
       {
-        var result = this.value;
-        return result;
+        return this.value;
       }
 
       // The setter is the handler's only way to return the field value. Field, Uid and Cursor are
@@ -264,8 +259,7 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = this.cursor;
-        return result;
+        return this.cursor;
       }
     }
 
@@ -279,8 +273,7 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = this.extent;
-        return result;
+        return this.extent;
       }
     }
 
@@ -294,8 +287,7 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = this.query;
-        return result;
+        return this.query;
       }
     }
 
@@ -309,8 +301,7 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = this.shape;
-        return result;
+        return this.shape;
       }
     }
 
@@ -324,8 +315,7 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = this.condition;
-        return result;
+        return this.condition;
       }
     }
 
@@ -339,8 +329,7 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = this.skipDeleted;
-        return result;
+        return this.skipDeleted;
       }
     }
 
@@ -415,8 +404,7 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = this.cursor;
-        return result;
+        return this.cursor;
       }
     }
 
@@ -488,8 +476,7 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = this.cursor;
-        return result;
+        return this.cursor;
       }
     }
 
@@ -503,8 +490,7 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = this.eof;
-        return result;
+        return this.eof;
       }
 
       // Set this to true once the cursor has passed the last record. It is the only result this
@@ -585,8 +571,7 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = this.uid;
-        return result;
+        return this.uid;
       }
     }
 
@@ -600,8 +585,7 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = this.cursor;
-        return result;
+        return this.cursor;
       }
     }
 
@@ -615,8 +599,7 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = this.shape;
-        return result;
+        return this.shape;
       }
 
       // The caller receives exactly the reference the handler stores here, and null means not
@@ -690,8 +673,7 @@ namespace LorlaRel.NDK
     {
       get
       {
-        var result = this.uid;
-        return result;
+        return this.uid;
       }
 
       // The handler reports the last shape uid here, overwriting the seed.

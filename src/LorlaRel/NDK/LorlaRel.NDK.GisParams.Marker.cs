@@ -298,8 +298,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get 
 			{
-				DRAROVEL_MarkerStyle retValue = markerStyle;
-				return retValue;
+				return markerStyle;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -319,8 +318,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get 
 			{
-				DRAROVEL_SymbolAbstract retValue = markerSymbol;
-				return retValue;
+				return markerSymbol;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -340,8 +338,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get 
 			{
-				Double retValue = symbolRotation;
-				return retValue;
+				return symbolRotation;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -361,8 +358,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get 
 			{
-				DRAROVEL_ParamsField retValue = symbolRotateParams;
-				return retValue;
+				return symbolRotateParams;
 			}
 		}
 
@@ -375,8 +371,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get 
 			{
-				Int32 retValue = markerSize;
-				return retValue;
+				return markerSize;
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -396,8 +391,7 @@ namespace LorlaRel.NDK
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get 
 			{
-				DRAROVEL_ParamsField retValue = sizeParams;
-				return retValue;
+				return sizeParams;
 			}
 		}
 		#endregion //Properties

@@ -48,8 +48,7 @@ namespace LorlaRel.NDK
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal int getCount()
         {
-            int Result = Sections.Count;
-            return Result;
+            return Sections.Count;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -532,8 +531,7 @@ namespace LorlaRel.NDK
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                int Result = getCount();
-                return Result;
+                return getCount();
             }
         }
 
@@ -543,8 +541,7 @@ namespace LorlaRel.NDK
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                int Result = SelectedIndex;
-                return Result;
+                return SelectedIndex;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -563,8 +560,7 @@ namespace LorlaRel.NDK
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                DRAROVEL_ParamsSection Result = SelectedSection;
-                return Result;
+                return SelectedSection;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -583,8 +579,7 @@ namespace LorlaRel.NDK
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                DRAROVEL_ParamsSection Result = getItem(_idx);
-                return Result;
+                return getItem(_idx);
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]
@@ -600,8 +595,7 @@ namespace LorlaRel.NDK
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                int Result = getSerial();
-                return Result;
+                return getSerial();
             }
         }
 
@@ -611,8 +605,7 @@ namespace LorlaRel.NDK
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                object Result = LayerOwner;
-                return Result;
+                return LayerOwner;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

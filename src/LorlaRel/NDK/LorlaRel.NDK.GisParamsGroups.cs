@@ -83,8 +83,7 @@ namespace LorlaRel.NDK
 				renderParams = new DRAROVEL_ParamsRender();
 				renderParams.Parent = this;
 			}
-			DRAROVEL_ParamsRender result = renderParams;
-			return result;
+			return renderParams;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -94,8 +93,7 @@ namespace LorlaRel.NDK
 				lineParams = new DRAROVEL_ParamsLine();
 				lineParams.Parent = this;
 			}
-			DRAROVEL_ParamsLine result = lineParams;
-			return result;
+			return lineParams;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -105,8 +103,7 @@ namespace LorlaRel.NDK
 				areaParams = new DRAROVEL_ParamsArea();
 				areaParams.Parent = this;
 			}
-			DRAROVEL_ParamsArea result = areaParams;
-			return result;
+			return areaParams;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -116,8 +113,7 @@ namespace LorlaRel.NDK
 				markerParams = new DRAROVEL_ParamsMarker();
 				markerParams.Parent = this;
 			}
-			DRAROVEL_ParamsMarker result = markerParams;
-			return result;
+			return markerParams;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -127,8 +123,7 @@ namespace LorlaRel.NDK
 				labelParams = new DRAROVEL_ParamsLabel();
 				labelParams.Parent = this;
 			}
-			DRAROVEL_ParamsLabel result = labelParams;
-			return result;
+			return labelParams;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -138,8 +133,7 @@ namespace LorlaRel.NDK
 				chartParams = new DRAROVEL_ParamsChart();
 				chartParams.Parent = this;
 			}
-			DRAROVEL_ParamsChart result = chartParams;
-			return result;
+			return chartParams;
 		}
 		#endregion properties set/get methods
 		
@@ -369,7 +363,7 @@ namespace LorlaRel.NDK
 		/// </para>
 		/// </summary>
 		[Browsable(false)]
-		public DRAROVEL_SqlQuery QueryObj { [MethodImpl(MethodImplOptions.NoInlining)] get { DRAROVEL_SqlQuery result = sqlQuery; return result; } }
+		public DRAROVEL_SqlQuery QueryObj { [MethodImpl(MethodImplOptions.NoInlining)] get { return sqlQuery; } }
 		#endregion QueryObj
 
 		#region Render
@@ -379,7 +373,7 @@ namespace LorlaRel.NDK
 		/// </para>
 		/// </summary>
 		[Browsable(false)]
-		public DRAROVEL_ParamsRender Render { [MethodImpl(MethodImplOptions.NoInlining)] get { DRAROVEL_ParamsRender result = getRender(); return result; } }
+		public DRAROVEL_ParamsRender Render { [MethodImpl(MethodImplOptions.NoInlining)] get { return getRender(); } }
 		#endregion Render
 
 		#region Line
@@ -389,7 +383,7 @@ namespace LorlaRel.NDK
 		/// </para>
 		/// </summary>
 		[Browsable(false)]
-		public DRAROVEL_ParamsLine Line { [MethodImpl(MethodImplOptions.NoInlining)] get { DRAROVEL_ParamsLine result = getLine(); return result; } }
+		public DRAROVEL_ParamsLine Line { [MethodImpl(MethodImplOptions.NoInlining)] get { return getLine(); } }
 		#endregion Line
 
 		#region Area
@@ -399,7 +393,7 @@ namespace LorlaRel.NDK
 		/// </para>
 		/// </summary>
 		[Browsable(false)]
-		public DRAROVEL_ParamsArea Area { [MethodImpl(MethodImplOptions.NoInlining)] get { DRAROVEL_ParamsArea result = getArea(); return result; } }
+		public DRAROVEL_ParamsArea Area { [MethodImpl(MethodImplOptions.NoInlining)] get { return getArea(); } }
 		#endregion Area
 
 		#region Marker
@@ -409,7 +403,7 @@ namespace LorlaRel.NDK
 		/// </para>
 		/// </summary>
 		[Browsable(false)]
-		public DRAROVEL_ParamsMarker Marker { [MethodImpl(MethodImplOptions.NoInlining)] get { DRAROVEL_ParamsMarker result = getMarker(); return result; } }
+		public DRAROVEL_ParamsMarker Marker { [MethodImpl(MethodImplOptions.NoInlining)] get { return getMarker(); } }
 		#endregion Marker
 
 		#region Labels
@@ -419,7 +413,7 @@ namespace LorlaRel.NDK
 		/// </para>
 		/// </summary>
 		[Browsable(false)]
-		public DRAROVEL_ParamsLabel Labels { [MethodImpl(MethodImplOptions.NoInlining)] get { DRAROVEL_ParamsLabel result = getLabels(); return result; } }
+		public DRAROVEL_ParamsLabel Labels { [MethodImpl(MethodImplOptions.NoInlining)] get { return getLabels(); } }
 		#endregion Labels
 
 		#region Chart
@@ -427,7 +421,7 @@ namespace LorlaRel.NDK
 		/// <para>Chart section.</para>
 		/// </summary>
 		[Browsable(false)]
-		public DRAROVEL_ParamsChart Chart { [MethodImpl(MethodImplOptions.NoInlining)] get { DRAROVEL_ParamsChart result = getChart(); return result; } }
+		public DRAROVEL_ParamsChart Chart { [MethodImpl(MethodImplOptions.NoInlining)] get { return getChart(); } }
 		#endregion Chart
 
 		#endregion properties set/get methods

@@ -236,7 +236,7 @@ double scaledZoom=_zoom;eof=true;if(!LorlaRel.NDK.Units.GisDefs.GisIsEmptyExtent
 /// </returns>
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public unsafe DRAROVEL_PixelStoreCell Cell(){
-{cell.cachedBitmap=bitmap;fixed(DRAROVEL_Extent*cellExtent=&cell.cachedExtent){(*cellExtent).XMin=(cellPosition.X+0)*CellWidth*PixelWidth*factor+CardinalPoint.X;(*cellExtent).XMax=(cellPosition.X+1)*CellWidth*PixelWidth*factor+CardinalPoint.X;(*cellExtent).YMin=(cellPosition.Y+0)*CellHeight*PixelHeight*factor+CardinalPoint.Y;(*cellExtent).YMax=(cellPosition.Y+1)*CellHeight*PixelHeight*factor+CardinalPoint.Y;cell.progressValue=(double)(System.Math.Abs(cellRange.Right-cellRange.Left+1)*System.Math.Abs(cellRange.Top-cellPosition.Y)+System.Math.Abs(cellPosition.X-cellRange.Left+1))/(System.Math.Abs(cellRange.Right-cellRange.Left+1)*System.Math.Abs(cellRange.Top-cellRange.Bottom+1));{DRAROVEL_PixelStoreCell result=cell;return result;}}}
+{cell.cachedBitmap=bitmap;fixed(DRAROVEL_Extent*cellExtent=&cell.cachedExtent){(*cellExtent).XMin=(cellPosition.X+0)*CellWidth*PixelWidth*factor+CardinalPoint.X;(*cellExtent).XMax=(cellPosition.X+1)*CellWidth*PixelWidth*factor+CardinalPoint.X;(*cellExtent).YMin=(cellPosition.Y+0)*CellHeight*PixelHeight*factor+CardinalPoint.Y;(*cellExtent).YMax=(cellPosition.Y+1)*CellHeight*PixelHeight*factor+CardinalPoint.Y;cell.progressValue=(double)(System.Math.Abs(cellRange.Right-cellRange.Left+1)*System.Math.Abs(cellRange.Top-cellPosition.Y)+System.Math.Abs(cellPosition.X-cellRange.Left+1))/(System.Math.Abs(cellRange.Right-cellRange.Left+1)*System.Math.Abs(cellRange.Top-cellRange.Bottom+1));{return cell;}}}
     }
 
 /// <summary>
@@ -266,7 +266,7 @@ public void MoveNext(){
 /// True if pointer is at eof
 /// </returns>
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-public bool Eof(){bool result=eof;return result;}
+public bool Eof(){return eof;}
 
 /// <summary>
 /// Write current tile to storage.
@@ -368,7 +368,7 @@ throw new EGIS_Exception(LorlaRel.NDK.Units.GisResource.GIS_RS_ERR_UNIMPLEMENTED
 [Browsable(false)]
 public string Path {
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-get{ string result=path;return result;}
+get{ return path;}
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 set{
 // Setting Path does not reopen the store; it takes effect on the next Open.
@@ -382,7 +382,7 @@ path=value;
 [Browsable(false)]
 public DRAROVEL_Extent Extent {
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-get{ DRAROVEL_Extent result=extent;return result;}
+get{ return extent;}
 }
 
 /// <summary>
@@ -391,7 +391,7 @@ get{ DRAROVEL_Extent result=extent;return result;}
 [Browsable(false)]
 public int CellWidth {
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-get{ int result=cellWidth;return result;}
+get{ return cellWidth;}
 }
 
 /// <summary>
@@ -400,7 +400,7 @@ get{ int result=cellWidth;return result;}
 [Browsable(false)]
 public int CellHeight {
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-get{ int result=cellHeight;return result;}
+get{ return cellHeight;}
 }
 
 /// <summary>
@@ -411,7 +411,7 @@ get{ int result=cellHeight;return result;}
 public double PixelWidth {
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 [return: Borland.Delphi.Extended]
-get{ double result=pixelWidth;return result;}
+get{ return pixelWidth;}
 }
 
 /// <summary>
@@ -422,7 +422,7 @@ get{ double result=pixelWidth;return result;}
 public double PixelHeight {
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 [return: Borland.Delphi.Extended]
-get{ double result=pixelHeight;return result;}
+get{ return pixelHeight;}
 }
 
 /// <summary>
@@ -431,7 +431,7 @@ get{ double result=pixelHeight;return result;}
 [Browsable(false)]
 public int Compression {
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-get{ int result=compression;return result;}
+get{ return compression;}
 }
 
 /// <summary>
@@ -440,7 +440,7 @@ get{ int result=compression;return result;}
 [Browsable(false)]
 public int ImageType {
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-get{ int result=imageType;return result;}
+get{ return imageType;}
 }
 
 /// <summary>
@@ -449,7 +449,7 @@ get{ int result=imageType;return result;}
 [Browsable(false)]
 public int MaxFactor {
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-get{ int result=maxFactor;return result;}
+get{ return maxFactor;}
 }
 
 /// <summary>
@@ -459,7 +459,7 @@ get{ int result=maxFactor;return result;}
 public Borland.Vcl.TPoint ScopeInCells {
 // Computed from the current cell range on every read.
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-get{ Borland.Vcl.TPoint result=ComputeScopeInCells();return result;}
+get{ return ComputeScopeInCells();}
 }
 
 /// <summary>
@@ -468,7 +468,7 @@ get{ Borland.Vcl.TPoint result=ComputeScopeInCells();return result;}
 [Browsable(false)]
 public DRAROVEL_Point CardinalPoint {
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-get{ DRAROVEL_Point result=cardinalPoint;return result;}
+get{ return cardinalPoint;}
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 set{
 // Read by ExtentToCellRange and Cell(). Set it before SetScopeEx so the cell range and the cell
@@ -495,7 +495,7 @@ remove{FOnBusy=((DRAROVEL_BusyEvent)(System.Delegate.Remove(FOnBusy,value)));}
 [Browsable(false)]
 public bool CellMode {
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-get{ bool result=cellMode;return result;}
+get{ return cellMode;}
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 set{
 cellMode=value;

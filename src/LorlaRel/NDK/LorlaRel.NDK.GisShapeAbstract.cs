@@ -60,8 +60,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private int getTag() {
 			
-			int result = tagValue;
-			return result;
+			return tagValue;
 		}
 
 
@@ -81,8 +80,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private object getTagPointer() {
 			
-			object result = tagObject;
-			return result;
+			return tagObject;
 		}
 
 
@@ -105,8 +103,7 @@ namespace LorlaRel.NDK
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private int getTagInternal() {
 			
-			int result = internalTag;
-			return result;
+			return internalTag;
 		}
 
 

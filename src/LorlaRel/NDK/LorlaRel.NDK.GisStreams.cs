@@ -82,8 +82,7 @@ namespace LorlaRel.NDK
       public string Path
       {
         get {
-          string result = fileName;
-           return result;
+          return fileName;
           }
       }
 

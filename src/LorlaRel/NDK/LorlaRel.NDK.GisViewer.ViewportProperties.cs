@@ -91,8 +91,7 @@ namespace LorlaRel.NDK
                                   [In] int _size
                                   )
         {
-            int Result = (int)(Math.Round(1.0 * _size * 1440 / Canvas.Font.PixelsPerInch));
-            return Result;
+            return (int)(Math.Round(1.0 * _size * 1440 / Canvas.Font.PixelsPerInch));
         }
 
         /// <summary>
@@ -376,8 +375,7 @@ namespace LorlaRel.NDK
                                         [In] DRAROVEL_Point _ptg
                                         )
         {
-            DRAROVEL_Point Result = RotatedPoint2( _ptg) ;
-            return Result;
+            return RotatedPoint2( _ptg);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -385,8 +383,7 @@ namespace LorlaRel.NDK
                                           [In] DRAROVEL_Point _ptg
                                           )
         {
-            DRAROVEL_Point Result = UnrotatedPoint2( _ptg) ;
-            return Result;
+            return UnrotatedPoint2( _ptg);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -394,8 +391,7 @@ namespace LorlaRel.NDK
                                             [In] DRAROVEL_Point3D _ptg
                                             )
         {
-            DRAROVEL_Point3D Result = RotatedPoint3D2( _ptg) ;
-            return Result;
+            return RotatedPoint3D2( _ptg);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -403,8 +399,7 @@ namespace LorlaRel.NDK
                                               [In] DRAROVEL_Point3D _ptg
                                               )
         {
-            DRAROVEL_Point3D Result = UnrotatedPoint3D2( _ptg) ;
-            return Result;
+            return UnrotatedPoint3D2( _ptg);
         }
 
         /// <summary>
@@ -548,8 +543,7 @@ namespace LorlaRel.NDK
         public bool InPaint {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                bool Result = getInPaint();
-                return Result;
+                return getInPaint();
             }
         }
 
@@ -557,8 +551,7 @@ namespace LorlaRel.NDK
         public bool InScreenContext {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                bool Result = getInScreenContext();
-                return Result;
+                return getInScreenContext();
             }
         }
 
@@ -566,8 +559,7 @@ namespace LorlaRel.NDK
         public bool IsBusy {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                bool Result = getIsBusy();
-                return Result;
+                return getIsBusy();
             }
         }
 
@@ -575,8 +567,7 @@ namespace LorlaRel.NDK
         public string BusyText {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                string Result = getBusyText();
-                return Result;
+                return getBusyText();
             }
         }
 
@@ -584,8 +575,7 @@ namespace LorlaRel.NDK
         public int BusyLevel {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                int Result = getBusyLevel();
-                return Result;
+                return getBusyLevel();
             }
         }
 
@@ -593,8 +583,7 @@ namespace LorlaRel.NDK
         public bool IsEmpty {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                bool Result = getIsEmpty();
-                return Result;
+                return getIsEmpty();
             }
         }
 
@@ -602,8 +591,7 @@ namespace LorlaRel.NDK
         public TObjectList Items {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                TObjectList Result = itemList;
-                return Result;
+                return itemList;
             }
         }
 
@@ -611,8 +599,7 @@ namespace LorlaRel.NDK
         public bool IsLocked {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                bool Result = getIsLocked();
-                return Result;
+                return getIsLocked();
             }
         }
 
@@ -621,8 +608,7 @@ namespace LorlaRel.NDK
         public bool InIncrementalPaint {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                bool Result = MinimumPaintActive;
-                return Result;
+                return MinimumPaintActive;
             }
         }
 
@@ -630,8 +616,7 @@ namespace LorlaRel.NDK
         public bool InDirectPaint {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                bool Result = DrawPending;
-                return Result;
+                return DrawPending;
             }
         }
 
@@ -639,8 +624,7 @@ namespace LorlaRel.NDK
         public int ChartLabelCache {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                int Result = FCachedControl;
-                return Result;
+                return FCachedControl;
             }
         }
 
@@ -648,8 +632,7 @@ namespace LorlaRel.NDK
         public DRAROVEL_DrawMode DrawMode {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                DRAROVEL_DrawMode Result = CurrentDrawMode;
-                return Result;
+                return CurrentDrawMode;
             }
         }
 
@@ -657,8 +640,7 @@ namespace LorlaRel.NDK
         public DRAROVEL_GDI Canvas {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                DRAROVEL_GDI Result = getCanvas();
-                return Result;
+                return getCanvas();
             }
         }
 
@@ -669,8 +651,7 @@ namespace LorlaRel.NDK
         public DRAROVEL_Device Device {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                DRAROVEL_Device Result = currentDevice;
-                return Result;
+                return currentDevice;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -682,8 +663,7 @@ namespace LorlaRel.NDK
         public DRAROVEL_Device DeviceOld {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                DRAROVEL_Device Result = SavedDevice;
-                return Result;
+                return SavedDevice;
             }
         }
 
@@ -691,8 +671,7 @@ namespace LorlaRel.NDK
         public Bitmap DeviceGhost {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                Bitmap Result = getDeviceGhostBitmap();
-                return Result;
+                return getDeviceGhostBitmap();
             }
         }
 
@@ -700,8 +679,7 @@ namespace LorlaRel.NDK
         public string ProjectName {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                string Result = projectNameText;
-                return Result;
+                return projectNameText;
             }
         }
 
@@ -709,8 +687,7 @@ namespace LorlaRel.NDK
         public DRAROVEL_IniProject ProjectFile {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                DRAROVEL_IniProject Result = activeIniProject;
-                return Result;
+                return activeIniProject;
             }
         }
 
@@ -722,8 +699,7 @@ namespace LorlaRel.NDK
         public DRAROVEL_Extent Extent {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                DRAROVEL_Extent Result = currentExtent;
-                return Result;
+                return currentExtent;
             }
         }
 
@@ -731,8 +707,7 @@ namespace LorlaRel.NDK
         public DRAROVEL_Extent BigExtent {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                DRAROVEL_Extent Result = getBigExtent();
-                return Result;
+                return getBigExtent();
             }
         }
 
@@ -740,8 +715,7 @@ namespace LorlaRel.NDK
         public DRAROVEL_Extent RestrictedExtent {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                DRAROVEL_Extent Result = RestrictedExtentValue;
-                return Result;
+                return RestrictedExtentValue;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -754,8 +728,7 @@ namespace LorlaRel.NDK
         public double RotationAngle {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                double Result = RotationAngleValue;
-                return Result;
+                return RotationAngleValue;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -767,8 +740,7 @@ namespace LorlaRel.NDK
         public DRAROVEL_Point RotationPoint {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                DRAROVEL_Point Result = RotationPoint2;
-                return Result;
+                return RotationPoint2;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -780,8 +752,7 @@ namespace LorlaRel.NDK
         public DRAROVEL_Extent VisibleExtent {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                DRAROVEL_Extent Result = getVisibleExtent();
-                return Result;
+                return getVisibleExtent();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -793,8 +764,7 @@ namespace LorlaRel.NDK
         public DRAROVEL_Extent TileExtent {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                DRAROVEL_Extent Result = getTileExtent();
-                return Result;
+                return getTileExtent();
             }
         }
 
@@ -802,8 +772,7 @@ namespace LorlaRel.NDK
         public DRAROVEL_CSCoordinateSystem CS {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                DRAROVEL_CSCoordinateSystem Result = viewerCS;
-                return Result;
+                return viewerCS;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -819,8 +788,7 @@ namespace LorlaRel.NDK
         public DRAROVEL_Point Viewport {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                DRAROVEL_Point Result = CurrentViewport;
-                return Result;
+                return CurrentViewport;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -835,8 +803,7 @@ namespace LorlaRel.NDK
         public System.Drawing.Point ViewportOffset {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                System.Drawing.Point Result = screenOrigin;
-                return Result;
+                return screenOrigin;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -848,8 +815,7 @@ namespace LorlaRel.NDK
         public DRAROVEL_Point Center {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                DRAROVEL_Point Result = centerPoint;
-                return Result;
+                return centerPoint;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -865,8 +831,7 @@ namespace LorlaRel.NDK
         public DRAROVEL_Point CenterPtg {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                DRAROVEL_Point Result = centerPoint;
-                return Result;
+                return centerPoint;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -883,8 +848,7 @@ namespace LorlaRel.NDK
         public double Zoom {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                double Result = ZoomScale;
-                return Result;
+                return ZoomScale;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -896,8 +860,7 @@ namespace LorlaRel.NDK
         public double ZoomEx {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                double Result = getZoomEx();
-                return Result;
+                return getZoomEx();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -909,8 +872,7 @@ namespace LorlaRel.NDK
         public double ScaleAsFloat {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                double Result = getScale();
-                return Result;
+                return getScale();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -922,8 +884,7 @@ namespace LorlaRel.NDK
         public double TemporaryScaleInternal {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                double Result = temporaryScale;
-                return Result;
+                return temporaryScale;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -935,8 +896,7 @@ namespace LorlaRel.NDK
         public string ScaleAsText {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                string Result = getScaleAsText();
-                return Result;
+                return getScaleAsText();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set {
@@ -948,8 +908,7 @@ namespace LorlaRel.NDK
         public int ClientWidth {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                int Result = getClientWidth();
-                return Result;
+                return getClientWidth();
             }
         }
 
@@ -957,8 +916,7 @@ namespace LorlaRel.NDK
         public int ClientHeight {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                int Result = getClientHeight();
-                return Result;
+                return getClientHeight();
             }
         }
         #endregion Properties

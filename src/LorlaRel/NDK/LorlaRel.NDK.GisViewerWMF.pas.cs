@@ -164,8 +164,7 @@ namespace LorlaRel.NDK
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal System.Drawing.Bitmap getTilePicture()
 		{
-            System.Drawing.Bitmap result = tileBitmap.Bitmap;
-            return result;
+            return tileBitmap.Bitmap;
         }
 
         /// <summary>
@@ -186,8 +185,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-                DRAROVEL_Metafile result = Metafile2;
-                return result;
+                return Metafile2;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -206,8 +204,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
 			{
-                System.Drawing.Bitmap result = getTilePicture();
-                return result;
+                return getTilePicture();
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

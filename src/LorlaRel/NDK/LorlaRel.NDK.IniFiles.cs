@@ -466,8 +466,7 @@ namespace LorlaRel.NDK
 
 		private static bool UseUtf8Encoding()
 		{
-			bool result = true;
-			return result;
+			return true;
 		}
 		[System.CLSCompliant(false)]
 		[System.Runtime.InteropServices.ComVisible(false)]

@@ -62,8 +62,7 @@ namespace LorlaRel.NDK
                 public override object CreateInstance()
                 {
                     // Always null, since the described class is abstract.
-                    object result = null;
-                    return result;
+                    return null;
                 }
             }
 
@@ -257,15 +256,13 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected internal string getCmdGEOUID([In] int _id)
             {
-                string result = nameColumnIndex;
-                return result;
+                return nameColumnIndex;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected internal string getCmdGEOMETRY()
             {
-                string result = getCmd(56);
-                return result;
+                return getCmd(56);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -310,8 +307,7 @@ namespace LorlaRel.NDK
                     insertStatementNames = (Strings.ResourceStrings.ResolveString(510438) + insertStatementNames);
                 }
                 insertStatementNames = SysUtils.Format(getCmd(32), new object[] { nameColumnIndex, nameColumnGeometry, insertStatementNames });
-                string result = SysUtils.Format(getCmd(34), new object[] { _table, q, insertStatementNames });
-                return result;
+                return SysUtils.Format(getCmd(34), new object[] { _table, q, insertStatementNames });
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -366,8 +362,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected internal string prepareFilterUid([In] int _uid)
             {
-                string result = SysUtils.Format(getCmd(44), new object[] { nameColumnIndex, _uid });
-                return result;
+                return SysUtils.Format(getCmd(44), new object[] { nameColumnIndex, _uid });
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1051,8 +1046,7 @@ namespace LorlaRel.NDK
             protected internal virtual int macroUidNew(ref bool _guaranted)
             {
                 _guaranted = false;
-                int result = macroUidLast() + 1;
-                return result;
+                return macroUidLast() + 1;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1615,8 +1609,7 @@ namespace LorlaRel.NDK
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected internal override bool cursorEof([In][Optional][DefaultParameterValue(0)] int _cursor)
             {
-                bool result = cursorSql[_cursor].AtEnd;
-                return result;
+                return cursorSql[_cursor].AtEnd;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -2065,8 +2058,7 @@ namespace LorlaRel.NDK
                 else {
                     lastNewUid++;
                 }
-                int result = lastNewUid;
-                return result;
+                return lastNewUid;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -2207,8 +2199,7 @@ namespace LorlaRel.NDK
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string result = getTableGeometry();
-                    return result;
+                    return getTableGeometry();
                 }
             }
 
@@ -2218,8 +2209,7 @@ namespace LorlaRel.NDK
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get
                 {
-                    string result = getTableFeatures();
-                    return result;
+                    return getTableFeatures();
                 }
             }
 

@@ -22,8 +22,7 @@ namespace LorlaRel.NDK
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
          get
          {
-            DRAROVEL_BrushStyle a = brushStyle;
-            return a;
+            return brushStyle;
          }
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
          set
@@ -37,8 +36,7 @@ namespace LorlaRel.NDK
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
          get
          {
-            System.Drawing.Color a = brushColor;
-            return a;
+            return brushColor;
          }
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
          set
@@ -52,8 +50,7 @@ namespace LorlaRel.NDK
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
          get
          {
-            DRAROVEL_PenStyle a = penStyle;
-            return a;
+            return penStyle;
          }
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
          set
@@ -67,8 +64,7 @@ namespace LorlaRel.NDK
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
          get
          {
-            System.Drawing.Color a = penColor;
-            return a;
+            return penColor;
          }
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
          set
@@ -82,8 +78,7 @@ namespace LorlaRel.NDK
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
          get
          {
-            int a = penWidth;
-            return a;
+            return penWidth;
          }
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
          set
@@ -304,8 +299,7 @@ namespace LorlaRel.NDK
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
          get
          {
-            DRAROVEL_Font a = pointsFont;
-            return a;
+            return pointsFont;
          }
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
          set
@@ -320,8 +314,7 @@ namespace LorlaRel.NDK
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
          get
          {
-            LorlaRel.NDK.DRAROVEL_EditorStyle a=activePoints;
-            return a;
+            return activePoints;
          }
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
          set
@@ -337,8 +330,7 @@ namespace LorlaRel.NDK
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
          get
          {
-            LorlaRel.NDK.DRAROVEL_EditorStyle a=inactivePoints;
-            return a;
+            return inactivePoints;
          }
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
          set
@@ -353,8 +345,7 @@ namespace LorlaRel.NDK
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
          get
          {
-            LorlaRel.NDK.DRAROVEL_EditorStyle a=selectedPoints;
-            return a;
+            return selectedPoints;
          }
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
          set
@@ -369,8 +360,7 @@ namespace LorlaRel.NDK
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
          get
          {
-            LorlaRel.NDK.DRAROVEL_EditorStyle a=points3D;
-            return a;
+            return points3D;
          }
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
          set
@@ -385,8 +375,7 @@ namespace LorlaRel.NDK
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
          get
          {
-            LorlaRel.NDK.DRAROVEL_EditorStyle a=trackingPoints;
-            return a;
+            return trackingPoints;
          }
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
          set
@@ -570,8 +559,7 @@ namespace LorlaRel.NDK
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
          get
          {
-            int a = startPosition;
-            return a;
+            return startPosition;
          }
       }
       [System.ComponentModel.Browsable(false)]
@@ -580,8 +568,7 @@ namespace LorlaRel.NDK
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
          get
          {
-            int a = endPosition;
-            return a;
+            return endPosition;
          }
       }
       [System.ComponentModel.Browsable(false)]
@@ -590,8 +577,7 @@ namespace LorlaRel.NDK
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
          get
          {
-            bool a = abortFlag;
-            return a;
+            return abortFlag;
          }
          [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
          set

@@ -489,8 +489,7 @@ namespace LorlaRel.NDK {
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 				get
 				{
-					string a = getFormulas(  );
-					return a;
+					return getFormulas(  );
 				}
 				[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 				[param: System.Runtime.InteropServices.In]
@@ -592,8 +591,7 @@ namespace LorlaRel.NDK {
 		{
 			Borland.Vcl.TStrings lines = new Borland.Vcl.TStringList(  );
 			formulaIni.GetStrings( lines );
-			string text = lines.Text;
-			return text;
+			return lines.Text;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

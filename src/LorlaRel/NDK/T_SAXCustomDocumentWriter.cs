@@ -199,8 +199,7 @@ namespace LorlaRel.NDK
 		{
 			// This always returns empty here, so indentation text appears only if an override
 			// returns some. Indent still picks which xmlStringPair entry follows each construct.
-			string result = "";
-			return result;
+			return "";
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -79,8 +79,7 @@ namespace LorlaRel.NDK
 
 			/// <inheritdoc/>
 			protected internal override object getFieldInternal  ( int _uid, string _field, int _cursor ) {
-				object fldValue = ( CursorSlots[_cursor].Reader as FmeLayerReader ).GetAttributeValue( _uid,  _field );
-				return fldValue;
+				return ( CursorSlots[_cursor].Reader as FmeLayerReader ).GetAttributeValue( _uid,  _field );
 			}
 
 			/// <inheritdoc/>

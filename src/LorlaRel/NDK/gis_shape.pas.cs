@@ -51,9 +51,7 @@ namespace LorlaRel.NDK
 
 		protected internal override int getPartOffset(int _part)
 		{
-			int result = 0;
-
-			return result;
+			return 0;
 		}
 
 		protected internal override void setPoint(int _part, int _pos, DRAROVEL_Point _ptg)
@@ -888,14 +886,12 @@ namespace LorlaRel.NDK
 
 		public override string ExportToWKT()
 		{
-			string result = LorlaRel.NDK.Units.GisGeometryFactory.GisExportPointToWKT(this);
-			return result;
+			return LorlaRel.NDK.Units.GisGeometryFactory.GisExportPointToWKT(this);
 		}
 
 		public override string ExportToGML()
 		{
-			string result = LorlaRel.NDK.Units.GisGeometryFactory.GisExportPointToGML(this);
-			return result;
+			return LorlaRel.NDK.Units.GisGeometryFactory.GisExportPointToGML(this);
 		}
 
 		public override void ExportToWKB(ref object _wkb)
@@ -915,8 +911,7 @@ namespace LorlaRel.NDK
 
 		public override string ExportToJSON()
 		{
-			string result = LorlaRel.NDK.Units.GisGeometryFactory.GisExportPointToJSON(this);
-			return result;
+			return LorlaRel.NDK.Units.GisGeometryFactory.GisExportPointToJSON(this);
 		}
 
 		[System.Runtime.InteropServices.ComVisible(false)]

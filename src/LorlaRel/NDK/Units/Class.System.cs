@@ -276,9 +276,8 @@ namespace LorlaRel.NDK.Units
         {
             // Flags is a 1-based cursor into Name. The input counts as ended once the cursor
             // passes the last character.
-            bool Result = a.Flags > StringLast(
+            return a.Flags > StringLast(
             a.Name );
-            return Result;
         }
 
         [MethodImplAttribute( MethodImplOptions.NoInlining )]
@@ -289,10 +288,9 @@ namespace LorlaRel.NDK.Units
         {
             // Because Flags is 1-based, index Flags - 1 is the character at the cursor and not the
             // one before it.
-            char Result = a.Name[
+            return a.Name[
                   a.Flags - 1
                ];
-            return Result;
         }
 
         [MethodImplAttribute( MethodImplOptions.NoInlining )]
@@ -410,13 +408,12 @@ namespace LorlaRel.NDK.Units
          string _name
         )
         {
-            string Result = CanonicalSQLName(
+            return CanonicalSQLName(
             _name,
             Strings.ResourceStrings.ResolveString(
                1021810
             )
          );
-            return Result;
         }
 
         /// <summary>
@@ -666,11 +663,10 @@ namespace LorlaRel.NDK.Units
         )
         {
             // CompareText ignores case, so dialect names match case-insensitively.
-            bool Result = Borland.Vcl.Units.SysUtils.CompareText(
+            return Borland.Vcl.Units.SysUtils.CompareText(
                a.Title,
                b
             ) == 0;
-            return Result;
         }
 
         [MethodImplAttribute( MethodImplOptions.NoInlining )]
@@ -864,12 +860,11 @@ namespace LorlaRel.NDK.Units
          Borland.Vcl.TStrings _lst
         )
         {
-            int Result = ReadSQLParamsFromPath(
+            return ReadSQLParamsFromPath(
             _path,
             _lst,
             false
          );
-            return Result;
         }
 
         [MethodImplAttribute( MethodImplOptions.NoInlining )]
@@ -880,11 +875,10 @@ namespace LorlaRel.NDK.Units
          string b
         )
         {
-            bool Result = Borland.Vcl.Units.SysUtils.CompareText(
+            return Borland.Vcl.Units.SysUtils.CompareText(
                a.Text,
                b
             ) == 0;
-            return Result;
         }
 
         /// <summary>
@@ -1200,10 +1194,9 @@ namespace LorlaRel.NDK.Units
          string _name
         )
         {
-            string Result = Strings.ResourceStrings.ResolveString(
+            return Strings.ResourceStrings.ResolveString(
                1028186
             ) + _name;
-            return Result;
         }
 
         [MethodImplAttribute( MethodImplOptions.NoInlining )]

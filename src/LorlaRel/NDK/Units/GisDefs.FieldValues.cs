@@ -86,9 +86,7 @@ namespace LorlaRel.NDK.Units {
 			int _sourceCP,
 			int _destCP
 		) {
-			object result = null ;
-
-			return result;
+			return null;
 		} // ConvertNETFieldCP
 
 		// Convert a value of an ADO field into a variant.
@@ -196,9 +194,7 @@ namespace LorlaRel.NDK.Units {
 		public static int StringFirst() {
 			// These helpers index strings from 1. Callers subtract 1 before indexing a .NET
 			// string.
-			int result = 1 ;
-
-			return result;
+			return 1;
 		} // StringFirst
 
 		// Index of the last character of a string.
@@ -211,17 +207,13 @@ namespace LorlaRel.NDK.Units {
 		) {
 			// A null string counts as length 0, so a loop from StringFirst to StringLast runs zero
 			// times.
-			int result = _val?.Length ?? 0 ;
-
-			return result;
+			return _val?.Length ?? 0;
 		} // StringLast
 
 		// Convert variant to boolean.
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		public static bool VarToBoolean( [Borland.Vcl.Variant] object _val ) {
-			bool result = Convert.ToBoolean( _val ) ;
-
-			return result;
+			return Convert.ToBoolean( _val );
 		} // VarToBoolean
 
 		// Convert variant to currency.
@@ -235,97 +227,73 @@ namespace LorlaRel.NDK.Units {
 		// Convert variant to byte.
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		public static byte VarToByte( [Borland.Vcl.Variant] object _val ) {
-			byte result = Convert.ToByte( _val ) ;
-
-			return result;
+			return Convert.ToByte( _val );
 		} // VarToByte
 
 		// Convert variant to unsigned 16-bit integer.
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		public static ushort VarToUInt16( [Borland.Vcl.Variant] object _val ) {
-			ushort result = Convert.ToUInt16( _val ) ;
-
-			return result;
+			return Convert.ToUInt16( _val );
 		} // VarToUInt16
 
 		// Convert variant to unsigned 32-bit integer.
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		public static uint VarToUInt32( [Borland.Vcl.Variant] object _val ) {
-			uint result = Convert.ToUInt32( _val ) ;
-
-			return result;
+			return Convert.ToUInt32( _val );
 		} // VarToUInt32
 
 		// Convert variant to 64-bit integer.
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		public static long VarToUInt64( [Borland.Vcl.Variant] object _val ) {
-			long result = Convert.ToInt64( _val ) ;
-
-			return result;
+			return Convert.ToInt64( _val );
 		} // VarToUInt64
 
 		// Convert variant to signed byte.
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		public static sbyte VarToSByte( [Borland.Vcl.Variant] object _val ) {
-			sbyte result = Convert.ToSByte( _val ) ;
-
-			return result;
+			return Convert.ToSByte( _val );
 		} // VarToSByte
 
 		// Convert variant to 16-bit integer.
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		public static short VarToInt16( [Borland.Vcl.Variant] object _val ) {
-			short result = Convert.ToInt16( _val ) ;
-
-			return result;
+			return Convert.ToInt16( _val );
 		} // VarToInt16
 
 		// Convert variant to 32-bit integer.
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		public static int VarToInt32( [Borland.Vcl.Variant] object _val ) {
-			int result = Convert.ToInt32( _val ) ;
-
-			return result;
+			return Convert.ToInt32( _val );
 		} // VarToInt32
 
 		// Convert variant to 64-bit integer.
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		public static long VarToInt64( [Borland.Vcl.Variant] object _val ) {
-			long result = Convert.ToInt64( _val ) ;
-
-			return result;
+			return Convert.ToInt64( _val );
 		} // VarToInt64
 
 		// Convert variant to single.
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		public static float VarToSingle( [Borland.Vcl.Variant] object _val ) {
-			float result = Convert.ToSingle( _val ) ;
-
-			return result;
+			return Convert.ToSingle( _val );
 		} // VarToSingle
 
 		// Convert variant to double.
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		public static double VarToDouble( [Borland.Vcl.Variant] object _val ) {
-			double result = Convert.ToDouble( _val ) ;
-
-			return result;
+			return Convert.ToDouble( _val );
 		} // VarToDouble
 
 		// Convert variant to character string.
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		public static string VarToChar( [Borland.Vcl.Variant] object _val ) {
-			string result = Convert.ToString( _val ) ;
-
-			return result;
+			return Convert.ToString( _val );
 		} // VarToChar
 
 		// Convert variant to string.
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		public static string VarToString( [Borland.Vcl.Variant] object _val ) {
-			string result = Convert.ToString( _val ) ;
-
-			return result;
+			return Convert.ToString( _val );
 		} // VarToString
 
 		// Convert variant to date time.
@@ -766,9 +734,9 @@ namespace LorlaRel.NDK.Units {
 		internal static void AppendText(ref App.TextBuilding.TextBuilderState a, 
 			string b ) { a.Builder.Append(b); }
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static bool IsAtEnd(ref App.TextBuilding.TextBuilderState a) { bool result = ( a.Length > StringLast( a.Prefix ) ); return result; } 
+		internal static bool IsAtEnd(ref App.TextBuilding.TextBuilderState a) { return ( a.Length > StringLast( a.Prefix ) ); } 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static char PeekChar(ref App.TextBuilding.TextBuilderState a) { char result = ( a.Prefix[a.Length - 1]); return result; } 
+		internal static char PeekChar(ref App.TextBuilding.TextBuilderState a) { return ( a.Prefix[a.Length - 1]); } 
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		internal static char ReadChar(ref App.TextBuilding.TextBuilderState a) { var result = PeekChar( ref a ) ; ++( a.Length ); return result; } 
 		[MethodImpl( MethodImplOptions.NoInlining )]
@@ -789,9 +757,9 @@ namespace LorlaRel.NDK.Units {
 		internal static void AppendText(ref StringHolders.StringBuilderState a, 
 			string b ) { a.Buffer.Append(b); }
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static bool IsAtEnd(ref StringHolders.StringBuilderState a) { bool result = ( a.Length > StringLast( a.Text ) ); return result; } 
+		internal static bool IsAtEnd(ref StringHolders.StringBuilderState a) { return ( a.Length > StringLast( a.Text ) ); } 
 		[MethodImpl( MethodImplOptions.NoInlining )]
-		internal static char PeekChar(ref StringHolders.StringBuilderState a) { char result = ( a.Text[a.Length - 1]); return result; } 
+		internal static char PeekChar(ref StringHolders.StringBuilderState a) { return ( a.Text[a.Length - 1]); } 
 		[MethodImpl( MethodImplOptions.NoInlining )]
 		internal static char ReadChar(ref StringHolders.StringBuilderState a) { var result = PeekChar( ref a ) ; ++( a.Length ); return result; } 
 		// Internal function

@@ -491,8 +491,7 @@ namespace LorlaRel.NDK.Units {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static TFontCharset GisSystemCharset(
 		) {
-            TFontCharset res = GisCharset(GisSystemCodePage());
-			return res;
+            return GisCharset(GisSystemCodePage());
 		}
 
 		/// <summary>
@@ -908,8 +907,7 @@ public static bool SafeFileExists(
                      [ In] int _destCP
         )
         {
-            AnsiString result = _source;
-            return result;
+            return _source;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -918,8 +916,7 @@ public static bool SafeFileExists(
         )
         {
             // Encoding.ASCII replaces any character above 127 with '?'.
-            byte[] res = Encoding.ASCII.GetBytes(_str);
-            return res;
+            return Encoding.ASCII.GetBytes(_str);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -942,8 +939,7 @@ public static bool SafeFileExists(
                 }
                 count = count + 1;
             }
-            String result = Encoding.ASCII.GetString(_bytes, 0, count);
-            return result;
+            return Encoding.ASCII.GetString(_bytes, 0, count);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -965,8 +961,7 @@ public static bool SafeFileExists(
                 }
                 count = count + 1;
             }
-            String result = Encoding.ASCII.GetString(_bytes, 0, count);
-            return result;
+            return Encoding.ASCII.GetString(_bytes, 0, count);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1082,8 +1077,7 @@ public static bool SafeFileExists(
         )
         {
             // ToWin32 keeps only the RGB components; alpha is dropped.
-            TColor result = (TColor)ColorTranslator.ToWin32(_color);
-            return result;
+            return (TColor)ColorTranslator.ToWin32(_color);
         }
 
 		/// <summary>
@@ -1103,8 +1097,7 @@ public static bool SafeFileExists(
             // ColorToRGB runs first so that system-color TColor values become concrete RGB before
             // FromWin32 reads them.
             TColor tmp = (TColor)Borland.Vcl.Units.Graphics.ColorToRGB(_color);
-            Color result = ColorTranslator.FromWin32((int)tmp);
-            return result;
+            return ColorTranslator.FromWin32((int)tmp);
         }
 
 		/// <summary>
@@ -1267,8 +1260,7 @@ public static bool SafeFileExists(
             try {
                 // false because the buffer is fresh memory with no old structure to release.
                 Marshal.StructureToPtr(_data, buf, false);
-                object result = Marshal.GetObjectForNativeVariant(buf);
-                return result;
+                return Marshal.GetObjectForNativeVariant(buf);
             }
             finally {
                 Marshal.FreeHGlobal(buf);

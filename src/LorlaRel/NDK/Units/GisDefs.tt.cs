@@ -99,9 +99,7 @@ public sealed partial class GisDefs {
     [In] DRAROVEL_Point _lineB
 ) {
         // Same formula as GisPoint2Point. From (0,0) to (3,4) the length is 5.
-        double RESULT = Borland.Delphi.Units.System.Sqrt( ( _lineA.X - _lineB.X ) * ( _lineA.X - _lineB.X ) + ( _lineA.Y - _lineB.Y ) * ( _lineA.Y - _lineB.Y ) ) ;
-
-        return RESULT ;
+        return Borland.Delphi.Units.System.Sqrt( ( _lineA.X - _lineB.X ) * ( _lineA.X - _lineB.X ) + ( _lineA.Y - _lineB.Y ) * ( _lineA.Y - _lineB.Y ) );
     }
 #endregion GisLineLength
 
@@ -123,9 +121,7 @@ public sealed partial class GisDefs {
     [In] DRAROVEL_Point _ptg1,
     [In] DRAROVEL_Point _ptg2
 ) {
-        double RESULT = Borland.Delphi.Units.System.Sqrt( ( _ptg1.X - _ptg2.X ) * ( _ptg1.X - _ptg2.X ) + ( _ptg1.Y - _ptg2.Y ) * ( _ptg1.Y - _ptg2.Y ) ) ;
-
-        return RESULT ;
+        return Borland.Delphi.Units.System.Sqrt( ( _ptg1.X - _ptg2.X ) * ( _ptg1.X - _ptg2.X ) + ( _ptg1.Y - _ptg2.Y ) * ( _ptg1.Y - _ptg2.Y ) );
     }
 #endregion GisPoint2Point
 
@@ -148,9 +144,7 @@ public sealed partial class GisDefs {
     [In] DRAROVEL_Point3D _ptg2
 ) {
         // From (0,0,0) to (1,2,2) the distance is 3.
-        double RESULT = Borland.Delphi.Units.System.Sqrt( ( _ptg1.X - _ptg2.X ) * ( _ptg1.X - _ptg2.X ) + ( _ptg1.Y - _ptg2.Y ) * ( _ptg1.Y - _ptg2.Y ) + ( _ptg1.Z - _ptg2.Z ) * ( _ptg1.Z - _ptg2.Z ) ) ;
-
-        return RESULT ;
+        return Borland.Delphi.Units.System.Sqrt( ( _ptg1.X - _ptg2.X ) * ( _ptg1.X - _ptg2.X ) + ( _ptg1.Y - _ptg2.Y ) * ( _ptg1.Y - _ptg2.Y ) + ( _ptg1.Z - _ptg2.Z ) * ( _ptg1.Z - _ptg2.Z ) );
     }
 #endregion GisPoint2Point3D
 
@@ -313,11 +307,9 @@ public sealed partial class GisDefs {
 ) {
         // Works on the GisPoint2DFrom3D conversions of the points, so the result equals
         // GisLine2Point on them.
-        double RESULT = GisLine2Point(  GisPoint2DFrom3D( _lineA ),
+        return GisLine2Point(  GisPoint2DFrom3D( _lineA ),
                                         GisPoint2DFrom3D( _lineB ),
-                                        GisPoint2DFrom3D( _ptg ) ) ;
-
-        return RESULT ;
+                                        GisPoint2DFrom3D( _ptg ) );
     }
 #endregion GisLine2Point3D
 
@@ -344,11 +336,9 @@ public sealed partial class GisDefs {
     [In] DRAROVEL_Point3D _ptg
 ) {
         // Same conversion as GisLine2Point3D, with the fuzzy measure.
-        double RESULT = GisLine2PointFuzzy( GisPoint2DFrom3D( _lineA ),
+        return GisLine2PointFuzzy( GisPoint2DFrom3D( _lineA ),
                                             GisPoint2DFrom3D( _lineB ),
-                                            GisPoint2DFrom3D( _ptg ) ) ;
-
-        return RESULT ;
+                                            GisPoint2DFrom3D( _ptg ) );
     }
 #endregion GisLine2Point3DFuzzy
 
@@ -526,11 +516,9 @@ public sealed partial class GisDefs {
 ) {
         // The nearest point is found in 2D and turned back with GisPoint3DFrom2D. Its Z is
         // whatever that conversion gives, not a value interpolated along the line.
-        DRAROVEL_Point3D RESULT = GisPoint3DFrom2D( GisPointOnLine(         GisPoint2DFrom3D( _lineA ),
+        return GisPoint3DFrom2D( GisPointOnLine(         GisPoint2DFrom3D( _lineA ),
                                                                         GisPoint2DFrom3D( _lineB ),
-                                                                        GisPoint2DFrom3D( _ptg ) ) ) ;
-
-        return RESULT ;
+                                                                        GisPoint2DFrom3D( _ptg ) ) );
     }
 #endregion GisPointOnLine3D
 
@@ -1069,9 +1057,7 @@ public sealed partial class GisDefs {
     [In] System.Drawing.Color _color
 ) {
         // Converted with ConvertColor first, then the same zero check as the TColor overload.
-        TColor RESULT = GisSafeColor( ConvertColor( _color ) ) ;
-
-        return RESULT ;
+        return GisSafeColor( ConvertColor( _color ) );
     }
 #endregion GisSafeColor
 
@@ -1525,9 +1511,7 @@ public sealed partial class GisDefs {
     [In] double _deg
 ) {
         // Delegates to the four-argument form with zero minutes and seconds and the default sign.
-        double RESULT = GisEncodeAngle( _deg, 0, 0, TValueSign.MaxValue  /*sign*/ ) ;
-
-        return RESULT ;
+        return GisEncodeAngle( _deg, 0, 0, TValueSign.MaxValue  /*sign*/ );
     }
 #endregion GisEncodeAngle
 
@@ -1550,9 +1534,7 @@ public sealed partial class GisDefs {
     [In] double _min
 ) {
         // Delegates to the four-argument form with zero seconds and the default sign.
-        double RESULT = GisEncodeAngle( _deg, _min, 0, TValueSign.MaxValue  /*sign*/ ) ;
-
-        return RESULT ;
+        return GisEncodeAngle( _deg, _min, 0, TValueSign.MaxValue  /*sign*/ );
     }
 #endregion GisEncodeAngle(1)
 }

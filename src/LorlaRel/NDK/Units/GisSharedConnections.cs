@@ -58,8 +58,7 @@ namespace LorlaRel.NDK.Units {
             }
             // Callers get the same instance until Finalization frees it; a call after that creates
             // a fresh one.
-            DRAROVEL_SharedConnections result = SharedConnectionsInstance;
-            return result;
+            return SharedConnectionsInstance;
         }
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining)
@@ -74,8 +73,7 @@ namespace LorlaRel.NDK.Units {
                     created.Free();
                 }
             }
-            TCriticalSection result = ConnectionLock;
-            return result;
+            return ConnectionLock;
         }
         [
         System.Runtime.CompilerServices.MethodImpl(

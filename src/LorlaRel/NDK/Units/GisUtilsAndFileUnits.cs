@@ -403,8 +403,7 @@ namespace LorlaRel.NDK
             // Composed with shifts as little-endian, so the result does not depend on host byte
             // order. Example: bytes 0x12, 0x34 are stored back as 0x34, 0x12 and the result is
             // 0x1234.
-            ushort Result = (ushort)(_arr[ _off ] + (_arr[ _off + 1 ] << 8));
-            return Result;
+            return (ushort)(_arr[ _off ] + (_arr[ _off + 1 ] << 8));
          }
          /// <summary>
          ///   Swapping of 2-byte signed value. (mirror)
@@ -470,8 +469,7 @@ namespace LorlaRel.NDK
             _arr[ _off + 2 ]  = z;
             // Composed as little-endian from the reversed bytes. Example: 01 02 03 04 at _off
             // become 04 03 02 01 in the buffer, and the result is 0x01020304.
-            uint Result = (_arr[ _off ] + ((uint)_arr[ _off + 1 ] << 8) + ((uint)_arr[ _off + 2 ] << 16) + ((uint)_arr[ _off + 3 ] << 24));
-            return Result;
+            return (_arr[ _off ] + ((uint)_arr[ _off + 1 ] << 8) + ((uint)_arr[ _off + 2 ] << 16) + ((uint)_arr[ _off + 3 ] << 24));
          }
          /// <summary>
          ///   Swapping of 4-byte float value. (mirror)
@@ -534,8 +532,7 @@ namespace LorlaRel.NDK
             Lo       = (ushort)( Lo ^ ( (byte)( Lo ^ ( Lo >> 8 ) ) ^ ( (uint)(byte)( Lo ^ ( Lo >> 8 ) ) << 8 ) ) );
             // The halves also trade places, so the whole value is reversed. Example: 0x11223344
             // gives Hi 0x2211 and Lo 0x4433, so the result is 0x44332211.
-            uint Result = (Hi | ((uint)Lo << 16));
-            return Result;
+            return (Hi | ((uint)Lo << 16));
          }
          /// <summary>
          ///   Swapping of bytes within both 2-byte halves of a 4-byte value.
@@ -560,8 +557,7 @@ namespace LorlaRel.NDK
              Lo = (ushort)( Lo ^ ( (byte)( Lo ^ ( Lo >> 8 ) ) ^ ( (uint)(byte)( Lo ^ ( Lo >> 8 ) ) << 8 ) ) );
             // Unlike SwapLongInt, the halves keep their positions and only the bytes inside each
             // half move. Example: 0x11223344 becomes 0x22114433.
-            uint Result = Lo | (((uint)Hi) << 16);
-            return Result;
+            return Lo | (((uint)Hi) << 16);
          }
          /// <summary>
          ///   Swapping of 4-byte float value. (mirror)

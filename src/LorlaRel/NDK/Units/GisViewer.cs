@@ -85,8 +85,7 @@ public sealed class GisViewer
 	{
 		if (ThreadInstance == null)
 			ThreadInstance = new LorlaRel.NDK.DRAROVEL_ThreadClass();
-		LorlaRel.NDK.DRAROVEL_ThreadClass Result = ThreadInstance;
-		return Result;
+		return ThreadInstance;
 	}
 
 	[MethodImplAttribute(MethodImplOptions.NoInlining)]public static void Finalization()

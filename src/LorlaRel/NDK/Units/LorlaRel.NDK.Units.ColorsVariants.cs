@@ -72,9 +72,7 @@ namespace LorlaRel.NDK.Units
 		{
 			// TColor keeps red in the low byte and blue in bits 16-23. For example, r = 255, g =
 			// 128, b = 0 gives 0x0080FF.
-			TColor result = (TColor  )((  (uint )_b << 16) + (  (uint )_g << 8) + (  _r));
-
-			return result ;
+			return (TColor  )((  (uint )_b << 16) + (  (uint )_g << 8) + (  _r));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -202,9 +200,7 @@ namespace LorlaRel.NDK.Units
 			// Math.Round rounds halves to even, so 127.5 becomes 128.
 			Double tmp4 = System.Math.Round( 255.0 * tmp3 ) ;
 
-			Byte result = (Byte  )((Int64)(tmp4)) ;
-
-			return result ;
+			return (Byte  )((Int64)(tmp4));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -265,9 +261,7 @@ namespace LorlaRel.NDK.Units
 
 			}
 
-			TColor result = GisDefs.RGBToColor( red , green , blue ) ;
-
-			return result ;
+			return GisDefs.RGBToColor( red , green , blue );
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -318,9 +312,7 @@ namespace LorlaRel.NDK.Units
 
 			lCorrect = (factor * (lEnd - lStart)) / factorExtent + lStart ;
 
-			TColor result = GisDefs.HSLToColor( _hEnd , sCorrect , lCorrect ) ;
-
-			return result ;
+			return GisDefs.HSLToColor( _hEnd , sCorrect , lCorrect );
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -359,9 +351,7 @@ namespace LorlaRel.NDK.Units
 
 		)
 		{
-			int result = (int)NativeMethods.GetACP() ;
-
-			return result ;
+			return (int)NativeMethods.GetACP();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -399,12 +389,9 @@ namespace LorlaRel.NDK.Units
 			// after the failing call.
 			int err = Borland.Delphi.Units.System.GetLastError();
 
-			String result = SysUtils.Format( ResourceStrings.ResolveString(1028290) ,
+			return SysUtils.Format( ResourceStrings.ResolveString(1028290) ,
 				new Object[] { SysUtils.SysErrorMessage(err) , err }
-				)
-			;
-
-			return result ;
+				);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -635,9 +622,7 @@ namespace LorlaRel.NDK.Units
 		)
 		{
 			// The set is a 32-byte bitmap, one bit for each of the 256 byte values.
-			bool result = Borland.Delphi.Units.System.SetContains( _set , (byte)_c, 32 ) ;
-
-			return result ;
+			return Borland.Delphi.Units.System.SetContains( _set , (byte)_c, 32 );
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

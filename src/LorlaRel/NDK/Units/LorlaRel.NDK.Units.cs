@@ -967,8 +967,7 @@ public sealed partial class GisDefs
         if ( DefaultPasswordList == null ) {
             DefaultPasswordList = new DRAROVEL_PasswordList();
         }
-        var result = DefaultPasswordList;
-        return result;
+        return DefaultPasswordList;
     }
 
     /// <summary>
@@ -985,8 +984,7 @@ public sealed partial class GisDefs
         if ( AlternatePasswordList == null ) {
             AlternatePasswordList = new DRAROVEL_PasswordList();
         }
-        var result = AlternatePasswordList;
-        return result;
+        return AlternatePasswordList;
     }
     #endregion
 
@@ -1002,8 +1000,7 @@ public sealed partial class GisDefs
     public static DRAROVEL_AliasList GisAliasList()
     {
         // Goes through ThreadStorage, so the first call also creates the storage.
-        var result = ThreadStorage().GisAliasList;
-        return result;
+        return ThreadStorage().GisAliasList;
     }
 
     /// <summary>
@@ -1023,8 +1020,7 @@ public sealed partial class GisDefs
         if ( cachedThreadStorage == null ) {
             cachedThreadStorage = SharedResource.RenewStorage();
         }
-        var result = cachedThreadStorage;
-        return result;
+        return cachedThreadStorage;
     }
     #endregion
 
@@ -1041,8 +1037,7 @@ public sealed partial class GisDefs
         TPoint _point
     )
     {
-        var result = new System.Drawing.Point(_point.X, _point.Y);
-        return result;
+        return new System.Drawing.Point(_point.X, _point.Y);
     }
 
     /// <summary>
@@ -1056,8 +1051,7 @@ public sealed partial class GisDefs
         System.Drawing.Point _point
     )
     {
-        var result = TPoint.Create(_point.X, _point.Y);
-        return result;
+        return TPoint.Create(_point.X, _point.Y);
     }
     #endregion
 
@@ -1077,8 +1071,7 @@ public sealed partial class GisDefs
     {
         // The result is true when any bit of _position is set in _value. A combined _position
         // matches if only one of its flags is present, and a zero _position always gives false.
-        var result = ( (ushort)(_value) & (ushort)(_position) ) != 0;
-        return result;
+        return ( (ushort)(_value) & (ushort)(_position) ) != 0;
     }
 
     /// <summary>
@@ -1216,8 +1209,7 @@ public sealed partial class GisDefs
     )
     {
         // A null string and an empty string both count as empty.
-        var result = ( (_val != null) ? _val.Length : 0 ) == 0;
-        return result;
+        return ( (_val != null) ? _val.Length : 0 ) == 0;
     }
 
     /// <summary>

@@ -11,8 +11,7 @@ public static int ReadFT(Borland.Vcl.TStream _stream, ref DRAROVEL_FileTIFF_Tag 
 {
   // The + operator evaluates every operand left to right, so all four reads are attempted even
   // after an earlier one comes up short.
-  int result = _stream.Read(ref _ft.Tag, 2) + _stream.Read(ref _ft.VarType, 2) + _stream.Read(ref _ft.Count, 4) + _stream.Read(ref _ft.Value, 4);
-  return result;
+  return _stream.Read(ref _ft.Tag, 2) + _stream.Read(ref _ft.VarType, 2) + _stream.Read(ref _ft.Count, 4) + _stream.Read(ref _ft.Value, 4);
 }
 
 /// <summary>
@@ -22,8 +21,7 @@ public static int ReadFT(Borland.Vcl.TStream _stream, ref DRAROVEL_FileTIFF_Tag 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public static int ReadFT64(Borland.Vcl.TStream _stream, ref DRAROVEL_FileTIFF_Tag64 _ft)
 {
-  int result = _stream.Read(ref _ft.Tag, 2) + _stream.Read(ref _ft.VarType, 2) + _stream.Read(ref _ft.Count, 8) + _stream.Read(ref _ft.Value, 8);
-  return result;
+  return _stream.Read(ref _ft.Tag, 2) + _stream.Read(ref _ft.VarType, 2) + _stream.Read(ref _ft.Count, 8) + _stream.Read(ref _ft.Value, 8);
 }
 
 /// <summary>
@@ -33,8 +31,7 @@ public static int ReadFT64(Borland.Vcl.TStream _stream, ref DRAROVEL_FileTIFF_Ta
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public static int WriteFT(Borland.Vcl.TStream _stream, ref DRAROVEL_FileTIFF_Tag _ft)
 {
-  int result = _stream.Write(_ft.Tag, 2) + _stream.Write(_ft.VarType, 2) + _stream.Write(_ft.Count, 4) + _stream.Write(_ft.Value, 4);
-  return result;
+  return _stream.Write(_ft.Tag, 2) + _stream.Write(_ft.VarType, 2) + _stream.Write(_ft.Count, 4) + _stream.Write(_ft.Value, 4);
 }
 
 /// <summary>
@@ -44,8 +41,7 @@ public static int WriteFT(Borland.Vcl.TStream _stream, ref DRAROVEL_FileTIFF_Tag
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public static int ReadFTG(Borland.Vcl.TStream _stream, ref DRAROVEL_FileTIFF_TagGeo _ftg)
 {
-  int result = _stream.Read(ref _ftg.KeyID, 2) + _stream.Read(ref _ftg.TIFFTagLocation, 2) + _stream.Read(ref _ftg.Count, 4) + _stream.Read(ref _ftg.Value_Offset, 4);
-  return result;
+  return _stream.Read(ref _ftg.KeyID, 2) + _stream.Read(ref _ftg.TIFFTagLocation, 2) + _stream.Read(ref _ftg.Count, 4) + _stream.Read(ref _ftg.Value_Offset, 4);
 }
 
 /// <summary>
@@ -55,8 +51,7 @@ public static int ReadFTG(Borland.Vcl.TStream _stream, ref DRAROVEL_FileTIFF_Tag
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 public static int WriteFTG(Borland.Vcl.TStream _stream, ref DRAROVEL_FileTIFF_TagGeo _ftg)
 {
-  int result = _stream.Write(_ftg.KeyID, 2) + _stream.Write(_ftg.TIFFTagLocation, 2) + _stream.Write(_ftg.Count, 4) + _stream.Write(_ftg.Value_Offset, 4);
-  return result;
+  return _stream.Write(_ftg.KeyID, 2) + _stream.Write(_ftg.TIFFTagLocation, 2) + _stream.Write(_ftg.Count, 4) + _stream.Write(_ftg.Value_Offset, 4);
 }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -271,8 +266,7 @@ internal static short SwapInt16([System.Runtime.InteropServices.In] short a)
 {
   // Both halves are masked after widening to int, so the sign bits a negative short carries into
   // the upper int bits are dropped before shifting. As a result, -1 (0xFFFF) comes back as -1.
-  short result = (short) (((a & byte.MaxValue) << 8) | ((a & 65280) >> 8));
-  return result;
+  return (short) (((a & byte.MaxValue) << 8) | ((a & 65280) >> 8));
 }
 
 /// <summary>
@@ -284,8 +278,7 @@ internal static int SwapInt32([System.Runtime.InteropServices.In] int a)
 {
   // The top byte is shifted as uint so the shift is logical. A signed shift would fill the upper
   // bits with copies of the sign bit whenever the input is negative.
-  int result = (a & byte.MaxValue) << 24 | (a & 65280) << 8 | (a & 16711680) >> 8 | (int) ((uint) (a & -16777216) >> 24);
-  return result;
+  return (a & byte.MaxValue) << 24 | (a & 65280) << 8 | (a & 16711680) >> 8 | (int) ((uint) (a & -16777216) >> 24);
 }
 
 /// <summary>
@@ -298,8 +291,7 @@ internal static int ReadBigEndianInt32([System.Runtime.InteropServices.In] byte[
 {
   // Bytes widen to int without sign extension, so only the byte shifted by 24 can set the sign
   // bit. Bytes FF FF FF FE give -2.
-  int result = a[3 + b] | a[2 + b] << 8 | a[1 + b] << 16 | a[0 + b] << 24;
-  return result;
+  return a[3 + b] | a[2 + b] << 8 | a[1 + b] << 16 | a[0 + b] << 24;
 }
 
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -17,9 +17,8 @@ namespace LorlaRel.Sys.Adox {
 		public static _Catalog _Create(CoCatalog.ClassRefType
 		 /* static invocation class for CoCatalog */ Self)
 		{
-			_Catalog _result = (_Catalog)global::Borland.Vcl.Units.ComObj.CreateComObject(
+			return (_Catalog)global::Borland.Vcl.Units.ComObj.CreateComObject(
 				new System.Guid(LorlaRel.Sys.Adox.Units.AdoxConstants.CLASS_Catalog));
-			return _result;
 		}
 
 		/// <summary>
@@ -30,9 +29,8 @@ namespace LorlaRel.Sys.Adox {
 		public static _Catalog CreateRemote(CoCatalog.ClassRefType
 		 /* static invocation class for CoCatalog */ Self, string MachineName)
 		{
-			_Catalog _result = (_Catalog)global::Borland.Vcl.Units.ComObj.CreateRemoteComObject(MachineName,
+			return (_Catalog)global::Borland.Vcl.Units.ComObj.CreateRemoteComObject(MachineName,
 				new System.Guid(LorlaRel.Sys.Adox.Units.AdoxConstants.CLASS_Catalog));
-			return _result;
 		}
 
 		[System.Runtime.InteropServices.ComVisible(false)]

@@ -9,16 +9,14 @@ namespace LorlaRel.Sys.Dao {
 		[TMethodAttribute(4u)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static  _DBEngine _Create(CoDBEngine.DBEngineClass Self) {
-		    _DBEngine Result = (_DBEngine)Borland.Vcl.Units.ComObj.CreateComObject(new System.Guid(Strings.ResourceStrings.ResolveString(468186)));
-		    return Result;
+		    return (_DBEngine)Borland.Vcl.Units.ComObj.CreateComObject(new System.Guid(Strings.ResourceStrings.ResolveString(468186)));
 		}
 		
 		
 		[TMethodAttribute(4u)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static  _DBEngine CreateRemote(CoDBEngine.DBEngineClass Self,  [In] string MachineName) {
-		    _DBEngine Result = (_DBEngine)Borland.Vcl.Units.ComObj.CreateRemoteComObject(MachineName, new System.Guid(Strings.ResourceStrings.ResolveString(468266)));
-		    return Result;
+		    return (_DBEngine)Borland.Vcl.Units.ComObj.CreateRemoteComObject(MachineName, new System.Guid(Strings.ResourceStrings.ResolveString(468266)));
 		}
 		
 		/// <summary>
@@ -420,21 +418,18 @@ namespace LorlaRel.NDK {
 		    {
 		        fixGEOUID = oGisDB.sqlQueryNameGEOUID(getCmdGEOUID(0), getCmdGEOUID(1), _cursor);
 		    }
-		    string Result = getCmdGEOUID(fixGEOUID);
-		    return Result;
+		    return getCmdGEOUID(fixGEOUID);
 		}
 		
 		[return: Borland.Vcl.OleVariant]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override  object sqlQueryGetGEOUID( [In] int _cursor) {
-		    object Result = (oGisDB.sqlQueryGetGEOUID(sqlQueryNameGEOUID(_cursor), _cursor));
-		    return Result;
+		    return (oGisDB.sqlQueryGetGEOUID(sqlQueryNameGEOUID(_cursor), _cursor));
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override  int bindFieldInternal( [In] string _field,  [In] int _cursor) {
-		    int Result = oGisDB.sqlBindField(_field, _cursor);
-		    return Result;
+		    return oGisDB.sqlBindField(_field, _cursor);
 		}
 		
 		[return: Borland.Vcl.Variant]

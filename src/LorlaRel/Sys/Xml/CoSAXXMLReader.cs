@@ -44,8 +44,7 @@ namespace LorlaRel.Sys.Xml
         {
             // Creates the object on the named machine, with a class id from a different resource
             // entry than _Create. The same GUID parsing and cast rules apply.
-            IVBSAXXMLReader result = (IVBSAXXMLReader)Borland.Vcl.Units.ComObj.CreateRemoteComObject(MachineName, new Guid(Strings.ResourceStrings.ResolveString(323898)));
-            return result;
+            return (IVBSAXXMLReader)Borland.Vcl.Units.ComObj.CreateRemoteComObject(MachineName, new Guid(Strings.ResourceStrings.ResolveString(323898)));
         }
 
 
