@@ -101,8 +101,7 @@ using Resources = Strings.ResourceStrings;
       #endif
       public override _LorlaRel.NDK.DRAROVEL_ShapeType GetShapeType(
       ) {
-         _LorlaRel.NDK.DRAROVEL_ShapeType result = _LorlaRel.NDK.DRAROVEL_ShapeType.gisShapeTypePolygon;
-         return result;
+         return _LorlaRel.NDK.DRAROVEL_ShapeType.gisShapeTypePolygon;
       }
 
       /// <inheritdoc/>

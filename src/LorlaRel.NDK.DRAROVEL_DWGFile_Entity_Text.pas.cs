@@ -117,8 +117,7 @@ using Resources = Strings.ResourceStrings;
       #endif
       public override _LorlaRel.NDK.DRAROVEL_ShapeType GetShapeType(
       ) {
-         _LorlaRel.NDK.DRAROVEL_ShapeType result = _LorlaRel.NDK.DRAROVEL_ShapeType.gisShapeTypePoint;
-         return result;
+         return _LorlaRel.NDK.DRAROVEL_ShapeType.gisShapeTypePoint;
       }
 
       /// <inheritdoc/>

@@ -66,14 +66,12 @@ namespace AnsiStringValues
         public override bool IsNull()
         {
             NormalizeAnsiBytes();
-            bool a = (uint)(int)NullState != 0;
-            return a;
+            return (uint)(int)NullState != 0;
         }
         public override string GetAnsiString()
         {
             NormalizeAnsiBytes();
-            string Result = Borland.Delphi.Units.System.BytesToString(Bytes);
-            return Result;
+            return Borland.Delphi.Units.System.BytesToString(Bytes);
         }
         public override void SetAnsiString([In] string a)
         {
@@ -162,8 +160,7 @@ namespace WideStringValues
         public override bool IsNull()
         {
             NormalizeWideBytes();
-            bool a = (uint)(int)NullState != 0;
-            return a;
+            return (uint)(int)NullState != 0;
         }
         public override string GetWideString()
         {

@@ -38,8 +38,7 @@ namespace Borland
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			protected internal IXMLElementCompositors GetCompositors()
 			{
-				var result=compositors;
-				return result;
+				return compositors;
 			}
 			/// <summary>
 			/// Each protected internal member has an explicit interface member that forwards to it.
@@ -54,8 +53,7 @@ namespace Borland
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			protected internal TCompositorType GetCompositorType()
 			{
-				var result=compositorType;
-				return result;
+				return compositorType;
 			}
 			TCompositorType IXMLElementCompositor.GetCompositorType() { return this.GetCompositorType(); }
 			
@@ -65,8 +63,7 @@ namespace Borland
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			protected internal IXMLElementDefs GetElementDefs()
 			{
-				var result=elementDefs;
-				return result;
+				return elementDefs;
 			}
 			IXMLElementDefs IXMLElementCompositor.GetElementDefs() { return this.GetElementDefs(); }
 			
@@ -76,8 +73,7 @@ namespace Borland
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			protected internal IXMLElementGroups GetElementGroups()
 			{
-				var result=elementGroups;
-				return result;
+				return elementGroups;
 			}
 			IXMLElementGroups IXMLElementCompositor.GetElementGroups() { return this.GetElementGroups(); }
 			
@@ -195,73 +191,73 @@ namespace Borland
 			/// These members only pass through to the inherited implementation. They exist so this
 			/// class can map each interface member explicitly.
 			/// </summary>
-			protected internal IXMLAppInfoCollection GetAppInfoCollection() { var result=base.GetAppInfoCollection(); return result; }
+			protected internal IXMLAppInfoCollection GetAppInfoCollection() { return base.GetAppInfoCollection(); }
 			IXMLAppInfoCollection IXMLAnnotatedItem.GetAppInfoCollection() { return this.GetAppInfoCollection(); }
 			
-			protected internal IXMLDocumentationCollection GetDocumentationCollection() { var result=base.GetDocumentationCollection(); return result; }
+			protected internal IXMLDocumentationCollection GetDocumentationCollection() { return base.GetDocumentationCollection(); }
 			IXMLDocumentationCollection IXMLAnnotatedItem.GetDocumentationCollection() { return this.GetDocumentationCollection(); }
 			
-			protected internal bool HasAnnotation() { var result=base.HasAnnotation(); return result; }
+			protected internal bool HasAnnotation() { return base.HasAnnotation(); }
 			bool IXMLAnnotatedItem.HasAnnotation() { return this.HasAnnotation(); }
 			
 			protected internal void RemoveAnnotation([DefaultParameterValue(true)]bool OnlyIfEmpty) { base.RemoveAnnotation(OnlyIfEmpty); }
 			void IXMLAnnotatedItem.RemoveAnnotation(bool OnlyIfEmpty) { this.RemoveAnnotation(OnlyIfEmpty); }
 			
-			[return: OleVariant]protected internal object GetAttribute([In]string AttrName) { var result=base.GetAttribute(AttrName); return result; }
+			[return: OleVariant]protected internal object GetAttribute([In]string AttrName) { return base.GetAttribute(AttrName); }
 			object IXMLNode.GetAttribute(string AttrName) { return this.GetAttribute(AttrName); }
 			
-			protected internal IXMLNodeList GetAttributeNodes() { var result=base.GetAttributeNodes(); return result; }
+			protected internal IXMLNodeList GetAttributeNodes() { return base.GetAttributeNodes(); }
 			IXMLNodeList IXMLNode.GetAttributeNodes() { return this.GetAttributeNodes(); }
 			
-			protected internal IXMLNodeList GetChildNodes() { var result=base.GetChildNodes(); return result; }
+			protected internal IXMLNodeList GetChildNodes() { return base.GetChildNodes(); }
 			IXMLNodeList IXMLNode.GetChildNodes() { return this.GetChildNodes(); }
 			
-			[return: OleVariant]protected internal object GetChildValue([In][OleVariant]object IndexOrName) { var result=base.GetChildValue(IndexOrName); return result; }
+			[return: OleVariant]protected internal object GetChildValue([In][OleVariant]object IndexOrName) { return base.GetChildValue(IndexOrName); }
 			object IXMLNode.GetChildValue(object IndexOrName) { return this.GetChildValue(IndexOrName); }
 			
-			protected internal IXMLNodeCollection GetCollection() { var result=base.GetCollection(); return result; }
+			protected internal IXMLNodeCollection GetCollection() { return base.GetCollection(); }
 			IXMLNodeCollection IXMLNode.GetCollection() { return this.GetCollection(); }
 			
-			protected internal IDOMNode GetDOMNode() { var result=base.GetDOMNode(); return result; }
+			protected internal IDOMNode GetDOMNode() { return base.GetDOMNode(); }
 			IDOMNode IXMLNode.GetDOMNode() { return this.GetDOMNode(); }
 			
-			protected internal bool GetHasChildNodes() { var result=base.GetHasChildNodes(); return result; }
+			protected internal bool GetHasChildNodes() { return base.GetHasChildNodes(); }
 			bool IXMLNode.GetHasChildNodes() { return this.GetHasChildNodes(); }
 			
-			protected internal bool GetIsTextElement() { var result=base.GetIsTextElement(); return result; }
+			protected internal bool GetIsTextElement() { return base.GetIsTextElement(); }
 			bool IXMLNode.GetIsTextElement() { return this.GetIsTextElement(); }
 			
-			protected internal string GetLocalName() { var result=base.GetLocalName(); return result; }
+			protected internal string GetLocalName() { return base.GetLocalName(); }
 			string IXMLNode.GetLocalName() { return this.GetLocalName(); }
 			
-			protected internal string GetNamespaceURI() { var result=base.GetNamespaceURI(); return result; }
+			protected internal string GetNamespaceURI() { return base.GetNamespaceURI(); }
 			string IXMLNode.GetNamespaceURI() { return this.GetNamespaceURI(); }
 			
-			protected internal string GetNodeName() { var result=base.GetNodeName(); return result; }
+			protected internal string GetNodeName() { return base.GetNodeName(); }
 			string IXMLNode.GetNodeName() { return this.GetNodeName(); }
 			
-			protected internal TNodeType GetNodeType() { var result=base.GetNodeType(); return result; }
+			protected internal TNodeType GetNodeType() { return base.GetNodeType(); }
 			TNodeType IXMLNode.GetNodeType() { return this.GetNodeType(); }
 			
-			[return: OleVariant]protected internal object GetNodeValue() { var result=base.GetNodeValue(); return result; }
+			[return: OleVariant]protected internal object GetNodeValue() { return base.GetNodeValue(); }
 			object IXMLNode.GetNodeValue() { return this.GetNodeValue(); }
 			
-			protected internal IXMLDocument GetOwnerDocument() { var result=base.GetOwnerDocument(); return result; }
+			protected internal IXMLDocument GetOwnerDocument() { return base.GetOwnerDocument(); }
 			IXMLDocument IXMLNode.GetOwnerDocument() { return this.GetOwnerDocument(); }
 			
-			protected internal IXMLNode GetParentNode() { var result=base.GetParentNode(); return result; }
+			protected internal IXMLNode GetParentNode() { return base.GetParentNode(); }
 			IXMLNode IXMLNode.GetParentNode() { return this.GetParentNode(); }
 			
-			protected internal string GetPrefix() { var result=base.GetPrefix(); return result; }
+			protected internal string GetPrefix() { return base.GetPrefix(); }
 			string IXMLNode.GetPrefix() { return this.GetPrefix(); }
 			
-			protected internal bool GetReadOnly() { var result=base.GetReadOnly(); return result; }
+			protected internal bool GetReadOnly() { return base.GetReadOnly(); }
 			bool IXMLNode.GetReadOnly() { return this.GetReadOnly(); }
 			
-			protected internal string GetText() { var result=base.GetText(); return result; }
+			protected internal string GetText() { return base.GetText(); }
 			string IXMLNode.GetText() { return this.GetText(); }
 			
-			protected internal string GetXML() { var result=base.GetXML(); return result; }
+			protected internal string GetXML() { return base.GetXML(); }
 			string IXMLNode.GetXML() { return this.GetXML(); }
 			
 			protected internal void SetAttribute([In]string AttrName, [In][OleVariant]object Value) { base.SetAttribute(AttrName, Value); }
@@ -279,7 +275,7 @@ namespace Borland
 			protected internal void SetText([In]string Value) { base.SetText(Value); }
 			void IXMLNode.SetText(string Value) { this.SetText(Value); }
 			
-			protected internal IXMLNode AddChild([In]string TagName, [DefaultParameterValue(-1)]int Index) { var result=base.AddChild(TagName, Index); return result; }
+			protected internal IXMLNode AddChild([In]string TagName, [DefaultParameterValue(-1)]int Index) { return base.AddChild(TagName, Index); }
 			IXMLNode IXMLNode.AddChild(string TagName, int Index) { return this.AddChild(TagName, Index); }
 			/// <summary>
 			/// The four-argument call does not match this class's two-parameter AddChild, so it
@@ -288,38 +284,38 @@ namespace Borland
 			IXMLNode IXMLNode.AddChild([In]string TagName, [In]string NamespaceURI,
 				[DefaultParameterValue(false)]bool GenPrefix,
 				[DefaultParameterValue(-1)]int Index)
-			{ var result=AddChild(TagName, NamespaceURI, GenPrefix, Index); return result; }
+			{ return AddChild(TagName, NamespaceURI, GenPrefix, Index); }
 			
-			protected internal IXMLNode CloneNode(bool Deep) { var result=base.CloneNode(Deep); return result; }
+			protected internal IXMLNode CloneNode(bool Deep) { return base.CloneNode(Deep); }
 			IXMLNode IXMLNode.CloneNode(bool Deep) { return this.CloneNode(Deep); }
 			
 			protected internal void DeclareNamespace([In]string Prefix, [In]string URI) { base.DeclareNamespace(Prefix, URI); }
 			void IXMLNode.DeclareNamespace(string Prefix, string URI) { this.DeclareNamespace(Prefix, URI); }
 			
-			protected internal string FindNamespaceURI([In]string TagOrPrefix) { var result=base.FindNamespaceURI(TagOrPrefix); return result; }
+			protected internal string FindNamespaceURI([In]string TagOrPrefix) { return base.FindNamespaceURI(TagOrPrefix); }
 			string IXMLNode.FindNamespaceURI(string TagOrPrefix) { return this.FindNamespaceURI(TagOrPrefix); }
 			
-			protected internal IXMLNode FindNamespaceDecl([In]string NamespaceURI) { var result=base.FindNamespaceDecl(NamespaceURI); return result; }
+			protected internal IXMLNode FindNamespaceDecl([In]string NamespaceURI) { return base.FindNamespaceDecl(NamespaceURI); }
 			IXMLNode IXMLNode.FindNamespaceDecl(string NamespaceURI) { return this.FindNamespaceDecl(NamespaceURI); }
 			
-			[return: OleVariant]protected internal object GetAttributeNS([In]string AttrName, [In]string NamespaceURI) { var result=base.GetAttributeNS(AttrName, NamespaceURI); return result; }
+			[return: OleVariant]protected internal object GetAttributeNS([In]string AttrName, [In]string NamespaceURI) { return base.GetAttributeNS(AttrName, NamespaceURI); }
 			object IXMLNode.GetAttributeNS(string AttrName, string NamespaceURI) { return this.GetAttributeNS(AttrName, NamespaceURI); }
 			
-			protected internal bool HasAttribute([In]string Name) { var result=base.HasAttribute(Name); return result; }
+			protected internal bool HasAttribute([In]string Name) { return base.HasAttribute(Name); }
 			bool IXMLNode.HasAttribute(string Name) { return this.HasAttribute(Name); }
 			/// <summary>
 			/// The two-argument call binds to the inherited overload, because the HasAttribute
 			/// declared here takes only one string.
 			/// </summary>
-			bool IXMLNode.HasAttribute([In]string Name, [In]string NamespaceURI) { var result=HasAttribute(Name, NamespaceURI); return result; }
+			bool IXMLNode.HasAttribute([In]string Name, [In]string NamespaceURI) { return HasAttribute(Name, NamespaceURI); }
 			
-			protected internal IXMLNode NextSibling() { var result=base.NextSibling(); return result; }
+			protected internal IXMLNode NextSibling() { return base.NextSibling(); }
 			IXMLNode IXMLNode.NextSibling() { return this.NextSibling(); }
 			
 			protected internal void Normalize() { base.Normalize(); }
 			void IXMLNode.Normalize() { this.Normalize(); }
 			
-			protected internal IXMLNode PreviousSibling() { var result=base.PreviousSibling(); return result; }
+			protected internal IXMLNode PreviousSibling() { return base.PreviousSibling(); }
 			IXMLNode IXMLNode.PreviousSibling() { return this.PreviousSibling(); }
 			
 			protected internal void Resync() { base.Resync(); }
@@ -336,7 +332,7 @@ namespace Borland
 			/// </summary>
 			void IXMLNode.TransformNode([In]IXMLNode stylesheet, [In]IXMLDocument output) { TransformNode(stylesheet, output); }
 			
-			protected internal IXMLSchemaDef GetSchemaDef() { var result=base.GetSchemaDef(); return result; }
+			protected internal IXMLSchemaDef GetSchemaDef() { return base.GetSchemaDef(); }
 			IXMLSchemaDef IXMLSchemaNode.GetSchemaDef() { return this.GetSchemaDef(); }
 			
 			

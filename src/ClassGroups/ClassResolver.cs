@@ -334,8 +334,7 @@ namespace ClassGroups
 		{
 			// This matches by name only, so a different class with the same ClassName also counts
 			// as registered.
-			bool result = EntriesByName.Contains( TObjectHelper.ClassName( AClass ) );
-			return result;
+			return EntriesByName.Contains( TObjectHelper.ClassName( AClass ) );
 		}
 		[ Browsable( false ) ]
 		public bool Hidden
@@ -343,8 +342,7 @@ namespace ClassGroups
 			[ MethodImpl( MethodImplOptions.NoInlining ) ]
 			get
 			{
-				bool result = HiddenFlag;
-				return result;
+				return HiddenFlag;
 			}
 			[ MethodImpl( MethodImplOptions.NoInlining ) ]
 			set

@@ -57,8 +57,7 @@ namespace ClassReferences
             // Looks only at the held reference and never resolves the name. A reference cleared
             // with SetClassRef(null) reads as unassigned even though ResolveClassRef could load it
             // again.
-            var _result = FClassRef != null;
-            return _result;
+            return FClassRef != null;
         }
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         [return: htmlEng.TAliasType(typeof(htmlEng.ComponentClassType))]
@@ -70,8 +69,7 @@ namespace ClassReferences
             // resolve to a loaded type.
             if (FClassRef == null)
                 FClassRef = htmlEng.Units.System.GetClassInfo(Type.GetType(FInternalValueName, false).TypeHandle);
-            var _result = FClassRef;
-            return _result;
+            return FClassRef;
         }
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public void SetClassRef([htmlEng.TAliasType(typeof(htmlEng.ComponentClassType))] htmlEng.ComponentClassType Value)

@@ -784,8 +784,7 @@ namespace Collections
       [MethodImpl(MethodImplOptions.NoInlining)]
       public Boolean ContainsPoint( [In] LorlaRel.NDK.DRAROVEL_Point point )
      {
-      Boolean result= RayCastContains( point, -1 ) ;
-      return result ;
+      return RayCastContains( point, -1 );
      }
                                                     // Check if point is in topology area by using
                                                     // Ray Casting Method. Slower but better
@@ -896,8 +895,7 @@ namespace Collections
       [MethodImpl(MethodImplOptions.NoInlining)]
       public Boolean OnBoundary( [In] LorlaRel.NDK.DRAROVEL_Point point )
      {
-      Boolean result = TouchesBoundary( point, -1 ) ;
-      return result ;
+      return TouchesBoundary( point, -1 );
      }
                                                     // Check if point is in topology border.
                                                     // Point - checking
@@ -1116,8 +1114,7 @@ namespace Collections
          [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
-         Boolean result = isClosed;
-         return result;
+         return isClosed;
          }
          [MethodImpl(MethodImplOptions.NoInlining)]
          set { isClosed=value; }
@@ -1129,8 +1126,7 @@ namespace Collections
          [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
-        Int32 result = ringCount;
-         return result;
+        return ringCount;
          }
      }
 
@@ -1142,8 +1138,7 @@ namespace Collections
          get
          {
         // Reading this can remove empty rings and lower RingCount.
-        Int32 result = CountPoints();
-         return result;
+        return CountPoints();
          }
      }
                                                     // Current ring contour
@@ -1153,8 +1148,7 @@ namespace Collections
          [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
-        Geometry.ElementMode result = currentRing ;
-         return result;
+        return currentRing;
          }
      }
 
@@ -1165,8 +1159,7 @@ namespace Collections
          [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
-        Int32 result = currentIndex ;
-         return result;
+        return currentIndex;
          }
          // Goes through SelectRing, so an out-of-range index is ignored.
          [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1181,8 +1174,7 @@ namespace Collections
          [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
-        LorlaRel.NDK.DRAROVEL_Extent result = extent;
-         return result;
+        return extent;
          }
      }
                                                     // Return if topology has shared edges
@@ -1192,8 +1184,7 @@ namespace Collections
          [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
-        Boolean result = hasOverlap ;
-         return result;
+        return hasOverlap;
          }
      }
 
@@ -1205,8 +1196,7 @@ namespace Collections
          [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
-        Boolean result = hasInside ;
-         return result;
+        return hasInside;
          }
      }
 
@@ -1217,8 +1207,7 @@ namespace Collections
          [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
-        Boolean result = hasOutside ;
-         return result;
+        return hasOutside;
          }
      }
 
@@ -1229,8 +1218,7 @@ namespace Collections
          [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
-        Int32 result = edgeCount ;
-         return result;
+        return edgeCount;
          }
      }
 
@@ -1240,8 +1228,7 @@ namespace Collections
          [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
-        Int32 result = overlapCount ;
-         return result;
+        return overlapCount;
          }
      }
 
@@ -1251,8 +1238,7 @@ namespace Collections
          [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
-        Int32 result = insideCount;
-         return result;
+        return insideCount;
          }
      }
 
@@ -1262,8 +1248,7 @@ namespace Collections
          [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
-        Int32 result = outsideCount ;
-         return result;
+        return outsideCount;
          }
      }
 

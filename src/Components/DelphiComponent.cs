@@ -105,8 +105,7 @@ namespace Components
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public EventCallbacks.ComponentEventCallback GetRemoveNotifyHandler()
         {
-            EventCallbacks.ComponentEventCallback handler = this.removeNotifyHandler;
-            return handler;
+            return this.removeNotifyHandler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -151,8 +150,7 @@ namespace Components
         [return: TComponentName]
         public string ComponentName()
         {
-            string name = this.FetchComponentName();
-            return name;
+            return this.FetchComponentName();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -198,8 +196,7 @@ namespace Components
             [return: Variant]
             get
             {
-                object tag = this.GetTagValue();
-                return tag;
+                return this.GetTagValue();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: Variant]

@@ -167,8 +167,7 @@ namespace Core
 			// remainder of 1 and is written compactly. The second (2, 5, 8, 14, 38, 41, 44, 47,
 			// 50, 53, 56 …) gives 2 and is written in full. Code 0 gives 0, so null records are
 			// never compact.
-			bool result = this.RecordType % 3 == 1;
-			return result;
+			return this.RecordType % 3 == 1;
 		}
 
 		public void Release()

@@ -125,8 +125,7 @@ namespace CustomTaskDialogs
             // Stored before base.Execute because DoOnDialogCreated runs during it and needs the
             // owner window to pick the monitor.
             this.ParentWindow = ParentWnd;
-            bool Result = base.Execute(ParentWnd);
-            return Result;
+            return base.Execute(ParentWnd);
         }
 
         /// <summary>

@@ -106,8 +106,7 @@ namespace DBByteBuffer {
 		/// Returns the internal array itself, so caller writes change this buffer.
 		/// </summary>
 		public byte[] GetBytes() {
-			byte[] array = FBuffer;
-			return array;
+			return FBuffer;
 		}
 
 		public void SetString(string Value) {

@@ -68,8 +68,7 @@ namespace DbxReaders
 			{
 				// Always returns null, because the reader is abstract; callers must not expect an
 				// instance from this factory.
-				object Result = null;
-				return Result;
+				return null;
 			}
 
 		}

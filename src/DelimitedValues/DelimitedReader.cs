@@ -66,8 +66,7 @@ namespace DelimitedValues
 		{
 			// index is not checked against Count. When a marker was dropped, index Count reads the
 			// marker token. Callers keep 0 <= index < Count.
-			double value = LorlaRel.NDK.Units.GisDefs.DotStrToFloat(tokenizer.Result[index]);
-			return value;
+			return LorlaRel.NDK.Units.GisDefs.DotStrToFloat(tokenizer.Result[index]);
 		}
 		/// <summary>
 		/// Returns the number of strings.
@@ -78,8 +77,7 @@ namespace DelimitedValues
 			[MethodImpl(MethodImplOptions.NoInlining)] 
 			get
 			{
-				int count = itemCount;
-				return count;
+				return itemCount;
 			}
 		}
 		[Browsable(false)]
@@ -88,8 +86,7 @@ namespace DelimitedValues
 			[MethodImpl(MethodImplOptions.NoInlining)] 
 			get
 			{
-				bool isPositive = positive;
-				return isPositive;
+				return positive;
 			}
 		}
 		#region default

@@ -578,11 +578,10 @@ namespace LorlaRel.NDK
 			// Reverses the four bytes, e.g. 0x11223344 becomes 0x44332211. The cast to uint makes
 			// the top byte shift in zeros rather than copies of the sign bit. The other three
 			// terms are masked, so sign extension cannot reach them.
-			int Result  = ((int)((uint)Value>>24)+
+			return ((int)((uint)Value>>24)+
 			((Value>>8 & 65280)+
 			((Value & 65280)<<8)+
 			((Value & 255)<<24)));
-			return Result;
 		}
 
 		/// <summary>

@@ -191,8 +191,7 @@ namespace Borland.Vcl {
         [Browsable(false)]
         public int Capacity {
             get {
-                int r = this.GetCapacity();
-                return r;
+                return this.GetCapacity();
             }
             set {
                 this.SetCapacity(value);
@@ -202,8 +201,7 @@ namespace Borland.Vcl {
         [Browsable(false)]
         public int Count {
             get {
-                int r = this.GetCount();
-                return r;
+                return this.GetCount();
             }
         }
 
@@ -212,8 +210,7 @@ namespace Borland.Vcl {
         public TCollectionItem.CollectionItemFactory ItemClass {
             [return: Borland.Delphi.TAliasType(typeof(TCollectionItem.CollectionItemFactory))]
             get {
-                TCollectionItem.CollectionItemFactory r = ItemClassRef;
-                return r;
+                return ItemClassRef;
             }
         }
 
@@ -221,8 +218,7 @@ namespace Borland.Vcl {
         [Browsable(false)]
         public TCollectionItem this[int Index] {
             get {
-                TCollectionItem r = this.GetItem(Index);
-                return r;
+                return this.GetItem(Index);
             }
             set {
                 this.SetItem(Index, value);
@@ -230,13 +226,11 @@ namespace Borland.Vcl {
         }
 
         internal int GetCapacity() {
-            int r = ItemList.Capacity;
-            return r;
+            return ItemList.Capacity;
         }
 
         internal int GetCount() {
-            int r = ItemList.Count;
-            return r;
+            return ItemList.Count;
         }
 
         /// <summary>
@@ -317,15 +311,13 @@ namespace Borland.Vcl {
         /// </summary>
         protected internal int NextID {
             get {
-                int r = IdCounter;
-                return r;
+                return IdCounter;
             }
         }
 
         protected internal string PropName {
             get {
-                string r = this.FindOwnerPropertyName();
-                return r;
+                return this.FindOwnerPropertyName();
             }
             set {
                 propNameValue = value;
@@ -338,8 +330,7 @@ namespace Borland.Vcl {
         /// </summary>
         protected internal int UpdateCount {
             get {
-                int r = UpdateDepth;
-                return r;
+                return UpdateDepth;
             }
         }
 
@@ -365,16 +356,14 @@ namespace Borland.Vcl {
         }
 
         protected internal virtual int GetAttrCount() {
-            int r = 0;
-            return r;
+            return 0;
         }
         int IDesignCollection.GetAttrCount() {
             return this.GetAttrCount();
         }
 
         protected internal virtual string GetAttr(int Index) {
-            string r = "";
-            return r;
+            return "";
         }
         string IDesignCollection.GetAttr(int Index) {
             return this.GetAttr(Index);
@@ -383,8 +372,7 @@ namespace Borland.Vcl {
         protected internal virtual string GetItemAttr(int Index, int ItemIndex) {
             // The base implementation ignores the attribute index and gives the display name of
             // the item at ItemIndex.
-            string r = this[ItemIndex].DisplayName;
-            return r;
+            return this[ItemIndex].DisplayName;
         }
         string IDesignCollection.GetItemAttr(int Index, int ItemIndex) {
             return this.GetItemAttr(Index, ItemIndex);
@@ -401,8 +389,7 @@ namespace Borland.Vcl {
         }
 
         protected internal TCollectionItem GetItem(int Index) {
-            var r = ItemList[Index] as TCollectionItem;
-            return r;
+            return ItemList[Index] as TCollectionItem;
         }
 
         /// <summary>
@@ -434,8 +421,7 @@ namespace Borland.Vcl {
         }
 
         protected internal virtual MarshalByRefObject GetOwner() {
-            var r = TPersistentHelper.GetOwner(this);
-            return r;
+            return TPersistentHelper.GetOwner(this);
         }
         MarshalByRefObject IPersistentComponent.GetOwner() {
             return this.GetOwner();
@@ -461,8 +447,7 @@ namespace Borland.Vcl {
         }
 
         public MarshalByRefObject Owner() {
-            MarshalByRefObject r = GetOwner();
-            return r;
+            return GetOwner();
         }
 
         public TCollectionItem Add() {
@@ -552,8 +537,7 @@ namespace Borland.Vcl {
         }
 
         public TCollectionEnumerator GetEnumerator() {
-            TCollectionEnumerator r = new TCollectionEnumerator(this);
-            return r;
+            return new TCollectionEnumerator(this);
         }
 
         public virtual string GetNamePath() {
@@ -583,8 +567,7 @@ namespace Borland.Vcl {
         }
 
         public virtual IDesignerNotify GetRootDesigner() {
-            var r = TPersistentHelper.GetRootDesigner(this);
-            return r;
+            return TPersistentHelper.GetRootDesigner(this);
         }
 
         public void Free() {

@@ -504,8 +504,7 @@ namespace LorlaRel.NDK
 
         internal global::LorlaRel.NDK.DRAROVEL_Viewer GetGisViewer()
         {
-            global::LorlaRel.NDK.DRAROVEL_Viewer a = previewControl.GIS_Viewer;
-            return a;
+            return previewControl.GIS_Viewer;
         }
 
         internal void SetGisViewer(global::LorlaRel.NDK.DRAROVEL_Viewer a)
@@ -603,8 +602,7 @@ namespace LorlaRel.NDK
                 System.Runtime.CompilerServices.MethodImplOptions.NoInlining)
             ] get
             {
-                var a = GetGisViewer();
-                return a;
+                return GetGisViewer();
             }
 
             [System.Runtime.CompilerServices.MethodImpl(

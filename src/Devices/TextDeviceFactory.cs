@@ -66,8 +66,7 @@ namespace Devices
 			// After Close the mode is 55216 (closed), from which Open can open the file again.
 			F.Mode = 55216;
 			// Close always reports 0.
-			int Result = 0;
-			return Result;
+			return 0;
 		}
 
 		/// <summary>

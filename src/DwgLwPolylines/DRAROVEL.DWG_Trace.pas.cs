@@ -68,8 +68,7 @@ namespace DwgLwPolylines
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override DRAROVEL_ShapeType GetShapeType()
         {
-            DRAROVEL_ShapeType result = DRAROVEL_ShapeType.gisShapeTypeArc;
-            return result;
+            return DRAROVEL_ShapeType.gisShapeTypeArc;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -131,8 +131,7 @@ namespace DwgPolylines
         {
             // The shape type is always arc, an open line. A closed outline is made by repeating
             // the first vertex.
-            DRAROVEL_ShapeType result = DRAROVEL_ShapeType.gisShapeTypeArc;
-            return result;
+            return DRAROVEL_ShapeType.gisShapeTypeArc;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

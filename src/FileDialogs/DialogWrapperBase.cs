@@ -357,8 +357,7 @@ namespace FileDialogs
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public virtual object CreateAdapter(TOpenDialog dialog)
 			{
-				object Instance = null;
-				return Instance;
+				return null;
 			}
  		}
 

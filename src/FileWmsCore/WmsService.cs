@@ -1078,8 +1078,7 @@ namespace FileWmsCore
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                String result = FetchedUrl;
-                return result;
+                return FetchedUrl;
             }
         }
 
@@ -1092,8 +1091,7 @@ namespace FileWmsCore
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TStringList result = FormatList;
-                return result;
+                return FormatList;
             }
         }
 
@@ -1103,8 +1101,7 @@ namespace FileWmsCore
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TStringList result = CrsList;
-                return result;
+                return CrsList;
             }
         }
 
@@ -1114,8 +1111,7 @@ namespace FileWmsCore
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                String result = BaseUrl;
-                return result;
+                return BaseUrl;
             }
         }
 
@@ -1125,8 +1121,7 @@ namespace FileWmsCore
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int result = WidthLimit;
-                return result;
+                return WidthLimit;
             }
         }
 
@@ -1136,8 +1131,7 @@ namespace FileWmsCore
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int result = HeightLimit;
-                return result;
+                return HeightLimit;
             }
         }
 
@@ -1147,8 +1141,7 @@ namespace FileWmsCore
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                String result = CurrentUrl;
-                return result;
+                return CurrentUrl;
             }
         }
 
@@ -1158,8 +1151,7 @@ namespace FileWmsCore
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                String result = VersionText;
-                return result;
+                return VersionText;
             }
         }
 
@@ -1169,8 +1161,7 @@ namespace FileWmsCore
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                String result = FormatOverride;
-                return result;
+                return FormatOverride;
             }
         }
 
@@ -1180,8 +1171,7 @@ namespace FileWmsCore
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                String result = StyleOverride;
-                return result;
+                return StyleOverride;
             }
         }
 
@@ -1191,8 +1181,7 @@ namespace FileWmsCore
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                String result = LayerList;
-                return result;
+                return LayerList;
             }
         }
 
@@ -1202,8 +1191,7 @@ namespace FileWmsCore
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TStringList result = LayerNameList;
-                return result;
+                return LayerNameList;
             }
         }
 
@@ -1213,8 +1201,7 @@ namespace FileWmsCore
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                String result = TitleText;
-                return result;
+                return TitleText;
             }
         }
 
@@ -1224,8 +1211,7 @@ namespace FileWmsCore
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                GisLayer result = LayerTree;
-                return result;
+                return LayerTree;
             }
         }
 
@@ -1235,8 +1221,7 @@ namespace FileWmsCore
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TStringList result = StyleList;
-                return result;
+                return StyleList;
             }
         }
 
@@ -1249,8 +1234,7 @@ namespace FileWmsCore
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TStringList result = LayerIdMap;
-                return result;
+                return LayerIdMap;
             }
         }
 
@@ -1260,8 +1244,7 @@ namespace FileWmsCore
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TStringList result = LayerTitleMap;
-                return result;
+                return LayerTitleMap;
             }
         }
 
@@ -1271,8 +1254,7 @@ namespace FileWmsCore
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TStringList result = LayerNameSet;
-                return result;
+                return LayerNameSet;
             }
         }
 

@@ -76,8 +76,7 @@ namespace FmeLayerImport
             [MethodImpl( MethodImplOptions.NoInlining)]
             get
             {
-                LorlaRel.NDK.DRAROVEL_ShapeType result = GetShapeType();
-                return result;
+                return GetShapeType();
             }
         }
         [Browsable  ( false)]
@@ -86,8 +85,7 @@ namespace FmeLayerImport
             [MethodImpl( MethodImplOptions.NoInlining)]
             get
             {
-                System.Boolean result = IsAtEnd;
-                return result;
+                return IsAtEnd;
             }
         }
         [Browsable  ( false)]
@@ -96,8 +94,7 @@ namespace FmeLayerImport
             [MethodImpl( MethodImplOptions.NoInlining)]
             get
             {
-                LorlaRel.Sys.FME.IFMEOFeature result = CurrentFeature;
-                return result;
+                return CurrentFeature;
             }
         }
         
@@ -109,8 +106,7 @@ namespace FmeLayerImport
             [MethodImpl( MethodImplOptions.NoInlining)]
             get
             {
-                LorlaRel.NDK.DRAROVEL_Shape result = CurrentShape;
-                return result;
+                return CurrentShape;
             }
         }
         protected internal System.Boolean IsDisposed;
@@ -815,8 +811,7 @@ namespace FmeLayerImport
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static Boolean ContainsText([System.Runtime.InteropServices.In]ref App.TextItems.TextItem newVar, [System.Runtime.InteropServices.In]System.String _what)
         {
-            System.Boolean result = Borland.Delphi.Units.System.Pos(_what, newVar.Text) > 0;
-            return result;
+            return Borland.Delphi.Units.System.Pos(_what, newVar.Text) > 0;
         }
         #endregion
     }

@@ -189,8 +189,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static explicit operator TCMCreatePopup(TMessage Message)
 		{
-			TCMCreatePopup result = new TCMCreatePopup(Message);
-			return result;
+			return new TCMCreatePopup(Message);
 		}
 
 		[THandle()]
@@ -336,8 +335,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static explicit operator TWMActivateApp(TMessage Message)
 		{
-			TWMActivateApp result = new TWMActivateApp(Message);
-			return result;
+			return new TWMActivateApp(Message);
 		}
 
 		[Browsable(false)]
@@ -348,8 +346,7 @@ namespace Borland.Vcl
 			{
 				// WParam is read as a 32-bit Delphi boolean, so any nonzero WParam counts as
 				// active.
-				Borland.Delphi.LongBool returnResult = GetWParamBool();
-				return returnResult;
+				return GetWParamBool();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In()]
@@ -439,8 +436,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static explicit operator TWMEnable(TMessage Message)
 		{
-			TWMEnable result = new TWMEnable(Message);
-			return result;
+			return new TWMEnable(Message);
 		}
 
 		[Browsable(false)]
@@ -450,8 +446,7 @@ namespace Borland.Vcl
 			get
 			{
 				// Like Active, any nonzero WParam reads as enabled.
-				Borland.Delphi.LongBool returnResult = GetWParamBool();
-				return returnResult;
+				return GetWParamBool();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In()]
@@ -518,8 +513,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static explicit operator TWMEndSession(TMessage Message)
 		{
-			TWMEndSession result = new TWMEndSession(Message);
-			return result;
+			return new TWMEndSession(Message);
 		}
 
 		[Browsable(false)]
@@ -529,8 +523,7 @@ namespace Borland.Vcl
 			get
 			{
 				// Any nonzero WParam reads as the session ending.
-				Borland.Delphi.LongBool returnResult = GetWParamBool();
-				return returnResult;
+				return GetWParamBool();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In()]
@@ -624,8 +617,7 @@ namespace Borland.Vcl
 			{
 				// LParam is read as a string pointer, so it must point to valid text whenever this
 				// getter is called.
-				string returnResult = GetLParamLPSTR();
-				return returnResult;
+				return GetLParamLPSTR();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In()]

@@ -47,29 +47,25 @@ namespace Fonts
 		{
 			// Weight 700 or more counts as bold, so 600 reports false while 700, 800 and 900
 			// report true.
-			bool a = (LogFont.lfWeight >= 700);
-			return a;
+			return (LogFont.lfWeight >= 700);
 		}
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal bool IsItalic()
 		{
 			// lfItalic is a byte flag; any nonzero value counts as italic, not only 1.
-			bool a = (LogFont.lfItalic != 0);
-			return a;
+			return (LogFont.lfItalic != 0);
 		}
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal bool IsUnderline()
 		{
 			// Any nonzero lfUnderline value counts as underlined.
-			bool a = (LogFont.lfUnderline != 0);
-			return a;
+			return (LogFont.lfUnderline != 0);
 		}
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal bool IsStrikeOut()
 		{
 			// Any nonzero lfStrikeOut value counts as struck out.
-			bool a = (LogFont.lfStrikeOut != 0);
-			return a;
+			return (LogFont.lfStrikeOut != 0);
 		}
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public FontInfo([In] Borland.Vcl.tagLOGFONT a)
@@ -82,8 +78,7 @@ namespace Fonts
 		{
 			// The face name stands for the whole font, so two fonts differing only in style print
 			// alike.
-			string a = LogFont.lfFaceName;
-			return a;
+			return LogFont.lfFaceName;
 		}
 		[System.ComponentModel.Browsable(false)]
 		public bool Bold
@@ -91,8 +86,7 @@ namespace Fonts
 			[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 				get
 			{
-				bool a = IsBold();
-				return a;
+				return IsBold();
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -101,8 +95,7 @@ namespace Fonts
 			[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 				get
 			{
-				bool a = IsItalic();
-				return a;
+				return IsItalic();
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -111,8 +104,7 @@ namespace Fonts
 			[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 				get
 			{
-				bool a = IsUnderline();
-				return a;
+				return IsUnderline();
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -121,8 +113,7 @@ namespace Fonts
 			[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 				get
 			{
-				bool a = IsStrikeOut();
-				return a;
+				return IsStrikeOut();
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -132,8 +123,7 @@ namespace Fonts
 				get
 			{
 				// This is the raw lfCharSet byte, passed through unchanged.
-				byte a = LogFont.lfCharSet;
-				return a;
+				return LogFont.lfCharSet;
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -151,8 +151,7 @@ namespace GdalBands
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int value = this.CachedFeatureCount;
-                return value;
+                return this.CachedFeatureCount;
             }
         }
 
@@ -162,8 +161,7 @@ namespace GdalBands
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int value = this.CachedFieldCount;
-                return value;
+                return this.CachedFieldCount;
             }
         }
 
@@ -173,8 +171,7 @@ namespace GdalBands
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int value = this.CachedWidth;
-                return value;
+                return this.CachedWidth;
             }
         }
 
@@ -184,8 +181,7 @@ namespace GdalBands
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int value = this.CachedHeight;
-                return value;
+                return this.CachedHeight;
             }
         }
 
@@ -195,8 +191,7 @@ namespace GdalBands
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int value = this.CachedRecordCount;
-                return value;
+                return this.CachedRecordCount;
             }
         }
 
@@ -206,8 +201,7 @@ namespace GdalBands
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int value = this.CachedBandCount;
-                return value;
+                return this.CachedBandCount;
             }
         }
 
@@ -217,8 +211,7 @@ namespace GdalBands
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                double value = this.CachedPixelSizeX;
-                return value;
+                return this.CachedPixelSizeX;
             }
         }
 
@@ -228,8 +221,7 @@ namespace GdalBands
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                double value = this.CachedPixelSizeY;
-                return value;
+                return this.CachedPixelSizeY;
             }
         }
 
@@ -239,8 +231,7 @@ namespace GdalBands
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int value = this.CachedBandDataType;
-                return value;
+                return this.CachedBandDataType;
             }
         }
 
@@ -250,8 +241,7 @@ namespace GdalBands
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool value = this.HasHandle();
-                return value;
+                return this.HasHandle();
             }
         }
 
@@ -261,8 +251,7 @@ namespace GdalBands
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                float value = this.CachedNoDataValue;
-                return value;
+                return this.CachedNoDataValue;
             }
         }
 
@@ -424,24 +413,21 @@ namespace LorlaRel.NDK
         [return: global::Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
         public Borland.Delphi.ComponentClassType ClassType()
         {
-            Borland.Delphi.ComponentClassType type = Borland.Delphi.TObjectHelper.ClassType(this);
-            return type;
+            return Borland.Delphi.TObjectHelper.ClassType(this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [global::Borland.Delphi.TMethodAttribute(4u)]
         public static string ClassName(LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Self)
         {
-            string name = Borland.Delphi.TObjectHelper.ClassName(Self);
-            return name;
+            return Borland.Delphi.TObjectHelper.ClassName(Self);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [global::Borland.Delphi.TMethodAttribute(4u)]
         public static bool ClassNameIs(LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Self, [In] string Name)
         {
-            bool result = Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
-            return result;
+            return Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -449,47 +435,41 @@ namespace LorlaRel.NDK
         [return: global::Borland.Delphi.TAliasType(typeof(Borland.Delphi.ComponentClassType))]
         public static Borland.Delphi.ComponentClassType ClassParent(LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Self)
         {
-            Borland.Delphi.ComponentClassType type = Borland.Delphi.TObjectHelper.ClassParent(Self);
-            return type;
+            return Borland.Delphi.TObjectHelper.ClassParent(Self);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [global::Borland.Delphi.TMethodAttribute(4u)]
         public static Type ClassInfo(LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Self)
         {
-            Type result = Borland.Delphi.TObjectHelper.ClassInfo(Self);
-            return result;
+            return Borland.Delphi.TObjectHelper.ClassInfo(Self);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [global::Borland.Delphi.TMethodAttribute(4u)]
         public static bool InheritsFrom(LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Self, Borland.Delphi.ComponentClassType AClass)
         {
-            bool result = Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
-            return result;
+            return Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [global::Borland.Delphi.TMethodAttribute(4u)]
         public static MemberInfo MethodAddress(LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Self, [In] string AName)
         {
-            MemberInfo result = Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
-            return result;
+            return Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [global::Borland.Delphi.TMethodAttribute(4u)]
         public static string MethodName(LorlaRel.NDK.Unit_GisLayerOGR.OgrLayerMetaclass Self, MemberInfo ACode)
         {
-            string result = Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
-            return result;
+            return Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public object FieldAddress([In] string AName)
         {
-            object target = Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
-            return target;
+            return Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -444,8 +444,7 @@ namespace Geometry
         {
             // This is the z of (b-a)×(c-a), positive when c lies left of a→b. For a=(0,0),
             // b=(1,0), c=(0,1) it gives 1.
-            double result = (b.X -a.X ) * (c.Y-a.Y)-(c.X - a.X)*(b.Y-a.Y);
-            return result;
+            return (b.X -a.X ) * (c.Y-a.Y)-(c.X - a.X)*(b.Y-a.Y);
         } /* Cross */
 
         private static DRAROVEL_Point UnitDirection([In] ref PointHolders.PointHolder origin, [In] DRAROVEL_Point target)

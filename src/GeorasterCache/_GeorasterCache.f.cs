@@ -216,8 +216,7 @@ namespace GeorasterCache
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int a = this.cellLimit;
-				return a;
+				return this.cellLimit;
 			}
 			// Setting the limit trims at once, so lowering it releases entries.
 			[MethodImpl(MethodImplOptions.NoInlining)]

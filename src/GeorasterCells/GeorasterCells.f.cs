@@ -66,16 +66,14 @@ namespace GeorasterCells
 		[TMethodAttribute(4u)]
 		public static string GetClassName(CellEntryClass a)
 		{
-			string result = TObjectHelper.ClassName(a);
-			return result;
+			return TObjectHelper.ClassName(a);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[TMethodAttribute(4u)]
 		public static bool IsClassNamed(CellEntryClass a, [In] string b)
 		{
-			bool result = TObjectHelper.ClassNameIs(a, b);
-			return result;
+			return TObjectHelper.ClassNameIs(a, b);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -90,32 +88,28 @@ namespace GeorasterCells
 		[TMethodAttribute(4u)]
 		public static Type GetClassInfo(CellEntryClass a)
 		{
-			Type result = TObjectHelper.ClassInfo(a);
-			return result;
+			return TObjectHelper.ClassInfo(a);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[TMethodAttribute(4u)]
 		public static bool InheritsFromClass(CellEntryClass a, Borland.Delphi.ComponentClassType b)
 		{
-			bool result = TObjectHelper.InheritsFrom(a, b);
-			return result;
+			return TObjectHelper.InheritsFrom(a, b);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[TMethodAttribute(4u)]
 		public static System.Reflection.MemberInfo FindMethodAddress(CellEntryClass a, [In] string b)
 		{
-			System.Reflection.MemberInfo result = TObjectHelper.MethodAddress(a, b);
-			return result;
+			return TObjectHelper.MethodAddress(a, b);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[TMethodAttribute(4u)]
 		public static string GetMethodName(CellEntryClass a, System.Reflection.MemberInfo b)
 		{
-			string result = TObjectHelper.MethodName(a, b);
-			return result;
+			return TObjectHelper.MethodName(a, b);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -314,8 +314,7 @@ namespace GisLegendPreview{
 			get
 			{
 				// 0 when the entry is outside its zoom or scale range or has no resolved layer.
-				int result = this.ItemHeight;
-				return result;
+				return this.ItemHeight;
 			}
 		}
 
@@ -338,9 +337,8 @@ namespace GisLegendPreview{
 		public Borland.Delphi.ComponentClassType GetClassType
 			()
 		{
-			Borland.Delphi.ComponentClassType result = Borland.Delphi.TObjectHelper.ClassType
+			return Borland.Delphi.TObjectHelper.ClassType
 				(this);
-			return result;
 		}
 
 		/// <summary>
@@ -351,8 +349,7 @@ namespace GisLegendPreview{
 		public static string GetClassName
 			(LegendItemRenderer.PreviewClass cls)
 		{
-			string result = Borland.Delphi.TObjectHelper.ClassName(cls);
-			return result;
+			return Borland.Delphi.TObjectHelper.ClassName(cls);
 		}
 
 		/// <summary>
@@ -363,8 +360,7 @@ namespace GisLegendPreview{
 		public static bool IsClassNamed
 			(LegendItemRenderer.PreviewClass cls, [global::System.Runtime.InteropServices.In()] string name)
 		{
-			bool result = Borland.Delphi.TObjectHelper.ClassNameIs(cls, name);
-			return result;
+			return Borland.Delphi.TObjectHelper.ClassNameIs(cls, name);
 		}
 
 		/// <summary>
@@ -376,8 +372,7 @@ namespace GisLegendPreview{
 		public static Borland.Delphi.ComponentClassType GetParentClass
 			(LegendItemRenderer.PreviewClass cls)
 		{
-			Borland.Delphi.ComponentClassType result = Borland.Delphi.TObjectHelper.ClassParent(cls);
-			return result;
+			return Borland.Delphi.TObjectHelper.ClassParent(cls);
 		}
 
 		/// <summary>
@@ -388,8 +383,7 @@ namespace GisLegendPreview{
 		public static System.Type GetClassInfo
 			(LegendItemRenderer.PreviewClass cls)
 		{
-			System.Type result = Borland.Delphi.TObjectHelper.ClassInfo(cls);
-			return result;
+			return Borland.Delphi.TObjectHelper.ClassInfo(cls);
 		}
 
 		/// <summary>
@@ -400,8 +394,7 @@ namespace GisLegendPreview{
 		public static bool InheritsFrom
 			(LegendItemRenderer.PreviewClass cls, Borland.Delphi.ComponentClassType parent)
 		{
-			bool result = Borland.Delphi.TObjectHelper.InheritsFrom(cls, parent);
-			return result;
+			return Borland.Delphi.TObjectHelper.InheritsFrom(cls, parent);
 		}
 
 		/// <summary>
@@ -412,8 +405,7 @@ namespace GisLegendPreview{
 		public static System.Reflection.MemberInfo FindMethodAddress
 			(LegendItemRenderer.PreviewClass cls, [global::System.Runtime.InteropServices.In()] string name)
 		{
-			System.Reflection.MemberInfo result = Borland.Delphi.TObjectHelper.MethodAddress(cls, name);
-			return result;
+			return Borland.Delphi.TObjectHelper.MethodAddress(cls, name);
 		}
 
 		/// <summary>
@@ -424,8 +416,7 @@ namespace GisLegendPreview{
 		public static string GetMethodName
 			(LegendItemRenderer.PreviewClass cls, System.Reflection.MemberInfo address)
 		{
-			string result = Borland.Delphi.TObjectHelper.MethodName(cls, address);
-			return result;
+			return Borland.Delphi.TObjectHelper.MethodName(cls, address);
 		}
 
 		/// <summary>
@@ -435,9 +426,8 @@ namespace GisLegendPreview{
 		public object GetFieldAddress
 			([global::System.Runtime.InteropServices.In()] string name)
 		{
-			object result = Borland.Delphi.TObjectHelper.FieldAddress
+			return Borland.Delphi.TObjectHelper.FieldAddress
 				(this, name);
-			return result;
 		}
 
 		/// <summary>

@@ -256,8 +256,7 @@ namespace Borland.Vcl
 				[return:Borland.Vcl.THandle]
 				get
 				{
-					IntPtr a = this.GetHandle();
-					return a;
+					return this.GetHandle();
 				}
 			}
 			
@@ -358,8 +357,7 @@ namespace Borland.Vcl
 				public virtual object CreateInstance()
 				{
 					// The class is abstract, so no instance can be created from the metaclass.
-					object  a = null;
-					return a;
+					return null;
 				}
 				
 			}

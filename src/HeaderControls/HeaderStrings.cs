@@ -106,18 +106,15 @@ namespace HeaderControls
       }
       protected internal override string Get(int a)
       {
-         string result=(items[a] as StringItems.StringItem).Text;
-         return result;
+         return (items[a] as StringItems.StringItem).Text;
       }
       protected internal override int GetCount()
       {
-         int result=items.Count;
-         return result;
+         return items.Count;
       }
       protected internal override Object GetObject(int a)
       {
-         Object result=(items[a] as StringItems.StringItem).Data;
-         return result;
+         return (items[a] as StringItems.StringItem).Data;
       }
       protected internal override void Put(int a,
 string b)

@@ -67,8 +67,7 @@ namespace HelpViewers
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				Borland.Vcl.ICustomHelpViewer result = viewer;
-				return result;
+				return viewer;
 			}
 		}
 		
@@ -78,8 +77,7 @@ namespace HelpViewers
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = helpContext;
-				return result;
+				return helpContext;
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -77,8 +77,7 @@ namespace LabelLayout
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] 
             get
             {
-                bool isEmpty = HasNoRuns();
-                return isEmpty;
+                return HasNoRuns();
             }
             
         }
@@ -89,8 +88,7 @@ namespace LabelLayout
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] 
         internal bool HasNoRuns()
         {
-            bool result = Runs.Count == 0;
-            return result;
+            return Runs.Count == 0;
         }
         
         /// <summary>
@@ -104,8 +102,7 @@ namespace LabelLayout
             {
                 // Width includes trailing spaces and any italic allowance. TrimmedWidth leaves out
                 // the last run's trailing spaces.
-                int width = TotalWidth;
-                return width;
+                return TotalWidth;
             }
             
         }
@@ -119,8 +116,7 @@ namespace LabelLayout
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] 
             get
             {
-                bool isReversed = IsBidi();
-                return isReversed;
+                return IsBidi();
             }
             
         }
@@ -132,8 +128,7 @@ namespace LabelLayout
         internal bool IsBidi()
         {
             // No reordering is done, so IsReversed is always false.
-            bool result = false;
-            return result;
+            return false;
         }
         
         /// <summary>

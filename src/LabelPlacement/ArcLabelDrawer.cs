@@ -588,8 +588,7 @@ namespace LabelPlacement
 		{[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				DRAROVEL_ShapeArc result = ArcShape ;
-				return result;
+				return ArcShape;
 			}
 		}
 		
@@ -598,8 +597,7 @@ namespace LabelPlacement
 		{[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				DRAROVEL_Viewer result = MapViewer ;
-				return result;
+				return MapViewer;
 			}
 		}
 		
@@ -608,8 +606,7 @@ namespace LabelPlacement
 		{[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				DRAROVEL_LayerVector result = VectorLayer ;
-				return result;
+				return VectorLayer;
 			}
 		}
 		
@@ -625,8 +622,7 @@ namespace LabelPlacement
 		public ComponentClassType GetClassType(
 			 )
 		{
-			ComponentClassType result = Borland.Delphi.TObjectHelper.ClassType(this);
-			return result;
+			return Borland.Delphi.TObjectHelper.ClassType(this);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -635,8 +631,7 @@ namespace LabelPlacement
 			[In] AlongLineLabelClass classType 
 		)
 		{
-			string result = Borland.Delphi.TObjectHelper.ClassName(classType);
-			return result;
+			return Borland.Delphi.TObjectHelper.ClassName(classType);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -646,8 +641,7 @@ namespace LabelPlacement
 			[In] string name 
 		)
 		{
-			bool result = Borland.Delphi.TObjectHelper.ClassNameIs(classType, name);
-			return result;
+			return Borland.Delphi.TObjectHelper.ClassNameIs(classType, name);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -657,8 +651,7 @@ namespace LabelPlacement
 			[In] AlongLineLabelClass classType 
 		)
 		{
-			ComponentClassType result = Borland.Delphi.TObjectHelper.ClassParent(classType);
-			return result;
+			return Borland.Delphi.TObjectHelper.ClassParent(classType);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -667,8 +660,7 @@ namespace LabelPlacement
 			[In] AlongLineLabelClass classType 
 		)
 		{
-			System.Type result = Borland.Delphi.TObjectHelper.ClassInfo(classType);
-			return result;
+			return Borland.Delphi.TObjectHelper.ClassInfo(classType);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -678,8 +670,7 @@ namespace LabelPlacement
 			[In] ComponentClassType parentType 
 		)
 		{
-			bool result = Borland.Delphi.TObjectHelper.InheritsFrom(classType, parentType);
-			return result;
+			return Borland.Delphi.TObjectHelper.InheritsFrom(classType, parentType);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -689,8 +680,7 @@ namespace LabelPlacement
 			[In] string name 
 		)
 		{
-			MemberInfo result = Borland.Delphi.TObjectHelper.MethodAddress(classType, name);
-			return result;
+			return Borland.Delphi.TObjectHelper.MethodAddress(classType, name);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -700,8 +690,7 @@ namespace LabelPlacement
 			[In] MemberInfo method 
 		)
 		{
-			string result = Borland.Delphi.TObjectHelper.MethodName(classType, method);
-			return result;
+			return Borland.Delphi.TObjectHelper.MethodName(classType, method);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -709,8 +698,7 @@ namespace LabelPlacement
 			[In] string name 
 		)
 		{
-			object result = Borland.Delphi.TObjectHelper.FieldAddress(this, name);
-			return result;
+			return Borland.Delphi.TObjectHelper.FieldAddress(this, name);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -182,8 +182,7 @@ namespace LayerCache
 	        [MethodImpl(MethodImplOptions.NoInlining)]
 	        get 
 	        {
-	            int of_ = limit;
-	           return of_;
+	            return limit;
 	        }
 	        [MethodImpl(MethodImplOptions.NoInlining)]
 	        [param: In]

@@ -11,8 +11,7 @@ namespace MapRendering {
         public int Key {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                int key = ObjectKey;
-                return key;
+                return ObjectKey;
             }
         }
 
@@ -71,8 +70,7 @@ namespace MapRendering {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual int ResetPhase([System.Runtime.InteropServices.In] TabFileStorage.TabFileStream stream) {
             Phase = 0;
-            int result = Phase;
-            return result;
+            return Phase;
         }
 
         /// <summary>
@@ -125,8 +123,7 @@ namespace MapRendering {
                 Phase++;
             }
 
-            bool result = fits;
-            return result;
+            return fits;
         }
 
         /// <summary>

@@ -24,8 +24,7 @@ namespace MetaDataReaders { using System.Runtime.CompilerServices;
 	            if (RowPosition < 2) {
 	               RowPosition++;
 	            }
-	        bool Result = RowPosition == 1;
-	        return Result;
+	        return RowPosition == 1;
 	    }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -50,8 +49,7 @@ namespace MetaDataReaders { using System.Runtime.CompilerServices;
 		[MethodImpl(MethodImplOptions.NoInlining)]
 	    public override bool IsNull(int ordinal) {
 	            CheckColumn(ordinal, 0);
-	        bool Result = false;
-	        return Result;
+	        return false;
 	    }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -39,8 +39,7 @@ namespace MonitorEnumeration
 			tMonitor.FMonitorNum = this.Monitors.Count;
 			this.Monitors.Add(tMonitor);
 			// Returning true asks the enumeration to continue with the next monitor.
-			bool result = true;
-			return result;
+			return true;
 		}
 
 		public void DisposeSelf()

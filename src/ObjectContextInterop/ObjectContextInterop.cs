@@ -91,8 +91,7 @@ namespace ObjectContextInterop {
 			NativeMethods.GetVersionEx(ref b);
 			// Platform id 2 is the NT family, and major version 5 or higher is Windows 2000
 			// onward.
-			bool result = b.dwPlatformId == 2 && b.dwMajorVersion >= 5;
-			return result;
+			return b.dwPlatformId == 2 && b.dwMajorVersion >= 5;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

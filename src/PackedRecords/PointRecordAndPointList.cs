@@ -123,8 +123,7 @@ namespace LorlaRel.NDK {
         protected internal DRAROVEL_Point getItem([System.Runtime.InteropServices.In] int _index) {
             // Every slot must hold a PointItem. Anything else makes the as-cast yield null, and
             // reading Point then throws NullReferenceException.
-            DRAROVEL_Point res = (base[_index] as PointItems.PointItem).Point;
-            return res;
+            return (base[_index] as PointItems.PointItem).Point;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal void setItem([System.Runtime.InteropServices.In] int _index, [System.Runtime.InteropServices.In] DRAROVEL_Point _val) {
@@ -150,8 +149,7 @@ namespace LorlaRel.NDK {
             // The argument is a PointItem, not a DRAROVEL_Point, so this call goes to the inherited
             // Add rather than back into this overload. The returned index comes from the base
             // list.
-            int res = Add(new PointItems.PointItem(_val));
-            return res;
+            return Add(new PointItems.PointItem(_val));
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Insert([System.Runtime.InteropServices.In] int _index, [System.Runtime.InteropServices.In] DRAROVEL_Point _val) {
@@ -167,8 +165,7 @@ namespace LorlaRel.NDK {
         public DRAROVEL_Point this[[System.Runtime.InteropServices.In] int _index] {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get {
-                DRAROVEL_Point res = getItem(_index);
-                return res;
+                return getItem(_index);
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             [param: System.Runtime.InteropServices.In]

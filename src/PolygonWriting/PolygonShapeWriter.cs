@@ -47,8 +47,7 @@ namespace PolygonWriting
                 Phase = 0;
             }
             CheckVisibility( a );
-            System.Int32 c = Phase;
-            return c;
+            return Phase;
         }
 
         /// <summary>

@@ -248,8 +248,7 @@ namespace PrinterDeviceEntries
       else 
       {f = 1;
       }
-      bool e = f != 0;
-      return e;
+      return f != 0;
     }
     /// <summary>
     /// Dispose frees through TObjectHelper.Free, the same path EPrinter.Free uses.

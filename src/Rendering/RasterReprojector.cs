@@ -186,8 +186,7 @@ namespace Rendering
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal double Orientation ([In] LorlaRel.NDK.DRAROVEL_Point first, [In] LorlaRel.NDK.DRAROVEL_Point second, [In] LorlaRel.NDK.DRAROVEL_Point third)
 		{
-			double result = (second.X - first.X) * (third.Y - first.Y) - (third.X - first.X) * (second.Y - first.Y);
-			return result;
+			return (second.X - first.X) * (third.Y - first.Y) - (third.X - first.X) * (second.Y - first.Y);
 		}
 
 		/// <summary>

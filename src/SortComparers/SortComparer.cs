@@ -50,8 +50,7 @@ namespace SortComparers
             // negative if Item1 sorts first, zero if equal, positive otherwise. It must also
             // answer consistently when the arguments are swapped, or the sort order cannot be
             // relied on.
-            var _result = compare(Item1, Item2);
-            return _result;
+            return compare(Item1, Item2);
         }
         #endregion
         [MethodImplAttribute(MethodImplOptions.NoInlining)]

@@ -438,8 +438,7 @@ namespace SpatialIndex {
             // once written.
             WriteInt16( 1 );                                         // make node
             WriteInt16( 0 );                                         // entry count
-            int result = 0;
-            return result;
+            return 0;
         }
 
         /// <summary>Pick the two entries that start the two nodes of a split.</summary> 
@@ -575,8 +574,7 @@ namespace SpatialIndex {
                 merged.YMax = Math.Max( bounds.YMax, extent.YMax );
                 growth = GisFileTAB.GetRectArea( merged ) - boundsArea;
             }
-            double result = growth;
-            return result;
+            return growth;
         }
 
         /// <summary>
@@ -604,8 +602,7 @@ namespace SpatialIndex {
         [MethodImpl( MethodImplOptions.NoInlining )]
         public int FreeInstance(  ) {
             // Capacity is 25 entries per node. A result below 1 means the node is full.
-            int result = ( 25 - EntryCount );
-            return result;
+            return ( 25 - EntryCount );
         }
 
         /// <summary>
@@ -708,8 +705,7 @@ namespace SpatialIndex {
         /// <returns>type of block</returns>
         [MethodImpl( MethodImplOptions.NoInlining )]
         public override int GetBlockClass(  ) {
-            int result = 1;
-            return result;
+            return 1;
         }
 
         /// <summary>

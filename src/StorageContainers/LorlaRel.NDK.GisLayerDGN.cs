@@ -228,8 +228,7 @@ namespace StorageContainers
 			// Index 2 is the third holder added to StorageList. On a fresh handler, ReadStringList
 			// (two entries) and ReadFirstString (one entry) must both run first, and their order
 			// decides which holder is there.
-			TStream stream = OpenStream(Strings.ResourceStrings.ResolveString(317732), StorageList[2] as StorageCore.StorageHolder);
-			return stream;
+			return OpenStream(Strings.ResourceStrings.ResolveString(317732), StorageList[2] as StorageCore.StorageHolder);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]

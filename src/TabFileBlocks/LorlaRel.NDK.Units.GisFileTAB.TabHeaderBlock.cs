@@ -537,8 +537,7 @@ namespace TabFileBlocks
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override   int GetBlockClass()
         {
-           Int32 result = 0 ;
-           return result ;
+           return 0;
         }
         #endregion
 

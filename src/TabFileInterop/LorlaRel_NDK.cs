@@ -512,8 +512,7 @@ namespace Serialization
 				this.WriteInt32(0);
 				this.WriteInt32(0);
 				this.WriteInt32(0);
-				int e = (0);
-				return e;
+				return (0);
 			}
 
 			/// <summary>
@@ -584,8 +583,7 @@ namespace Serialization
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			public override int GetBlockClass()
 			{
-				int a = (2);
-				return a;
+				return (2);
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

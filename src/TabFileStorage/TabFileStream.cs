@@ -580,8 +580,7 @@ namespace TabFileStorage
       [In]LorlaRel.NDK.DRAROVEL_TABPenDef pen
     )
     {
-      int r = Styles.AddPen( pen ) ;
-      return r ;
+      return Styles.AddPen( pen );
     } // KnownPenToWord
 
   /// <summary>
@@ -598,8 +597,7 @@ namespace TabFileStorage
       [In]LorlaRel.NDK.DRAROVEL_TABBrushDef brush
     )
     {
-      int r = Styles.AddBrush( brush ) ;
-      return r ;
+      return Styles.AddBrush( brush );
     } // KnownBrushToWord
 
   /// <summary>
@@ -616,8 +614,7 @@ namespace TabFileStorage
       [In]LorlaRel.NDK.DRAROVEL_TABSymbolDef symbol
     )
     {
-      int r = Styles.AddSymbol( symbol ) ;
-      return r ;
+      return Styles.AddSymbol( symbol );
     } // KnownSymbolToInt
 
   /// <summary>
@@ -634,8 +631,7 @@ namespace TabFileStorage
       [In]LorlaRel.NDK.DRAROVEL_TABFontDef font
     )
     {
-      int r = Styles.AddFont( font ) ;
-      return r ;
+      return Styles.AddFont( font );
     } // KnownFontToWord
 
     /// <summary>

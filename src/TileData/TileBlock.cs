@@ -122,8 +122,7 @@ namespace TileData
 	        [MethodImpl(MethodImplOptions.NoInlining)]
 	        get 
 	        {
-	            DRAROVEL_Extent of_ = Bounds;
-	           return of_;
+	            return Bounds;
 	        }
 	        [MethodImpl(MethodImplOptions.NoInlining)]
 	        set 
@@ -144,8 +143,7 @@ namespace TileData
 	        [MethodImpl(MethodImplOptions.NoInlining)]
 	        get 
 	        {
-	            byte[] of_ = RawBuffer;
-	           return of_;
+	            return RawBuffer;
 	        }
 	        [MethodImpl(MethodImplOptions.NoInlining)]
 	        set 

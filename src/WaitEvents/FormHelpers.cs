@@ -31,8 +31,7 @@ namespace WaitEvents {
             [return: THandle]
             get
             {
-                IntPtr result = WindowHandle;
-                return result;
+                return WindowHandle;
             }
         }
 
@@ -167,8 +166,7 @@ namespace Borland.Vcl {
         internal THintInfo ReadHintInfo( ) {
             // The hint record travels as the message's LParam object. The cast throws
             // InvalidCastException when the message carries an object of another type.
-            THintInfo result = ((THintInfo )( this.GetLObject( ) ));
-            return result;
+            return ((THintInfo )( this.GetLObject( ) ));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(
@@ -185,8 +183,7 @@ namespace Borland.Vcl {
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
             get
             {
-                THintInfo result = this.ReadHintInfo( );
-                return result;
+                return this.ReadHintInfo( );
             }
 
             [System.Runtime.CompilerServices.MethodImpl(
@@ -459,8 +456,7 @@ namespace Borland.Vcl {
                 // The low 16 bits of LParam carry the new width and the high 16 bits the height.
                 // For LParam 0x01E00280, Width is 0x0280 = 640 and Height is 0x01E0 = 480. Because
                 // of the UInt16 cast, neither can exceed 65535.
-                UInt16  result = (( this.GetLParamLo( ) ));
-                return result;
+                return (( this.GetLParamLo( ) ));
             }
 
             [System.Runtime.CompilerServices.MethodImpl(
@@ -476,8 +472,7 @@ namespace Borland.Vcl {
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
             get
             {
-                UInt16  result = (( this.GetLParamHi( ) ));
-                return result;
+                return (( this.GetLParamHi( ) ));
             }
 
             [System.Runtime.CompilerServices.MethodImpl(

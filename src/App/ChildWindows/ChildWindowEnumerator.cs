@@ -31,8 +31,7 @@ namespace App.ChildWindows
       }
       // Always nonzero, so an enumeration driven by this callback goes on to the next window even
       // after a match.
-      LongBool a = (LongBool)(-1);
-      return a;
+      return (LongBool)(-1);
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void Dispose()

@@ -90,8 +90,7 @@ namespace App.ListBoxes
 		protected internal override int GetCount()
 		{
 			// No virtual-style branch: the count always comes from the window.
-			int count = (int)global::Interop.NativeMethods.SendMessage(OwnerListBox.Handle, 395, default, default);
-			return count;
+			return (int)global::Interop.NativeMethods.SendMessage(OwnerListBox.Handle, 395, default, default);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -30,8 +30,7 @@ namespace App.ParentWindows
         global::Interop.NativeMethods.SendMessage(Window, System.Convert.ToUInt32(45130), Data, new IntPtr(0));
       }
       // Always nonzero, so enumeration continues past every window, matched or not.
-      LongBool a = (LongBool)(-1);
-      return a;
+      return (LongBool)(-1);
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void Dispose()

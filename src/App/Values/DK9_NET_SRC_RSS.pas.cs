@@ -20,12 +20,12 @@ namespace App.Values
 		/// Browsable(false) keeps this wrapper out of designer property grids. Reads and writes go
 		/// straight to LabelText with no change or check.
 		/// </summary>
-		[global::System.ComponentModel.Browsable(false)] public string Label { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { var a = this.LabelText; return a; } [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { this.LabelText = value; } }
+		[global::System.ComponentModel.Browsable(false)] public string Label { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return this.LabelText; } [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { this.LabelText = value; } }
 		internal int CountValue;
 		/// <summary>
 		/// Count is a direct view of CountValue. Any int is accepted, including zero and negatives.
 		/// </summary>
-		[global::System.ComponentModel.Browsable(false)] public int Count { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { var a = this.CountValue; return a; } [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { this.CountValue = value; } }
+		[global::System.ComponentModel.Browsable(false)] public int Count { [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get { return this.CountValue; } [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { this.CountValue = value; } }
 		/// <summary>
 		/// Release goes through the Delphi object helper rather than IDisposable. Callers that
 		/// expect a using block get no cleanup from it.

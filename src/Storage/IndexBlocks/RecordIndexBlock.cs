@@ -72,8 +72,7 @@ namespace Storage.IndexBlocks
          WriteInt16(5);
          WriteInt16(0);
          WriteInt32(0);
-         int result=0;
-         return result;
+         return 0;
       }
 
       public override void CommitToFile()
@@ -125,8 +124,7 @@ namespace Storage.IndexBlocks
       public override int GetBlockClass()
       {
          // Must match the class value written in the first header field.
-         int blockClass=5;
-         return blockClass;
+         return 5;
       }
 
       [ComVisible(false)]
@@ -369,8 +367,7 @@ namespace Storage.PointBlocks
          WriteInt16(3);
          WriteInt16(0);
          WriteInt32(0);
-         int result=0;
-         return result;
+         return 0;
       }
 
       public override void CommitToFile()
@@ -423,8 +420,7 @@ namespace Storage.PointBlocks
 
       public override int GetBlockClass()
       {
-         int blockClass=3;
-         return blockClass;
+         return 3;
       }
 
       [ComVisible(false)]
