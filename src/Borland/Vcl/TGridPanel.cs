@@ -36,8 +36,7 @@ namespace Borland.Vcl
       {
         // The value is read into a local and then returned. The base getter runs exactly once per
         // call, whatever the base does.
-        IDockManager Result = base.DockManager;
-        return Result;
+        return base.DockManager;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -59,8 +58,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TAlign Result = base.Align;
-        return Result;
+        return base.Align;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -77,8 +75,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TAlignment Result = base.Alignment;
-        return Result;
+        return base.Alignment;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -95,8 +92,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TAnchors Result = base.Anchors;
-        return Result;
+        return base.Anchors;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -114,8 +110,7 @@ namespace Borland.Vcl
     public new bool stored_Anchors(
     )
     {
-      bool Result = base.stored_Anchors();
-      return Result;
+      return base.stored_Anchors();
     }
     
     [DefaultValue((short)15)]
@@ -125,8 +120,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TBevelEdges Result = base.BevelEdges;
-        return Result;
+        return base.BevelEdges;
       }
       
       // [param: In] on a setter only affects how the value would be marshalled across an interop
@@ -146,8 +140,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TBevelCut Result = base.BevelInner;
-        return Result;
+        return base.BevelInner;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -164,8 +157,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TBevelKind Result = base.BevelKind;
-        return Result;
+        return base.BevelKind;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -183,8 +175,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TBevelCut Result = base.BevelOuter;
-        return Result;
+        return base.BevelOuter;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -205,8 +196,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TBevelWidth Result = base.BevelWidth;
-        return Result;
+        return base.BevelWidth;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -222,8 +212,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TBiDiMode Result = base.BiDiMode;
-        return Result;
+        return base.BiDiMode;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -241,8 +230,7 @@ namespace Borland.Vcl
     public new bool stored_BiDiMode(
     )
     {
-      bool Result = base.stored_BiDiMode();
-      return Result;
+      return base.stored_BiDiMode();
     }
     
     [DefaultValue(0)]
@@ -252,8 +240,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TBorderWidth Result = base.BorderWidth;
-        return Result;
+        return base.BorderWidth;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -270,8 +257,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TBorderStyle Result = base.BorderStyle;
-        return Result;
+        return base.BorderStyle;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -293,8 +279,7 @@ namespace Borland.Vcl
       [return: TCaption]
       get
       {
-        string Result = base.Caption;
-        return Result;
+        return base.Caption;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -310,8 +295,7 @@ namespace Borland.Vcl
     public new bool stored_Caption(
     )
     {
-      bool Result = base.stored_Caption();
-      return Result;
+      return base.stored_Caption();
     }
     
     /// <summary>
@@ -325,8 +309,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TColor Result = base.Color;
-        return Result;
+        return base.Color;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -340,8 +323,7 @@ namespace Borland.Vcl
     public new bool stored_Color(
     )
     {
-      bool Result = base.stored_Color();
-      return Result;
+      return base.stored_Color();
     }
     
     /// <summary>
@@ -354,8 +336,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TColumnCollection Result = base.ColumnCollection;
-        return Result;
+        return base.ColumnCollection;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -377,8 +358,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TSizeConstraints Result = base.Constraints;
-        return Result;
+        return base.Constraints;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -395,8 +375,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TControlCollection Result = base.ControlCollection;
-        return Result;
+        return base.ControlCollection;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -413,8 +392,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool Result = base.Ctl3D;
-        return Result;
+        return base.Ctl3D;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -428,8 +406,7 @@ namespace Borland.Vcl
     public new bool stored_Ctl3D(
     )
     {
-      bool Result = base.stored_Ctl3D();
-      return Result;
+      return base.stored_Ctl3D();
     }
     
     /// <summary>
@@ -443,8 +420,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool Result = base.UseDockManager;
-        return Result;
+        return base.UseDockManager;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -461,8 +437,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool Result = base.DockSite;
-        return Result;
+        return base.DockSite;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -479,8 +454,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TCursor Result = base.DragCursor;
-        return Result;
+        return base.DragCursor;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -497,8 +471,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TDragKind Result = base.DragKind;
-        return Result;
+        return base.DragKind;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -515,8 +488,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TDragMode Result = base.DragMode;
-        return Result;
+        return base.DragMode;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -533,8 +505,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool Result = base.Enabled;
-        return Result;
+        return base.Enabled;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -548,8 +519,7 @@ namespace Borland.Vcl
     public new bool stored_Enabled(
     )
     {
-      bool Result = base.stored_Enabled();
-      return Result;
+      return base.stored_Enabled();
     }
     
     [DefaultValue((short)0)]
@@ -559,8 +529,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TExpandStyle Result = base.ExpandStyle;
-        return Result;
+        return base.ExpandStyle;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -577,8 +546,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool Result = base.FullRepaint;
-        return Result;
+        return base.FullRepaint;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -594,8 +562,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TFont Result = base.Font;
-        return Result;
+        return base.Font;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -609,8 +576,7 @@ namespace Borland.Vcl
     public new bool stored_Font(
     )
     {
-      bool Result = base.stored_Font();
-      return Result;
+      return base.stored_Font();
     }
     
     /// <summary>
@@ -624,8 +590,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool Result = base.Locked;
-        return Result;
+        return base.Locked;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -641,8 +606,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TPadding Result = base.Padding;
-        return Result;
+        return base.Padding;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -660,8 +624,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool Result = base.ParentBiDiMode;
-        return Result;
+        return base.ParentBiDiMode;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -678,8 +641,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool Result = base.ParentBackground;
-        return Result;
+        return base.ParentBackground;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -693,8 +655,7 @@ namespace Borland.Vcl
     public new bool stored_ParentBackground(
     )
     {
-      bool Result = base.stored_ParentBackground();
-      return Result;
+      return base.stored_ParentBackground();
     }
     
     [DefaultValue((short)0)]
@@ -704,8 +665,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool Result = base.ParentColor;
-        return Result;
+        return base.ParentColor;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -722,8 +682,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool Result = base.ParentCtl3D;
-        return Result;
+        return base.ParentCtl3D;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -740,8 +699,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool Result = base.ParentFont;
-        return Result;
+        return base.ParentFont;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -758,8 +716,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool Result = base.ParentShowHint;
-        return Result;
+        return base.ParentShowHint;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -775,8 +732,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TPopupMenu Result = base.PopupMenu;
-        return Result;
+        return base.PopupMenu;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -796,8 +752,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TRowCollection Result = base.RowCollection;
-        return Result;
+        return base.RowCollection;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -814,8 +769,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool Result = base.ShowHint;
-        return Result;
+        return base.ShowHint;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -829,8 +783,7 @@ namespace Borland.Vcl
     public new bool stored_ShowHint(
     )
     {
-      bool Result = base.stored_ShowHint();
-      return Result;
+      return base.stored_ShowHint();
     }
     
     [DefaultValue((short)(-1))]
@@ -840,8 +793,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TTabOrder Result = base.TabOrder;
-        return Result;
+        return base.TabOrder;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -858,8 +810,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool Result = base.TabStop;
-        return Result;
+        return base.TabStop;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -876,8 +827,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        TVerticalAlignment Result = base.VerticalAlignment;
-        return Result;
+        return base.VerticalAlignment;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -895,8 +845,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        bool Result = base.Visible;
-        return Result;
+        return base.Visible;
       }
       
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -910,8 +859,7 @@ namespace Borland.Vcl
     public new bool stored_Visible(
     )
     {
-      bool Result = base.stored_Visible();
-      return Result;
+      return base.stored_Visible();
     }
     
     /// <summary>
@@ -924,8 +872,7 @@ namespace Borland.Vcl
     public new TAlignInsertBeforeEvent get_OnAlignInsertBefore(
     )
     {
-      TAlignInsertBeforeEvent Result = base.get_OnAlignInsertBefore();
-      return Result;
+      return base.get_OnAlignInsertBefore();
     }
     
     /// <summary>
@@ -965,8 +912,7 @@ namespace Borland.Vcl
     public new TAlignPositionEvent get_OnAlignPosition(
     )
     {
-      TAlignPositionEvent Result = base.get_OnAlignPosition();
-      return Result;
+      return base.get_OnAlignPosition();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -995,8 +941,7 @@ namespace Borland.Vcl
     public new TCanResizeEvent get_OnCanResize(
     )
     {
-      TCanResizeEvent Result = base.get_OnCanResize();
-      return Result;
+      return base.get_OnCanResize();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1029,8 +974,7 @@ namespace Borland.Vcl
     public new TNotifyEvent get_OnClick(
     )
     {
-      TNotifyEvent Result = base.get_OnClick();
-      return Result;
+      return base.get_OnClick();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1049,8 +993,7 @@ namespace Borland.Vcl
     public new bool stored_OnClick(
     )
     {
-      bool Result = base.stored_OnClick();
-      return Result;
+      return base.stored_OnClick();
     }
     
     public new event TNotifyEvent OnClick
@@ -1071,8 +1014,7 @@ namespace Borland.Vcl
     public new TConstrainedResizeEvent get_OnConstrainedResize(
     )
     {
-      TConstrainedResizeEvent Result = base.get_OnConstrainedResize();
-      return Result;
+      return base.get_OnConstrainedResize();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1101,8 +1043,7 @@ namespace Borland.Vcl
     public new TContextPopupEvent get_OnContextPopup(
     )
     {
-      TContextPopupEvent Result = base.get_OnContextPopup();
-      return Result;
+      return base.get_OnContextPopup();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1131,8 +1072,7 @@ namespace Borland.Vcl
     public new TDockDropEvent get_OnDockDrop(
     )
     {
-      TDockDropEvent Result = base.get_OnDockDrop();
-      return Result;
+      return base.get_OnDockDrop();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1161,8 +1101,7 @@ namespace Borland.Vcl
     public new TDockOverEvent get_OnDockOver(
     )
     {
-      TDockOverEvent Result = base.get_OnDockOver();
-      return Result;
+      return base.get_OnDockOver();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1191,8 +1130,7 @@ namespace Borland.Vcl
     public new TNotifyEvent get_OnDblClick(
     )
     {
-      TNotifyEvent Result = base.get_OnDblClick();
-      return Result;
+      return base.get_OnDblClick();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1221,8 +1159,7 @@ namespace Borland.Vcl
     public new TDragDropEvent get_OnDragDrop(
     )
     {
-      TDragDropEvent Result = base.get_OnDragDrop();
-      return Result;
+      return base.get_OnDragDrop();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1251,8 +1188,7 @@ namespace Borland.Vcl
     public new TDragOverEvent get_OnDragOver(
     )
     {
-      TDragOverEvent Result = base.get_OnDragOver();
-      return Result;
+      return base.get_OnDragOver();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1281,8 +1217,7 @@ namespace Borland.Vcl
     public new TEndDragEvent get_OnEndDock(
     )
     {
-      TEndDragEvent Result = base.get_OnEndDock();
-      return Result;
+      return base.get_OnEndDock();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1311,8 +1246,7 @@ namespace Borland.Vcl
     public new TEndDragEvent get_OnEndDrag(
     )
     {
-      TEndDragEvent Result = base.get_OnEndDrag();
-      return Result;
+      return base.get_OnEndDrag();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1341,8 +1275,7 @@ namespace Borland.Vcl
     public new TNotifyEvent get_OnEnter(
     )
     {
-      TNotifyEvent Result = base.get_OnEnter();
-      return Result;
+      return base.get_OnEnter();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1371,8 +1304,7 @@ namespace Borland.Vcl
     public new TNotifyEvent get_OnExit(
     )
     {
-      TNotifyEvent Result = base.get_OnExit();
-      return Result;
+      return base.get_OnExit();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1401,8 +1333,7 @@ namespace Borland.Vcl
     public new TGetSiteInfoEvent get_OnGetSiteInfo(
     )
     {
-      TGetSiteInfoEvent Result = base.get_OnGetSiteInfo();
-      return Result;
+      return base.get_OnGetSiteInfo();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1431,8 +1362,7 @@ namespace Borland.Vcl
     public new TMouseActivateEvent get_OnMouseActivate(
     )
     {
-      TMouseActivateEvent Result = base.get_OnMouseActivate();
-      return Result;
+      return base.get_OnMouseActivate();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1461,8 +1391,7 @@ namespace Borland.Vcl
     public new TMouseEvent get_OnMouseDown(
     )
     {
-      TMouseEvent Result = base.get_OnMouseDown();
-      return Result;
+      return base.get_OnMouseDown();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1491,8 +1420,7 @@ namespace Borland.Vcl
     public new TNotifyEvent get_OnMouseEnter(
     )
     {
-      TNotifyEvent Result = base.get_OnMouseEnter();
-      return Result;
+      return base.get_OnMouseEnter();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1521,8 +1449,7 @@ namespace Borland.Vcl
     public new TNotifyEvent get_OnMouseLeave(
     )
     {
-      TNotifyEvent Result = base.get_OnMouseLeave();
-      return Result;
+      return base.get_OnMouseLeave();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1551,8 +1478,7 @@ namespace Borland.Vcl
     public new TMouseMoveEvent get_OnMouseMove(
     )
     {
-      TMouseMoveEvent Result = base.get_OnMouseMove();
-      return Result;
+      return base.get_OnMouseMove();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1581,8 +1507,7 @@ namespace Borland.Vcl
     public new TMouseEvent get_OnMouseUp(
     )
     {
-      TMouseEvent Result = base.get_OnMouseUp();
-      return Result;
+      return base.get_OnMouseUp();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1611,8 +1536,7 @@ namespace Borland.Vcl
     public new TNotifyEvent get_OnResize(
     )
     {
-      TNotifyEvent Result = base.get_OnResize();
-      return Result;
+      return base.get_OnResize();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1641,8 +1565,7 @@ namespace Borland.Vcl
     public new TStartDockEvent get_OnStartDock(
     )
     {
-      TStartDockEvent Result = base.get_OnStartDock();
-      return Result;
+      return base.get_OnStartDock();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1671,8 +1594,7 @@ namespace Borland.Vcl
     public new TStartDragEvent get_OnStartDrag(
     )
     {
-      TStartDragEvent Result = base.get_OnStartDrag();
-      return Result;
+      return base.get_OnStartDrag();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1701,8 +1623,7 @@ namespace Borland.Vcl
     public new TUnDockEvent get_OnUnDock(
     )
     {
-      TUnDockEvent Result = base.get_OnUnDock();
-      return Result;
+      return base.get_OnUnDock();
     }
     
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]

@@ -22,9 +22,7 @@ namespace Borland.Vcl
         {
           // The IntPtr(long) constructor throws OverflowException in a 32-bit process when the
           // value is outside the int range. In a 64-bit process every long fits.
-          IntPtr result =  new IntPtr( AValue ) ;
-
-          return result;
+          return new IntPtr( AValue );
 
         }
 
@@ -34,9 +32,7 @@ namespace Borland.Vcl
         {
           // ToInt64 never loses bits. In a 32-bit process a negative handle is sign-extended, so
           // -1 stays -1.
-          long result =  AValue.ToInt64()  ;
-
-          return result;
+          return AValue.ToInt64();
 
         }
 
@@ -45,9 +41,7 @@ namespace Borland.Vcl
         [return: Borland.Vcl.THandle() ]
         static public IntPtr op_Implicit(int AValue)
         {
-          IntPtr result =  new IntPtr( AValue ) ;
-
-          return result;
+          return new IntPtr( AValue );
 
         }
 
@@ -69,9 +63,7 @@ namespace Borland.Vcl
         {
           // The cast to int keeps the bit pattern, so in an unchecked context 4294967295 becomes
           // -1 rather than a large positive handle.
-          IntPtr result =  new IntPtr( (int)AValue ) ;
-
-          return result;
+          return new IntPtr( (int)AValue );
 
         }
 
@@ -81,9 +73,7 @@ namespace Borland.Vcl
         static public IntPtr op_Implicit(UInt16 AValue)
         {
           // Every UInt16 value fits in int, so the cast loses nothing.
-          IntPtr result =  new IntPtr( AValue ) ;
-
-          return result;
+          return new IntPtr( AValue );
 
         }
 
@@ -93,9 +83,7 @@ namespace Borland.Vcl
         static public IntPtr op_Implicit(byte AValue)
         {
           // Every byte value fits in int, so the cast loses nothing.
-          IntPtr result =  new IntPtr( AValue ) ;
-
-          return result;
+          return new IntPtr( AValue );
 
         }
 
@@ -106,9 +94,7 @@ namespace Borland.Vcl
         {
           // Delegates to the int overload, so the handle holds the integer value of the LongBool
           // cast.
-          IntPtr result =  (op_Implicit((int)AValue))  ;
-
-          return result;
+          return (op_Implicit((int)AValue));
 
         }
 
@@ -118,9 +104,7 @@ namespace Borland.Vcl
         {
           // A nonzero handle gives -1, with all bits set, and zero gives 0. Negative handles also
           // count as nonzero.
-          Borland.Delphi.LongBool result =  ((Borland.Delphi.LongBool)(-((AValue.ToInt64() != 0) ? 1 : 0)))  ;
-
-          return result;
+          return ((Borland.Delphi.LongBool)(-((AValue.ToInt64() != 0) ? 1 : 0)));
 
         }
 
@@ -129,9 +113,7 @@ namespace Borland.Vcl
         static public bool IsNonZero([Borland.Vcl.THandle()]IntPtr AValue)
         {
           // Any nonzero handle is true, including negative values such as -1.
-          bool result =  ( AValue.ToInt64() != 0 )  ;
-
-          return result;
+          return ( AValue.ToInt64() != 0 );
 
         }
 
@@ -140,9 +122,7 @@ namespace Borland.Vcl
         static public bool op_Equality(long ALeft, [Borland.Vcl.THandle()]IntPtr ARight)
         {
           // Compares as 64-bit, so the long side is never truncated to pointer width.
-          bool result =  ( ALeft == ARight.ToInt64() )  ;
-
-          return result;
+          return ( ALeft == ARight.ToInt64() );
 
         }
 
@@ -150,9 +130,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public bool op_Equality([Borland.Vcl.THandle()]IntPtr ALeft, long ARight)
         {
-          bool result =  ( ALeft.ToInt64() == ARight )  ;
-
-          return result;
+          return ( ALeft.ToInt64() == ARight );
 
         }
 
@@ -160,9 +138,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public bool op_Equality([Borland.Vcl.THandle()]IntPtr ALeft, [Borland.Vcl.THandle()]IntPtr ARight)
         {
-          bool result =  ( ALeft.ToInt64() == ARight.ToInt64() )  ;
-
-          return result;
+          return ( ALeft.ToInt64() == ARight.ToInt64() );
 
         }
 
@@ -170,9 +146,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public bool op_Inequality([Borland.Vcl.THandle()]IntPtr ALeft, [Borland.Vcl.THandle()]IntPtr ARight)
         {
-          bool result =  ( ALeft.ToInt64() != ARight.ToInt64() )  ;
-
-          return result;
+          return ( ALeft.ToInt64() != ARight.ToInt64() );
 
         }
 
@@ -180,9 +154,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public bool op_GreaterThan(long ALeft, [Borland.Vcl.THandle()]IntPtr ARight)
         {
-          bool result =  ( ALeft > ARight.ToInt64() )  ;
-
-          return result;
+          return ( ALeft > ARight.ToInt64() );
 
         }
 
@@ -190,9 +162,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public bool op_GreaterThan([Borland.Vcl.THandle()]IntPtr ALeft, long ARight)
         {
-          bool result =  ( ALeft.ToInt64() > ARight )  ;
-
-          return result;
+          return ( ALeft.ToInt64() > ARight );
 
         }
 
@@ -200,9 +170,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public bool op_GreaterThanOrEqual(long ALeft, [Borland.Vcl.THandle()]IntPtr ARight)
         {
-          bool result =  ( ALeft >= ARight.ToInt64() )  ;
-
-          return result;
+          return ( ALeft >= ARight.ToInt64() );
 
         }
 
@@ -210,9 +178,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public bool op_GreaterThanOrEqual([Borland.Vcl.THandle()]IntPtr ALeft, long ARight)
         {
-          bool result =  ( ALeft.ToInt64() >= ARight )  ;
-
-          return result;
+          return ( ALeft.ToInt64() >= ARight );
 
         }
 
@@ -220,9 +186,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public bool op_LessThan(long ALeft, [Borland.Vcl.THandle()]IntPtr ARight)
         {
-          bool result =  ( ALeft < ARight.ToInt64() )  ;
-
-          return result;
+          return ( ALeft < ARight.ToInt64() );
 
         }
 
@@ -230,9 +194,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public bool op_LessThan([Borland.Vcl.THandle()]IntPtr ALeft, long ARight)
         {
-          bool result =  ( ALeft.ToInt64() < ARight )  ;
-
-          return result;
+          return ( ALeft.ToInt64() < ARight );
 
         }
 
@@ -240,9 +202,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public bool op_LessThanOrEqual(long ALeft, [Borland.Vcl.THandle()]IntPtr ARight)
         {
-          bool result =  ( ALeft <= ARight.ToInt64() )  ;
-
-          return result;
+          return ( ALeft <= ARight.ToInt64() );
 
         }
 
@@ -250,9 +210,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public bool op_LessThanOrEqual([Borland.Vcl.THandle()]IntPtr ALeft, long ARight)
         {
-          bool result =  ( ALeft.ToInt64() <= ARight )  ;
-
-          return result;
+          return ( ALeft.ToInt64() <= ARight );
 
         }
 
@@ -260,9 +218,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public bool op_Inequality(long ALeft, [Borland.Vcl.THandle()]IntPtr ARight)
         {
-          bool result =  ( ALeft != ARight.ToInt64() )  ;
-
-          return result;
+          return ( ALeft != ARight.ToInt64() );
 
         }
 
@@ -270,9 +226,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public bool op_Inequality([Borland.Vcl.THandle()]IntPtr ALeft, long ARight)
         {
-          bool result =  ( ALeft.ToInt64() != ARight )  ;
-
-          return result;
+          return ( ALeft.ToInt64() != ARight );
 
         }
 
@@ -282,9 +236,7 @@ namespace Borland.Vcl
         {
           // Arithmetic operators return long, not a handle. Convert explicitly to get a handle
           // back. Overflow wraps in an unchecked context.
-          long result =  ( Left + Right.ToInt64() )  ;
-
-          return result;
+          return ( Left + Right.ToInt64() );
 
         }
 
@@ -292,9 +244,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public long op_Addition([Borland.Vcl.THandle()]IntPtr Left, long Right)
         {
-          long result =  ( Left.ToInt64() + Right )  ;
-
-          return result;
+          return ( Left.ToInt64() + Right );
 
         }
 
@@ -302,9 +252,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public long op_Addition([Borland.Vcl.THandle()]IntPtr Left, [Borland.Vcl.THandle()]IntPtr Right)
         {
-          long result =  ( Left.ToInt64() + Right.ToInt64() )  ;
-
-          return result;
+          return ( Left.ToInt64() + Right.ToInt64() );
 
         }
 
@@ -312,9 +260,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public long op_Subtraction(long Left, [Borland.Vcl.THandle()]IntPtr Right)
         {
-          long result =  ( Left - Right.ToInt64() )  ;
-
-          return result;
+          return ( Left - Right.ToInt64() );
 
         }
 
@@ -322,9 +268,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public long op_Subtraction([Borland.Vcl.THandle()]IntPtr Left, long Right)
         {
-          long result =  ( Left.ToInt64() - Right )  ;
-
-          return result;
+          return ( Left.ToInt64() - Right );
 
         }
 
@@ -332,9 +276,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public long op_Subtraction([Borland.Vcl.THandle()]IntPtr Left, [Borland.Vcl.THandle()]IntPtr Right)
         {
-          long result =  ( Left.ToInt64() - Right.ToInt64() )  ;
-
-          return result;
+          return ( Left.ToInt64() - Right.ToInt64() );
 
         }
 
@@ -342,9 +284,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public long op_Multiply(long Left, [Borland.Vcl.THandle()]IntPtr Right)
         {
-          long result =  ( Left * Right.ToInt64() )  ;
-
-          return result;
+          return ( Left * Right.ToInt64() );
 
         }
 
@@ -352,9 +292,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public long op_Multiply([Borland.Vcl.THandle()]IntPtr Left, long Right)
         {
-          long result =  ( Left.ToInt64() * Right )  ;
-
-          return result;
+          return ( Left.ToInt64() * Right );
 
         }
 
@@ -362,9 +300,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public long op_Multiply([Borland.Vcl.THandle()]IntPtr Left, [Borland.Vcl.THandle()]IntPtr Right)
         {
-          long result =  ( Left.ToInt64() * Right.ToInt64() )  ;
-
-          return result;
+          return ( Left.ToInt64() * Right.ToInt64() );
 
         }
 
@@ -374,9 +310,7 @@ namespace Borland.Vcl
         {
           // A zero handle as divisor throws DivideByZeroException. The quotient truncates toward
           // zero: -7 / 2 gives -3.
-          long result =  ( Left / Right.ToInt64() )  ;
-
-          return result;
+          return ( Left / Right.ToInt64() );
 
         }
 
@@ -384,9 +318,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public long op_IntDivide([Borland.Vcl.THandle()]IntPtr Left, long Right)
         {
-          long result =  ( Left.ToInt64() / Right )  ;
-
-          return result;
+          return ( Left.ToInt64() / Right );
 
         }
 
@@ -394,9 +326,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public long op_IntDivide([Borland.Vcl.THandle()]IntPtr Left, [Borland.Vcl.THandle()]IntPtr Right)
         {
-          long result =  ( Left.ToInt64() / Right.ToInt64() )  ;
-
-          return result;
+          return ( Left.ToInt64() / Right.ToInt64() );
 
         }
 
@@ -405,9 +335,7 @@ namespace Borland.Vcl
         static public long op_Modulus(long Left, [Borland.Vcl.THandle()]IntPtr Right)
         {
           // The remainder takes the sign of the dividend: -7 % 2 gives -1, and 7 % -2 gives 1.
-          long result =  ( Left % Right.ToInt64() )  ;
-
-          return result;
+          return ( Left % Right.ToInt64() );
 
         }
 
@@ -415,9 +343,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public long op_Modulus([Borland.Vcl.THandle()]IntPtr Left, long Right)
         {
-          long result =  ( Left.ToInt64() % Right )  ;
-
-          return result;
+          return ( Left.ToInt64() % Right );
 
         }
 
@@ -425,9 +351,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public long op_Modulus([Borland.Vcl.THandle()]IntPtr Left, [Borland.Vcl.THandle()]IntPtr Right)
         {
-          long result =  ( Left.ToInt64() % Right.ToInt64() )  ;
-
-          return result;
+          return ( Left.ToInt64() % Right.ToInt64() );
 
         }
 
@@ -437,9 +361,7 @@ namespace Borland.Vcl
         {
           // The count is cast to int, and C# uses only its low 6 bits for a long shift. So h << 65
           // equals h << 1, and h << 64 returns h unchanged.
-          long result =  ( Left.ToInt64() << (int)Right )  ;
-
-          return result;
+          return ( Left.ToInt64() << (int)Right );
 
         }
 
@@ -449,9 +371,7 @@ namespace Borland.Vcl
         {
           // The shift is arithmetic on a signed long, so a negative handle stays negative: -8 >> 1
           // gives -4.
-          long result =  ( Left.ToInt64() >> (int)Right )  ;
-
-          return result;
+          return ( Left.ToInt64() >> (int)Right );
 
         }
 
@@ -461,9 +381,7 @@ namespace Borland.Vcl
         {
           // The handle is widened before masking, so in a 32-bit process a negative handle has its
           // upper 32 bits set.
-          long result =  ( Left.ToInt64() & Right )  ;
-
-          return result;
+          return ( Left.ToInt64() & Right );
 
         }
 
@@ -471,9 +389,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public long op_BitwiseOr([Borland.Vcl.THandle()]IntPtr Left, long Right)
         {
-          long result =  ( Left.ToInt64() | Right )  ;
-
-          return result;
+          return ( Left.ToInt64() | Right );
 
         }
 
@@ -481,9 +397,7 @@ namespace Borland.Vcl
         [Borland.Delphi.TMethod(32)]
         static public long op_BitwiseXOR([Borland.Vcl.THandle()]IntPtr Left, long Right)
         {
-          long result =  ( Left.ToInt64() ^ Right )  ;
-
-          return result;
+          return ( Left.ToInt64() ^ Right );
 
         }
 

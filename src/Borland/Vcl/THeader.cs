@@ -360,8 +360,7 @@ namespace Borland.Vcl
             get
             {
                 // The last index returns the remaining client width rather than a stored value.
-                int result = this.GetSectionWidth(X);
-                return result;
+                return this.GetSectionWidth(X);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -434,8 +433,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_Anchors()
         {
-            bool result = base.stored_Anchors();
-            return result;
+            return base.stored_Anchors();
         }
 
         /// <summary>
@@ -501,8 +499,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_Enabled()
         {
-            bool result = base.stored_Enabled();
-            return result;
+            return base.stored_Enabled();
         }
 
         /// <summary>
@@ -527,8 +524,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_Font()
         {
-            bool result = base.stored_Font();
-            return result;
+            return base.stored_Font();
         }
 
         /// <summary>
@@ -631,8 +627,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_ShowHint()
         {
-            bool result = base.stored_ShowHint();
-            return result;
+            return base.stored_ShowHint();
         }
 
         /// <summary>
@@ -699,8 +694,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool stored_Visible()
         {
-            bool result = base.stored_Visible();
-            return result;
+            return base.stored_Visible();
         }
 
         /// <summary>
@@ -710,8 +704,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TContextPopupEvent get_OnContextPopup()
         {
-            var result = base.get_OnContextPopup();
-            return result;
+            return base.get_OnContextPopup();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -740,8 +733,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TSectionEvent get_OnSizing()
         {
-            TSectionEvent result = this.sizingEvent;
-            return result;
+            return this.sizingEvent;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -774,8 +766,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TSectionEvent get_OnSized()
         {
-            TSectionEvent result = this.sizedEvent;
-            return result;
+            return this.sizedEvent;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -834,8 +825,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             public override object CreateInstance(System.ComponentModel.Component AOwner)
             {
-                var result = (object)new THeader(AOwner);
-                return result;
+                return (object)new THeader(AOwner);
             }
         }
     }

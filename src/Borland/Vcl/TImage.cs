@@ -464,8 +464,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                Borland.Vcl.TCanvas result = this.EnsureBitmapCanvas();
-                return result;
+                return this.EnsureBitmapCanvas();
             }
         }
 
@@ -476,8 +475,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                Borland.Vcl.TAlign result = base.Align;
-                return result;
+                return base.Align;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -494,8 +492,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                Borland.Vcl.TAnchors result = base.Anchors;
-                return result;
+                return base.Anchors;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -508,8 +505,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool stored_Anchors()
         {
-            bool result = base.stored_Anchors();
-            return result;
+            return base.stored_Anchors();
         }
 
         [System.ComponentModel.Browsable(true)]
@@ -519,8 +515,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                bool result = base.AutoSize;
-                return result;
+                return base.AutoSize;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -537,8 +532,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                bool result = this.centered;
-                return result;
+                return this.centered;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -554,8 +548,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                Borland.Vcl.TSizeConstraints result = base.Constraints;
-                return result;
+                return base.Constraints;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -573,8 +566,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                Borland.Vcl.TCursor result = base.DragCursor;
-                return result;
+                return base.DragCursor;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -591,8 +583,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                Borland.Vcl.TDragKind result = base.DragKind;
-                return result;
+                return base.DragKind;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -609,8 +600,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                Borland.Vcl.TDragMode result = base.DragMode;
-                return result;
+                return base.DragMode;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -627,8 +617,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                bool result = base.Enabled;
-                return result;
+                return base.Enabled;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -641,8 +630,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool stored_Enabled()
         {
-            bool result = base.stored_Enabled();
-            return result;
+            return base.stored_Enabled();
         }
 
         [System.ComponentModel.Browsable(true)]
@@ -652,8 +640,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                bool result = this.incremental;
-                return result;
+                return this.incremental;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -670,8 +657,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                bool result = base.ParentShowHint;
-                return result;
+                return base.ParentShowHint;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -687,8 +673,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                Borland.Vcl.TPicture result = this.pictureValue;
-                return result;
+                return this.pictureValue;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -704,8 +689,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                Borland.Vcl.TPopupMenu result = base.PopupMenu;
-                return result;
+                return base.PopupMenu;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -722,8 +706,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                bool result = this.proportionalEnabled;
-                return result;
+                return this.proportionalEnabled;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -739,8 +722,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                bool result = base.ShowHint;
-                return result;
+                return base.ShowHint;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -753,8 +735,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool stored_ShowHint()
         {
-            bool result = base.stored_ShowHint();
-            return result;
+            return base.stored_ShowHint();
         }
 
         [System.ComponentModel.Browsable(true)]
@@ -764,8 +745,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                bool result = this.stretchEnabled;
-                return result;
+                return this.stretchEnabled;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -782,8 +762,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                bool result = this.transparentEnabled;
-                return result;
+                return this.transparentEnabled;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -800,8 +779,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                bool result = base.Visible;
-                return result;
+                return base.Visible;
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -814,15 +792,13 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool stored_Visible()
         {
-            bool result = base.stored_Visible();
-            return result;
+            return base.stored_Visible();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Borland.Vcl.TNotifyEvent get_OnClick()
         {
-            Borland.Vcl.TNotifyEvent result = base.get_OnClick();
-            return result;
+            return base.get_OnClick();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -834,8 +810,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool stored_OnClick()
         {
-            bool result = base.stored_OnClick();
-            return result;
+            return base.stored_OnClick();
         }
 
         public event Borland.Vcl.TNotifyEvent OnClick
@@ -856,8 +831,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Borland.Vcl.TContextPopupEvent get_OnContextPopup()
         {
-            Borland.Vcl.TContextPopupEvent result = base.get_OnContextPopup();
-            return result;
+            return base.get_OnContextPopup();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -884,8 +858,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Borland.Vcl.TNotifyEvent get_OnDblClick()
         {
-            Borland.Vcl.TNotifyEvent result = base.get_OnDblClick();
-            return result;
+            return base.get_OnDblClick();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -912,8 +885,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Borland.Vcl.TDragDropEvent get_OnDragDrop()
         {
-            Borland.Vcl.TDragDropEvent result = base.get_OnDragDrop();
-            return result;
+            return base.get_OnDragDrop();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -940,8 +912,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Borland.Vcl.TDragOverEvent get_OnDragOver()
         {
-            Borland.Vcl.TDragOverEvent result = base.get_OnDragOver();
-            return result;
+            return base.get_OnDragOver();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -968,8 +939,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Borland.Vcl.TEndDragEvent get_OnEndDock()
         {
-            Borland.Vcl.TEndDragEvent result = base.get_OnEndDock();
-            return result;
+            return base.get_OnEndDock();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -996,8 +966,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Borland.Vcl.TEndDragEvent get_OnEndDrag()
         {
-            Borland.Vcl.TEndDragEvent result = base.get_OnEndDrag();
-            return result;
+            return base.get_OnEndDrag();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1024,8 +993,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Borland.Vcl.TMouseActivateEvent get_OnMouseActivate()
         {
-            Borland.Vcl.TMouseActivateEvent result = base.get_OnMouseActivate();
-            return result;
+            return base.get_OnMouseActivate();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1052,8 +1020,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Borland.Vcl.TMouseEvent get_OnMouseDown()
         {
-            Borland.Vcl.TMouseEvent result = base.get_OnMouseDown();
-            return result;
+            return base.get_OnMouseDown();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1080,8 +1047,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Borland.Vcl.TNotifyEvent get_OnMouseEnter()
         {
-            Borland.Vcl.TNotifyEvent result = base.get_OnMouseEnter();
-            return result;
+            return base.get_OnMouseEnter();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1108,8 +1074,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Borland.Vcl.TNotifyEvent get_OnMouseLeave()
         {
-            Borland.Vcl.TNotifyEvent result = base.get_OnMouseLeave();
-            return result;
+            return base.get_OnMouseLeave();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1136,8 +1101,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Borland.Vcl.TMouseMoveEvent get_OnMouseMove()
         {
-            Borland.Vcl.TMouseMoveEvent result = base.get_OnMouseMove();
-            return result;
+            return base.get_OnMouseMove();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1164,8 +1128,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Borland.Vcl.TMouseEvent get_OnMouseUp()
         {
-            Borland.Vcl.TMouseEvent result = base.get_OnMouseUp();
-            return result;
+            return base.get_OnMouseUp();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1192,8 +1155,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Borland.Vcl.TProgressEvent get_OnProgress()
         {
-            Borland.Vcl.TProgressEvent result = this.progressHandler;
-            return result;
+            return this.progressHandler;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1227,8 +1189,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Borland.Vcl.TStartDockEvent get_OnStartDock()
         {
-            Borland.Vcl.TStartDockEvent result = base.get_OnStartDock();
-            return result;
+            return base.get_OnStartDock();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1255,8 +1216,7 @@ namespace Borland.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public Borland.Vcl.TStartDragEvent get_OnStartDrag()
         {
-            Borland.Vcl.TStartDragEvent result = base.get_OnStartDrag();
-            return result;
+            return base.get_OnStartDrag();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized | System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -25,8 +25,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TColor a = base.BlendColor;
-                return a;
+                return base.BlendColor;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -43,8 +42,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TColor a = base.BkColor;
-                return a;
+                return base.BkColor;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -61,8 +59,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int a = base.AllocBy;
-                return a;
+                return base.AllocBy;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -79,8 +76,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TDrawingStyle a = base.DrawingStyle;
-                return a;
+                return base.DrawingStyle;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -101,8 +97,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int a = base.Height;
-                return a;
+                return base.Height;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -119,8 +114,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TImageType a = base.ImageType;
-                return a;
+                return base.ImageType;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -137,8 +131,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool a = base.Masked;
-                return a;
+                return base.Masked;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -155,8 +148,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnChange()
         {
-            TNotifyEvent a = base.get_OnChange();
-            return a;
+            return base.get_OnChange();
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -191,8 +183,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool a = base.ShareImages;
-                return a;
+                return base.ShareImages;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -209,8 +200,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int a = base.Width;
-                return a;
+                return base.Width;
             }
             
             [MethodImpl(MethodImplOptions.NoInlining)]

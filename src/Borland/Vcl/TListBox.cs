@@ -1132,7 +1132,7 @@ public class TListBox : TCustomListBox
 		// Reading into a local before returning behaves exactly like returning base.Style
 		// directly. The designer treats lbStandard as the untouched state.
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		get { TListBoxStyle result = base.Style; return result; }
+		get { return base.Style; }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set { base.Style = value; }
@@ -1144,7 +1144,7 @@ public class TListBox : TCustomListBox
 	public new bool AutoComplete
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		get { bool result = base.AutoComplete; return result; }
+		get { return base.AutoComplete; }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set { base.AutoComplete = value; }
@@ -1156,7 +1156,7 @@ public class TListBox : TCustomListBox
 	public new uint AutoCompleteDelay
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		get { uint result = base.AutoCompleteDelay; return result; }
+		get { return base.AutoCompleteDelay; }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		set { base.AutoCompleteDelay = value; }

@@ -231,8 +231,7 @@ namespace Borland.Vcl
                [MethodImpl(MethodImplOptions.NoInlining)]
                get
                {
-                    var RetVal = base.AutoHotkeys;
-                    return RetVal;
+                    return base.AutoHotkeys;
                }
                [MethodImpl(MethodImplOptions.NoInlining)]
                [param: In]
@@ -248,8 +247,7 @@ namespace Borland.Vcl
                [MethodImpl(MethodImplOptions.NoInlining)]
                get
                {
-                    var RetVal = base.AutoLineReduction;
-                    return RetVal;
+                    return base.AutoLineReduction;
                }
                [MethodImpl(MethodImplOptions.NoInlining)]
                [param: In]
@@ -269,8 +267,7 @@ namespace Borland.Vcl
                [MethodImpl(MethodImplOptions.NoInlining)]
                get
                {
-                    var RetVal = autoMerge;
-                    return RetVal;
+                    return autoMerge;
                }
                [MethodImpl(MethodImplOptions.NoInlining)]
                set
@@ -284,8 +281,7 @@ namespace Borland.Vcl
                [MethodImpl(MethodImplOptions.NoInlining)]
                get
                {
-                    var RetVal = base.BiDiMode;
-                    return RetVal;
+                    return base.BiDiMode;
                }
                [MethodImpl(MethodImplOptions.NoInlining)]
                set
@@ -296,8 +292,7 @@ namespace Borland.Vcl
           [MethodImpl(MethodImplOptions.NoInlining)]
           public new bool stored_BiDiMode()
           {
-               var RetVal = base.stored_BiDiMode();
-               return RetVal;
+               return base.stored_BiDiMode();
           }
           [Browsable(true)]
           public new Borland.Vcl.TCustomImageList Images
@@ -305,8 +300,7 @@ namespace Borland.Vcl
                [MethodImpl(MethodImplOptions.NoInlining)]
                get
                {
-                    var RetVal = base.Images;
-                    return RetVal;
+                    return base.Images;
                }
                [MethodImpl(MethodImplOptions.NoInlining)]
                set
@@ -321,8 +315,7 @@ namespace Borland.Vcl
                [MethodImpl(MethodImplOptions.NoInlining)]
                get
                {
-                    var RetVal = base.OwnerDraw;
-                    return RetVal;
+                    return base.OwnerDraw;
                }
                [MethodImpl(MethodImplOptions.NoInlining)]
                set
@@ -337,8 +330,7 @@ namespace Borland.Vcl
                [MethodImpl(MethodImplOptions.NoInlining)]
                get
                {
-                    var RetVal = base.ParentBiDiMode;
-                    return RetVal;
+                    return base.ParentBiDiMode;
                }
                [MethodImpl(MethodImplOptions.NoInlining)]
                set

@@ -115,8 +115,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override TDataSet GetDetailDataSet()
 		{
-			TDataSet result = masterDataSet;
-			return result;
+			return masterDataSet;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -166,8 +165,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = fieldNames;
-				return result;
+				return fieldNames;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -183,16 +181,14 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TObjectList result = fieldList;
-				return result;
+				return fieldList;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnMasterChange()
 		{
-			TNotifyEvent result = masterChangeHandler;
-			return result;
+			return masterChangeHandler;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -224,8 +220,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnMasterDisable()
 		{
-			TNotifyEvent result = masterDisableHandler;
-			return result;
+			return masterDisableHandler;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]

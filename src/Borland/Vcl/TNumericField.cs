@@ -327,8 +327,7 @@ namespace Borland.Vcl
 		{
 			// Every record buffer for this field is 34 bytes, whatever Precision or Size say.
 			// CopyData and the unmanaged path of SetAsBCD both assume this width.
-			int Result = 34;
-			return Result;
+			return 34;
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -877,8 +876,7 @@ namespace Borland.Vcl
 		{
 			// The base link has no detail dataset and always returns null; a derived link supplies
 			// one by overriding this method.
-			TDataSet Result = null;
-			return Result;
+			return null;
 		}
 
 		/// <summary>
@@ -891,8 +889,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				TDataSet Result = GetDetailDataSet();
-				return Result;
+				return GetDetailDataSet();
 			}
 		}
 		

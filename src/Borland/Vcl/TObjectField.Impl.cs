@@ -127,8 +127,7 @@ namespace Borland.Vcl
 
         protected internal int GetFieldCount()
         {
-            int Result = this.Fields.Count;
-            return Result;
+            return this.Fields.Count;
         }
 
         protected internal virtual TFields GetFields()
@@ -141,8 +140,7 @@ namespace Borland.Vcl
         [return: Variant()]
         protected internal virtual Object GetFieldValue(int Index)
         {
-            Object Result = activeFields[Index].Value;
-            return Result;
+            return activeFields[Index].Value;
         }
 
         protected internal override bool GetHasConstraints()
@@ -332,8 +330,7 @@ namespace Borland.Vcl
         {
             get
             {
-                int Result = GetFieldCount();
-                return Result;
+                return GetFieldCount();
             }
         }
 
@@ -342,8 +339,7 @@ namespace Borland.Vcl
         {
             get
             {
-                TFields Result = GetFields();
-                return Result;
+                return GetFields();
             }
         }
 
@@ -354,8 +350,7 @@ namespace Borland.Vcl
             [return: Variant()]
             get
             {
-                Object Result = GetFieldValue(Index);
-                return Result;
+                return GetFieldValue(Index);
             }
 
             [param: Variant()] [param: In()]
@@ -370,8 +365,7 @@ namespace Borland.Vcl
         {
             get
             {
-                bool Result = isUnNamed;
-                return Result;
+                return isUnNamed;
             }
         }
 
@@ -380,8 +374,7 @@ namespace Borland.Vcl
         {
             get
             {
-                String Result = objectTypeName;
-                return Result;
+                return objectTypeName;
             }
             set
             {

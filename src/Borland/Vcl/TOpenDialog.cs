@@ -116,8 +116,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining), System.Security.Permissions.FileIOPermission(System.Security.Permissions.SecurityAction.Demand, Unrestricted = true)]
         internal TStrings GetSelectedFiles()
         {
-            TStrings result = files;
-            return result;
+            return files;
         }
         /// <exclude />
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -143,8 +142,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining), System.Security.Permissions.FileIOPermission(System.Security.Permissions.SecurityAction.Demand, Unrestricted = true)]
         internal string GetInitialDir()
         {
-            string result = initialDir;
-            return result;
+            return initialDir;
         }
         /// <exclude />
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -489,8 +487,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal override LongBool LaunchDialog(IntPtr DialogData)
         {
-            LongBool result = CommonDialogNative.GetOpenFileName(DialogData);
-            return result;
+            return CommonDialogNative.GetOpenFileName(DialogData);
         }
         /// <summary>
         /// A TOpenDialog instance constructor.
@@ -570,8 +567,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TFileEditStyle result = fileEditStyle;
-                return result;
+                return fileEditStyle;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -597,8 +593,7 @@ namespace Borland.Vcl
             {
                 // This returns the internal list itself, so callers that change it change the
                 // dialog's list. CanClose empties it after each close query.
-                TStrings result = GetSelectedFiles();
-                return result;
+                return GetSelectedFiles();
             }
         }
 
@@ -611,8 +606,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TStrings result = historyList;
-                return result;
+                return historyList;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -650,8 +644,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string result = defaultExt;
-                return result;
+                return defaultExt;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -673,8 +666,7 @@ namespace Borland.Vcl
             [return: TFileName()]
             get
             {
-                string result = ResolveFileName();
-                return result;
+                return ResolveFileName();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: TFileName()]
@@ -698,8 +690,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string result = filter;
-                return result;
+                return filter;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -725,8 +716,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                int result = GetFilterIndex();
-                return result;
+                return GetFilterIndex();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -745,8 +735,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string result = GetInitialDir();
-                return result;
+                return GetInitialDir();
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: In]
@@ -773,8 +762,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TOpenOptions result = options;
-                return result;
+                return options;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -793,8 +781,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                TOpenOptionsEx result = optionsEx;
-                return result;
+                return optionsEx;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -816,8 +803,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                string result = title;
-                return result;
+                return title;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
@@ -829,8 +815,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TCloseQueryEvent get_OnCanClose()
         {
-            TCloseQueryEvent result = canCloseHandler;
-            return result;
+            return canCloseHandler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -868,8 +853,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnFolderChange()
         {
-            TNotifyEvent result = folderChange;
-            return result;
+            return folderChange;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -899,8 +883,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnSelectionChange()
         {
-            TNotifyEvent result = selectionChange;
-            return result;
+            return selectionChange;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -929,8 +912,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TNotifyEvent get_OnTypeChange()
         {
-            TNotifyEvent result = typeChange;
-            return result;
+            return typeChange;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -960,8 +942,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public TIncludeItemEvent get_OnIncludeItem()
         {
-            TIncludeItemEvent result = includeItemHandler;
-            return result;
+            return includeItemHandler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1140,8 +1121,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static System.Type GetImplType()
         {
-            System.Type result = typeof(_OFNOTIFYEX);
-            return result;
+            return typeof(_OFNOTIFYEX);
         }
     }
 }

@@ -157,8 +157,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public new bool stored_Anchors()
 		{
-			bool result = base.stored_Anchors();
-			return result;
+			return base.stored_Anchors();
 		}
 
 		[DefaultValue((short)0)]
@@ -281,8 +280,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public new bool stored_BiDiMode()
 		{
-			bool result = base.stored_BiDiMode();
-			return result;
+			return base.stored_BiDiMode();
 		}
 
 		[DefaultValue(0)]
@@ -338,8 +336,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public new bool stored_Caption()
 		{
-			bool result = base.stored_Caption();
-			return result;
+			return base.stored_Caption();
 		}
 
 		/// <summary>
@@ -365,8 +362,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public new bool stored_Color()
 		{
-			bool result = base.stored_Color();
-			return result;
+			return base.stored_Color();
 		}
 
 		/// <summary>
@@ -407,8 +403,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public new bool stored_Ctl3D()
 		{
-			bool result = base.stored_Ctl3D();
-			return result;
+			return base.stored_Ctl3D();
 		}
 
 		[DefaultValue((short)(-1))]
@@ -510,8 +505,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public new bool stored_Enabled()
 		{
-			bool result = base.stored_Enabled();
-			return result;
+			return base.stored_Enabled();
 		}
 
 		[DefaultValue((short)(-1))]
@@ -548,8 +542,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public new bool stored_Font()
 		{
-			bool result = base.stored_Font();
-			return result;
+			return base.stored_Font();
 		}
 
 		[DefaultValue((short)0)]
@@ -623,8 +616,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public new bool stored_ParentBackground()
 		{
-			bool result = base.stored_ParentBackground();
-			return result;
+			return base.stored_ParentBackground();
 		}
 
 		[DefaultValue((short)0)]
@@ -724,8 +716,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public new bool stored_ShowHint()
 		{
-			bool result = base.stored_ShowHint();
-			return result;
+			return base.stored_ShowHint();
 		}
 
 		[DefaultValue((short)(-1))]
@@ -796,8 +787,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public new bool stored_Visible()
 		{
-			bool result = base.stored_Visible();
-			return result;
+			return base.stored_Visible();
 		}
 
 		/// <summary>
@@ -810,8 +800,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TAlignInsertBeforeEvent get_OnAlignInsertBefore()
 		{
-			TAlignInsertBeforeEvent result = base.get_OnAlignInsertBefore();
-			return result;
+			return base.get_OnAlignInsertBefore();
 		}
 
 		/// <summary>
@@ -844,8 +833,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TAlignPositionEvent get_OnAlignPosition()
 		{
-			TAlignPositionEvent result = base.get_OnAlignPosition();
-			return result;
+			return base.get_OnAlignPosition();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -871,8 +859,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TCanResizeEvent get_OnCanResize()
 		{
-			TCanResizeEvent result = base.get_OnCanResize();
-			return result;
+			return base.get_OnCanResize();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -898,8 +885,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TNotifyEvent get_OnClick()
 		{
-			TNotifyEvent result = base.get_OnClick();
-			return result;
+			return base.get_OnClick();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -934,15 +920,13 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new bool stored_OnClick()
 		{
-			bool result = base.stored_OnClick();
-			return result;
+			return base.stored_OnClick();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TConstrainedResizeEvent get_OnConstrainedResize()
 		{
-			TConstrainedResizeEvent result = base.get_OnConstrainedResize();
-			return result;
+			return base.get_OnConstrainedResize();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -968,8 +952,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TContextPopupEvent get_OnContextPopup()
 		{
-			TContextPopupEvent result = base.get_OnContextPopup();
-			return result;
+			return base.get_OnContextPopup();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -995,8 +978,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TDockDropEvent get_OnDockDrop()
 		{
-			TDockDropEvent result = base.get_OnDockDrop();
-			return result;
+			return base.get_OnDockDrop();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1022,8 +1004,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TDockOverEvent get_OnDockOver()
 		{
-			TDockOverEvent result = base.get_OnDockOver();
-			return result;
+			return base.get_OnDockOver();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1049,8 +1030,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TNotifyEvent get_OnDblClick()
 		{
-			TNotifyEvent result = base.get_OnDblClick();
-			return result;
+			return base.get_OnDblClick();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1076,8 +1056,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TDragDropEvent get_OnDragDrop()
 		{
-			TDragDropEvent result = base.get_OnDragDrop();
-			return result;
+			return base.get_OnDragDrop();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1103,8 +1082,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TDragOverEvent get_OnDragOver()
 		{
-			TDragOverEvent result = base.get_OnDragOver();
-			return result;
+			return base.get_OnDragOver();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1134,8 +1112,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TEndDragEvent get_OnEndDock()
 		{
-			TEndDragEvent result = base.get_OnEndDock();
-			return result;
+			return base.get_OnEndDock();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1161,8 +1138,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TEndDragEvent get_OnEndDrag()
 		{
-			TEndDragEvent result = base.get_OnEndDrag();
-			return result;
+			return base.get_OnEndDrag();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1188,8 +1164,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TNotifyEvent get_OnEnter()
 		{
-			TNotifyEvent result = base.get_OnEnter();
-			return result;
+			return base.get_OnEnter();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1215,8 +1190,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TNotifyEvent get_OnExit()
 		{
-			TNotifyEvent result = base.get_OnExit();
-			return result;
+			return base.get_OnExit();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1242,8 +1216,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TGetSiteInfoEvent get_OnGetSiteInfo()
 		{
-			TGetSiteInfoEvent result = base.get_OnGetSiteInfo();
-			return result;
+			return base.get_OnGetSiteInfo();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1269,8 +1242,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TMouseActivateEvent get_OnMouseActivate()
 		{
-			TMouseActivateEvent result = base.get_OnMouseActivate();
-			return result;
+			return base.get_OnMouseActivate();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1296,8 +1268,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TMouseEvent get_OnMouseDown()
 		{
-			TMouseEvent result = base.get_OnMouseDown();
-			return result;
+			return base.get_OnMouseDown();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1326,8 +1297,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TNotifyEvent get_OnMouseEnter()
 		{
-			TNotifyEvent result = base.get_OnMouseEnter();
-			return result;
+			return base.get_OnMouseEnter();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1353,8 +1323,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TNotifyEvent get_OnMouseLeave()
 		{
-			TNotifyEvent result = base.get_OnMouseLeave();
-			return result;
+			return base.get_OnMouseLeave();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1380,8 +1349,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TMouseMoveEvent get_OnMouseMove()
 		{
-			TMouseMoveEvent result = base.get_OnMouseMove();
-			return result;
+			return base.get_OnMouseMove();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1407,8 +1375,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TMouseEvent get_OnMouseUp()
 		{
-			TMouseEvent result = base.get_OnMouseUp();
-			return result;
+			return base.get_OnMouseUp();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1434,8 +1401,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TNotifyEvent get_OnResize()
 		{
-			TNotifyEvent result = base.get_OnResize();
-			return result;
+			return base.get_OnResize();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1461,8 +1427,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TStartDockEvent get_OnStartDock()
 		{
-			TStartDockEvent result = base.get_OnStartDock();
-			return result;
+			return base.get_OnStartDock();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1488,8 +1453,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TStartDragEvent get_OnStartDrag()
 		{
-			TStartDragEvent result = base.get_OnStartDrag();
-			return result;
+			return base.get_OnStartDrag();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1515,8 +1479,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		public new TUnDockEvent get_OnUnDock()
 		{
-			TUnDockEvent result = base.get_OnUnDock();
-			return result;
+			return base.get_OnUnDock();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]

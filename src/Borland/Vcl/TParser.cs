@@ -158,8 +158,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal int GetLinePos()
 		{
-			int result = this.tokenStart - Borland.Vcl.Units.Classes.LineStart(this.buffer,this.tokenStart);
-			return result;
+			return this.tokenStart - Borland.Vcl.Units.Classes.LineStart(this.buffer,this.tokenStart);
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public TParser(Borland.Vcl.TStream Stream,[System.Runtime.InteropServices.DefaultParameterValue(null)] Borland.Vcl.TParserErrorEvent AOnError)
@@ -315,8 +314,7 @@ namespace Borland.Vcl
 		{
 			// Absolute offset of the token start within the input read since construction. It
 			// stays valid across refills because bufferOffset accumulates the dropped bytes.
-			int result = bufferOffset + tokenStart;
-			return result;
+			return bufferOffset + tokenStart;
 		}
 		/// <summary>
 		/// Extends a symbol token over trailing ".Name" parts, so "Form1.Button1.Font" is returned
@@ -373,8 +371,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public long TokenInt()
 		{
-			long result = Borland.Vcl.Units.SysUtils.StrToInt64(TokenString());
-			return result;
+			return Borland.Vcl.Units.SysUtils.StrToInt64(TokenString());
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public System.String TokenString()
@@ -422,8 +419,7 @@ namespace Borland.Vcl
 			{
 				matches = 1;
 			}
-			bool result = (matches) != 0;
-			return result;
+			return (matches) != 0;
 		}
 		[System.ComponentModel.Browsable(false)]
 		public char FloatType
@@ -431,8 +427,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				char result = floatType;
-				return result;
+				return floatType;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -441,8 +436,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = lineNumber;
-				return result;
+				return lineNumber;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -451,8 +445,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = GetLinePos();
-				return result;
+				return GetLinePos();
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
@@ -461,8 +454,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				char result = currentToken;
-				return result;
+				return currentToken;
 			}
 		}
 		/// <summary>
@@ -472,8 +464,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Borland.Vcl.TParserErrorEvent get_OnError()
 		{
-			Borland.Vcl.TParserErrorEvent result = errorHandler;
-			return result;
+			return errorHandler;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_OnError(Borland.Vcl.TParserErrorEvent Value)

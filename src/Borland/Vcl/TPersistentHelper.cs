@@ -55,8 +55,7 @@ namespace Borland.Vcl
 		{
 			// No owner by default, so GetNamePath gives the bare class name and GetRootDesigner
 			// returns null.
-			System.MarshalByRefObject Result = null;
-			return Result;
+			return null;
 		}
 		
 		[Borland.Delphi.TMethodAttribute(40u)]
@@ -64,8 +63,7 @@ namespace Borland.Vcl
 		public static System.MarshalByRefObject Create(MarshalByRefObject Self)
 		{
 			// Returns Self unchanged; no state is set up here.
-			System.MarshalByRefObject Result = Self;
-			return Result;
+			return Self;
 		}
 		
 		/// <summary>Assign the properties of Source to Self if possible.

@@ -25,8 +25,7 @@ public class TPicture: System.MarshalByRefObject, IStreamPersist, System.IDispos
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal TBitmap GetBitmap() {
         this.SetGraphicType(TBitmap.BitmapClassInfo.Instance110);
-        TBitmap a = this.Graphic as TBitmap;
-        return a;
+        return this.Graphic as TBitmap;
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal int GetGraphicHeight() {
@@ -39,14 +38,12 @@ public class TPicture: System.MarshalByRefObject, IStreamPersist, System.IDispos
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal TIcon GetIcon() {
         this.SetGraphicType(TIcon.IconMetaclass.Instance);
-        TIcon a = this.Graphic as TIcon;
-        return a;
+        return this.Graphic as TIcon;
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal TMetafile GetMetafile() {
         this.SetGraphicType(TMetafile.MetafileMetaclass.Instance);
-        TMetafile a = this.Graphic as TMetafile;
-        return a;
+        return this.Graphic as TMetafile;
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal int GetGraphicWidth() {
@@ -317,8 +314,7 @@ public class TPicture: System.MarshalByRefObject, IStreamPersist, System.IDispos
     [Borland.Delphi.TMethodAttribute(4u)]
     public static bool SupportsClipboardFormat(PictureClass Self, ushort AFormat) {
         // Reports only whether a graphic class is registered for the format. Nothing is loaded.
-        bool a = Borland.Vcl.Units.Graphics.GetStockObjectCache().FindClass(AFormat) != null;
-        return a;
+        return Borland.Vcl.Units.Graphics.GetStockObjectCache().FindClass(AFormat) != null;
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual void Assign(System.MarshalByRefObject Source) {
@@ -365,8 +361,7 @@ public class TPicture: System.MarshalByRefObject, IStreamPersist, System.IDispos
     public TBitmap Bitmap {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get {
-            TBitmap a = this.GetBitmap();
-            return a;
+            return this.GetBitmap();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         set {
@@ -377,8 +372,7 @@ public class TPicture: System.MarshalByRefObject, IStreamPersist, System.IDispos
     public TGraphic Graphic {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get {
-            TGraphic a = this.graphic;
-            return a;
+            return this.graphic;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         set {
@@ -389,8 +383,7 @@ public class TPicture: System.MarshalByRefObject, IStreamPersist, System.IDispos
     public IChangeNotifier PictureAdapter {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get {
-            IChangeNotifier a = this.pictureAdapter;
-            return a;
+            return this.pictureAdapter;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         set {
@@ -401,16 +394,14 @@ public class TPicture: System.MarshalByRefObject, IStreamPersist, System.IDispos
     public int Height {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get {
-            int a = this.GetGraphicHeight();
-            return a;
+            return this.GetGraphicHeight();
         }
     }
     [System.ComponentModel.Browsable(false)]
     public TIcon Icon {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get {
-            TIcon a = this.GetIcon();
-            return a;
+            return this.GetIcon();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         set {
@@ -421,8 +412,7 @@ public class TPicture: System.MarshalByRefObject, IStreamPersist, System.IDispos
     public TMetafile Metafile {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get {
-            TMetafile a = this.GetMetafile();
-            return a;
+            return this.GetMetafile();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         set {
@@ -433,14 +423,12 @@ public class TPicture: System.MarshalByRefObject, IStreamPersist, System.IDispos
     public int Width {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         get {
-            int a = this.GetGraphicWidth();
-            return a;
+            return this.GetGraphicWidth();
         }
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnChange() {
-        TNotifyEvent a = this.changeHandler;
-        return a;
+        return this.changeHandler;
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
     public void set_OnChange(TNotifyEvent Value) {
@@ -461,8 +449,7 @@ public class TPicture: System.MarshalByRefObject, IStreamPersist, System.IDispos
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
     public TProgressEvent get_OnProgress() {
-        TProgressEvent a = this.progressHandler;
-        return a;
+        return this.progressHandler;
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
     public void set_OnProgress(TProgressEvent Value) {
@@ -483,23 +470,19 @@ public class TPicture: System.MarshalByRefObject, IStreamPersist, System.IDispos
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal virtual System.MarshalByRefObject GetOwner() {
-        System.MarshalByRefObject result = TPersistentHelper.GetOwner(this);
-        return result;
+        return TPersistentHelper.GetOwner(this);
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     System.MarshalByRefObject IPersistentComponent.GetOwner() {
-        System.MarshalByRefObject result = this.GetOwner();
-        return result;
+        return this.GetOwner();
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual string GetNamePath() {
-        string a = TPersistentHelper.GetNamePath(this);
-        return a;
+        return TPersistentHelper.GetNamePath(this);
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual IDesignerNotify GetRootDesigner() {
-        IDesignerNotify result = TPersistentHelper.GetRootDesigner(this);
-        return result;
+        return TPersistentHelper.GetRootDesigner(this);
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public void Free() {

@@ -170,8 +170,7 @@ namespace Borland.Vcl
             {
                 Borland.Vcl.Units.Db.DatabaseError(Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Vcl.Units.SqlConst), "SDatabaseClosed"), this);
             }
-            Borland.Data.TDBXTransaction result = default(Borland.Data.TDBXTransaction);
-            return result;
+            return default(Borland.Data.TDBXTransaction);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

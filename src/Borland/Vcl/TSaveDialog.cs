@@ -54,8 +54,7 @@ namespace Borland.Vcl
         protected internal override LongBool LaunchDialog(IntPtr DialogData)
         {
             // The classic path shows a save dialog, not an open one, from the same dialog data.
-            LongBool ReturnValue = CommonDialogs.CommonDialogNative.GetSaveFileName(DialogData);
-            return ReturnValue;
+            return CommonDialogs.CommonDialogNative.GetSaveFileName(DialogData);
         }
 
         [ComVisible(false), CLSCompliant(false)]

@@ -208,14 +208,12 @@ namespace Borland.Vcl {
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal int GetCustomFormCount() {
-      int a = CustomFormList.Count;
-      return a;
+      return CustomFormList.Count;
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal global::Borland.Vcl.TCustomForm GetCustomForm(int a) {
-      global::Borland.Vcl.TCustomForm b = (CustomFormList[a] as global::Borland.Vcl.TCustomForm);
-      return b;
+      return (CustomFormList[a] as global::Borland.Vcl.TCustomForm);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -239,51 +237,43 @@ namespace Borland.Vcl {
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal global::Borland.Vcl.TDataModule GetDataModule(int a) {
-      global::Borland.Vcl.TDataModule b = (DataModuleList[a] as global::Borland.Vcl.TDataModule);
-      return b;
+      return (DataModuleList[a] as global::Borland.Vcl.TDataModule);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal int GetDataModuleCount() {
-      int a = DataModuleList.Count;
-      return a;
+      return DataModuleList.Count;
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal string GetDefaultIme() {
       LoadImeList();
-      string a = DefaultImeName;
-      return a;
+      return DefaultImeName;
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal int ReadDesktopTop() {
-      int a = (global::Display.Monitoring.MonitorApi.GetMetricSafe(77));
-      return a;
+      return (global::Display.Monitoring.MonitorApi.GetMetricSafe(77));
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal int ReadDesktopLeft() {
-      int a = (global::Display.Monitoring.MonitorApi.GetMetricSafe(76));
-      return a;
+      return (global::Display.Monitoring.MonitorApi.GetMetricSafe(76));
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal int ReadDesktopHeight() {
-      int a = (global::Display.Monitoring.MonitorApi.GetMetricSafe(79));
-      return a;
+      return (global::Display.Monitoring.MonitorApi.GetMetricSafe(79));
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal int ReadDesktopWidth() {
-      int a = (global::Display.Monitoring.MonitorApi.GetMetricSafe(78));
-      return a;
+      return (global::Display.Monitoring.MonitorApi.GetMetricSafe(78));
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal global::Borland.Vcl.TRect GetDesktopRect() {
-      global::Borland.Vcl.TRect a = global::Borland.Vcl.Units.Types.Bounds(DesktopLeft, DesktopTop, DesktopWidth, DesktopHeight);
-      return a;
+      return global::Borland.Vcl.Units.Types.Bounds(DesktopLeft, DesktopTop, DesktopWidth, DesktopHeight);
     }
 
     /// <summary>
@@ -313,14 +303,12 @@ namespace Borland.Vcl {
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal int ReadWorkAreaLeft() {
-      int a = WorkAreaRect.Left;
-      return a;
+      return WorkAreaRect.Left;
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal int ReadWorkAreaTop() {
-      int a = WorkAreaRect.Top;
-      return a;
+      return WorkAreaRect.Top;
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -383,14 +371,12 @@ namespace Borland.Vcl {
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal int ReadScreenHeight() {
-      int a = (global::Display.Monitoring.MonitorApi.GetMetricSafe(1));
-      return a;
+      return (global::Display.Monitoring.MonitorApi.GetMetricSafe(1));
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal global::Borland.Vcl.TMonitor GetMonitor(int a) {
-      global::Borland.Vcl.TMonitor b = (MonitorList[a] as global::Borland.Vcl.TMonitor);
-      return b;
+      return (MonitorList[a] as global::Borland.Vcl.TMonitor);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -435,14 +421,12 @@ namespace Borland.Vcl {
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal global::Borland.Vcl.TForm GetForm(int a) {
-      global::Borland.Vcl.TForm b = (FormList[a] as global::Borland.Vcl.TForm);
-      return b;
+      return (FormList[a] as global::Borland.Vcl.TForm);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal int GetFormCount() {
-      int a = FormList.Count;
-      return a;
+      return FormList.Count;
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -487,8 +471,7 @@ namespace Borland.Vcl {
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal int ReadScreenWidth() {
-      int a = (global::Display.Monitoring.MonitorApi.GetMetricSafe(0));
-      return a;
+      return (global::Display.Monitoring.MonitorApi.GetMetricSafe(0));
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -734,20 +717,17 @@ namespace Borland.Vcl {
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public TMonitor MonitorFromPoint([In] TPoint Point, [global::System.Runtime.InteropServices.DefaultParameterValue(TMonitorDefaultTo.mdNearest), In] TMonitorDefaultTo MonitorDefault) {
-      TMonitor a = FindMonitorByHandle(global::Display.Monitoring.MonitorApi.MonitorFromPointSafe(Point, global::Borland.Vcl.Units.Forms.PriorityOrder[(byte)MonitorDefault]));
-      return a;
+      return FindMonitorByHandle(global::Display.Monitoring.MonitorApi.MonitorFromPointSafe(Point, global::Borland.Vcl.Units.Forms.PriorityOrder[(byte)MonitorDefault]));
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public TMonitor MonitorFromRect([In][Out] TRect Rect, [global::System.Runtime.InteropServices.DefaultParameterValue(TMonitorDefaultTo.mdNearest), In] TMonitorDefaultTo MonitorDefault) {
-      TMonitor a = FindMonitorByHandle(global::Display.Monitoring.MonitorApi.MonitorFromRectSafe(Rect, global::Borland.Vcl.Units.Forms.PriorityOrder[(byte)MonitorDefault]));
-      return a;
+      return FindMonitorByHandle(global::Display.Monitoring.MonitorApi.MonitorFromRectSafe(Rect, global::Borland.Vcl.Units.Forms.PriorityOrder[(byte)MonitorDefault]));
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public TMonitor MonitorFromWindow([In][Out][Borland.Vcl.THandle] IntPtr Handle, [global::System.Runtime.InteropServices.DefaultParameterValue(TMonitorDefaultTo.mdNearest), In] TMonitorDefaultTo MonitorDefault) {
-      TMonitor a = FindMonitorByHandle(global::Display.Monitoring.MonitorApi.MonitorFromWindowSafe(Handle, global::Borland.Vcl.Units.Forms.PriorityOrder[(byte)MonitorDefault]));
-      return a;
+      return FindMonitorByHandle(global::Display.Monitoring.MonitorApi.MonitorFromWindowSafe(Handle, global::Borland.Vcl.Units.Forms.PriorityOrder[(byte)MonitorDefault]));
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -773,8 +753,7 @@ namespace Borland.Vcl {
     public global::Borland.Vcl.TWinControl ActiveControl {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        global::Borland.Vcl.TWinControl a = CurrentControl;
-        return a;
+        return CurrentControl;
       }
     }
 
@@ -790,8 +769,7 @@ namespace Borland.Vcl {
     public global::Borland.Vcl.TCustomForm ActiveCustomForm {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        global::Borland.Vcl.TCustomForm a = CurrentCustomForm;
-        return a;
+        return CurrentCustomForm;
       }
     }
 
@@ -807,8 +785,7 @@ namespace Borland.Vcl {
     public global::Borland.Vcl.TForm ActiveForm {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        global::Borland.Vcl.TForm a = CurrentForm;
-        return a;
+        return CurrentForm;
       }
     }
 
@@ -824,8 +801,7 @@ namespace Borland.Vcl {
     public int CustomFormCount {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        int a = GetCustomFormCount();
-        return a;
+        return GetCustomFormCount();
       }
     }
 
@@ -840,8 +816,7 @@ namespace Borland.Vcl {
     public global::Borland.Vcl.TCustomForm this[[In] int Index] {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        global::Borland.Vcl.TCustomForm a = GetCustomForm(Index);
-        return a;
+        return GetCustomForm(Index);
       }
     }
 
@@ -856,8 +831,7 @@ namespace Borland.Vcl {
     public int CursorCount {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        int a = CursorChangeCount;
-        return a;
+        return CursorChangeCount;
       }
     }
 
@@ -872,8 +846,7 @@ namespace Borland.Vcl {
     public TCursor Cursor {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        global::Borland.Vcl.TCursor a = CurrentCursor;
-        return a;
+        return CurrentCursor;
       }
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set {
@@ -890,8 +863,7 @@ namespace Borland.Vcl {
     [return: Borland.Vcl.THandle]
     [global::System.Runtime.CompilerServices.SpecialName]
     public IntPtr get_Cursors([In] int Index) {
-      IntPtr a = GetCursorHandle(Index);
-      return a;
+      return GetCursorHandle(Index);
     }
 
     /// <summary>
@@ -908,8 +880,7 @@ namespace Borland.Vcl {
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [global::System.Runtime.CompilerServices.SpecialName]
     public global::Borland.Vcl.TDataModule get_DataModules([In] int Index) {
-      global::Borland.Vcl.TDataModule a = GetDataModule(Index);
-      return a;
+      return GetDataModule(Index);
     }
 
     /// <summary>
@@ -923,8 +894,7 @@ namespace Borland.Vcl {
     public int DataModuleCount {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        int a = GetDataModuleCount();
-        return a;
+        return GetDataModuleCount();
       }
     }
 
@@ -940,8 +910,7 @@ namespace Borland.Vcl {
     public global::Borland.Vcl.TCustomForm FocusedForm {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        global::Borland.Vcl.TCustomForm a = FocusedCustomForm;
-        return a;
+        return FocusedCustomForm;
       }
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set {
@@ -960,8 +929,7 @@ namespace Borland.Vcl {
     public TList SaveFocusedList {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        global::Borland.Vcl.TList a = FocusSaveList;
-        return a;
+        return FocusSaveList;
       }
     }
 
@@ -976,16 +944,14 @@ namespace Borland.Vcl {
     public int MonitorCount {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        int a = ReadMonitorCount();
-        return a;
+        return ReadMonitorCount();
       }
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [global::System.Runtime.CompilerServices.SpecialName]
     public global::Borland.Vcl.TMonitor get_Monitors([In] int Index) {
-      global::Borland.Vcl.TMonitor a = GetMonitor(Index);
-      return a;
+      return GetMonitor(Index);
     }
 
     /// <summary>
@@ -999,8 +965,7 @@ namespace Borland.Vcl {
     public TRect DesktopRect {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        global::Borland.Vcl.TRect a = GetDesktopRect();
-        return a;
+        return GetDesktopRect();
       }
     }
 
@@ -1015,8 +980,7 @@ namespace Borland.Vcl {
     public int DesktopHeight {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        int a = ReadDesktopHeight();
-        return a;
+        return ReadDesktopHeight();
       }
     }
 
@@ -1031,8 +995,7 @@ namespace Borland.Vcl {
     public int DesktopLeft {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        int a = ReadDesktopLeft();
-        return a;
+        return ReadDesktopLeft();
       }
     }
 
@@ -1047,8 +1010,7 @@ namespace Borland.Vcl {
     public int DesktopTop {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        int a = ReadDesktopTop();
-        return a;
+        return ReadDesktopTop();
       }
     }
 
@@ -1063,8 +1025,7 @@ namespace Borland.Vcl {
     public int DesktopWidth {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        int a = ReadDesktopWidth();
-        return a;
+        return ReadDesktopWidth();
       }
     }
 
@@ -1079,8 +1040,7 @@ namespace Borland.Vcl {
     public TRect WorkAreaRect {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        global::Borland.Vcl.TRect a = GetWorkArea();
-        return a;
+        return GetWorkArea();
       }
     }
 
@@ -1095,8 +1055,7 @@ namespace Borland.Vcl {
     public int WorkAreaHeight {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        int a = ReadWorkAreaHeight();
-        return a;
+        return ReadWorkAreaHeight();
       }
     }
 
@@ -1111,8 +1070,7 @@ namespace Borland.Vcl {
     public int WorkAreaLeft {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        int a = ReadWorkAreaLeft();
-        return a;
+        return ReadWorkAreaLeft();
       }
     }
 
@@ -1127,8 +1085,7 @@ namespace Borland.Vcl {
     public int WorkAreaTop {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        int a = ReadWorkAreaTop();
-        return a;
+        return ReadWorkAreaTop();
       }
     }
 
@@ -1143,8 +1100,7 @@ namespace Borland.Vcl {
     public int WorkAreaWidth {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        int a = ReadWorkAreaWidth();
-        return a;
+        return ReadWorkAreaWidth();
       }
     }
 
@@ -1159,8 +1115,7 @@ namespace Borland.Vcl {
     public TFont HintFont {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        global::Borland.Vcl.TFont a = HintFontInstance;
-        return a;
+        return HintFontInstance;
       }
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set {
@@ -1179,8 +1134,7 @@ namespace Borland.Vcl {
     public TFont IconFont {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        global::Borland.Vcl.TFont a = IconFontInstance;
-        return a;
+        return IconFontInstance;
       }
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set {
@@ -1199,8 +1153,7 @@ namespace Borland.Vcl {
     public TFont MenuFont {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        global::Borland.Vcl.TFont a = MenuFontInstance;
-        return a;
+        return MenuFontInstance;
       }
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set {
@@ -1219,8 +1172,7 @@ namespace Borland.Vcl {
     public global::Borland.Vcl.TStrings Fonts {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        global::Borland.Vcl.TStrings a = LoadFontNames();
-        return a;
+        return LoadFontNames();
       }
     }
 
@@ -1235,8 +1187,7 @@ namespace Borland.Vcl {
     public int FormCount {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        int a = GetFormCount();
-        return a;
+        return GetFormCount();
       }
     }
 
@@ -1248,8 +1199,7 @@ namespace Borland.Vcl {
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [global::System.Runtime.CompilerServices.SpecialName]
     public global::Borland.Vcl.TForm get_Forms([In] int Index) {
-      global::Borland.Vcl.TForm a = GetForm(Index);
-      return a;
+      return GetForm(Index);
     }
 
     /// <summary>
@@ -1263,8 +1213,7 @@ namespace Borland.Vcl {
     public global::Borland.Vcl.TStrings Imes {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        global::Borland.Vcl.TStrings a = LoadImeList();
-        return a;
+        return LoadImeList();
       }
     }
 
@@ -1280,8 +1229,7 @@ namespace Borland.Vcl {
     public string DefaultIme {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        string a = GetDefaultIme();
-        return a;
+        return GetDefaultIme();
       }
     }
 
@@ -1298,8 +1246,7 @@ namespace Borland.Vcl {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       [return: Borland.Vcl.THandle]
       get {
-        System.IntPtr a = DefaultKbLayoutHandle;
-        return a;
+        return DefaultKbLayoutHandle;
       }
     }
 
@@ -1314,8 +1261,7 @@ namespace Borland.Vcl {
     public int Height {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        int a = ReadScreenHeight();
-        return a;
+        return ReadScreenHeight();
       }
     }
 
@@ -1331,8 +1277,7 @@ namespace Borland.Vcl {
     public int PixelsPerInch {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        int a = DpiX;
-        return a;
+        return DpiX;
       }
     }
 
@@ -1347,8 +1292,7 @@ namespace Borland.Vcl {
     public TMonitor PrimaryMonitor {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        global::Borland.Vcl.TMonitor a = FindPrimaryMonitor();
-        return a;
+        return FindPrimaryMonitor();
       }
     }
 
@@ -1363,15 +1307,13 @@ namespace Borland.Vcl {
     public int Width {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get {
-        int a = ReadScreenWidth();
-        return a;
+        return ReadScreenWidth();
       }
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
     public global::Borland.Vcl.TNotifyEvent get_OnActiveControlChange() {
-      global::Borland.Vcl.TNotifyEvent a = ActiveControlChangeHandler;
-      return a;
+      return ActiveControlChangeHandler;
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1402,8 +1344,7 @@ namespace Borland.Vcl {
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
     public global::Borland.Vcl.TNotifyEvent get_OnActiveFormChange() {
-      global::Borland.Vcl.TNotifyEvent a = ActiveFormChangeHandler;
-      return a;
+      return ActiveFormChangeHandler;
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining | global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1443,8 +1384,7 @@ namespace Borland.Vcl {
     /// <inheritdoc cref="GetName"/>
     [global::System.Runtime.CompilerServices.SpecialName]
     public string get_Name() {
-      string a = GetName();
-      return a;
+      return GetName();
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1487,8 +1427,7 @@ namespace Borland.Vcl {
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       [return: Variant]
       get {
-        object a = GetTag();
-        return a;
+        return GetTag();
       }
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       [param: Variant]
@@ -1554,8 +1493,7 @@ namespace Borland.Vcl {
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal TComponentSite GetSiteObject() {
-      global::Borland.Vcl.TComponentSite a = TComponentHelper.GetSiteObject(this);
-      return a;
+      return TComponentHelper.GetSiteObject(this);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1694,14 +1632,12 @@ namespace Borland.Vcl {
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual bool ExecuteAction([In] TBasicAction Action) {
-      bool a = TComponentHelper.ExecuteAction(this, Action);
-      return a;
+      return TComponentHelper.ExecuteAction(this, Action);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public global::System.ComponentModel.Component FindComponent([In] string AName) {
-      global::System.ComponentModel.Component a = TComponentHelper.FindComponent(this, AName);
-      return a;
+      return TComponentHelper.FindComponent(this, AName);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1716,8 +1652,7 @@ namespace Borland.Vcl {
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public TComponentEnumerator GetEnumerator() {
-      Borland.Vcl.TComponentEnumerator a = TComponentHelper.GetEnumerator(this);
-      return a;
+      return TComponentHelper.GetEnumerator(this);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1732,8 +1667,7 @@ namespace Borland.Vcl {
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual bool HasParent() {
-      bool a = TComponentHelper.HasParent(this);
-      return a;
+      return TComponentHelper.HasParent(this);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1758,20 +1692,17 @@ namespace Borland.Vcl {
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual bool UpdateAction([In] TBasicAction Action) {
-      bool a = TComponentHelper.UpdateAction(this, Action);
-      return a;
+      return TComponentHelper.UpdateAction(this, Action);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public bool IsImplementorOf([In][Out][global::Borland.Delphi.IInterface] object I) {
-      bool a = TComponentHelper.IsImplementorOf(this, I);
-      return a;
+      return TComponentHelper.IsImplementorOf(this, I);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public bool ReferenceInterface([In][Out][global::Borland.Delphi.IInterface] object I, Borland.Vcl.TOperation Operation) {
-      bool a = TComponentHelper.ReferenceInterface(this, I, Operation);
-      return a;
+      return TComponentHelper.ReferenceInterface(this, I, Operation);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1800,8 +1731,7 @@ namespace Borland.Vcl {
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public virtual IDesignerNotify GetRootDesigner() {
-      IDesignerNotify a = TPersistentHelper.GetRootDesigner(this);
-      return a;
+      return TPersistentHelper.GetRootDesigner(this);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1812,64 +1742,55 @@ namespace Borland.Vcl {
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [return: Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.ComponentClassType))]
     public global::Borland.Delphi.ComponentClassType ClassType() {
-      global::Borland.Delphi.ComponentClassType a = global::Borland.Delphi.TObjectHelper.ClassType(this);
-      return a;
+      return global::Borland.Delphi.TObjectHelper.ClassType(this);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [global::Borland.Delphi.TMethodAttribute(4)]
     public static string ClassName(TScreen.ScreenClass Self) {
-      string a = global::Borland.Delphi.TObjectHelper.ClassName(Self);
-      return a;
+      return global::Borland.Delphi.TObjectHelper.ClassName(Self);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [global::Borland.Delphi.TMethodAttribute(4)]
     public static bool ClassNameIs(TScreen.ScreenClass Self, [In] string Name) {
-      bool a = global::Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
-      return a;
+      return global::Borland.Delphi.TObjectHelper.ClassNameIs(Self, Name);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [global::Borland.Delphi.TMethodAttribute(4)]
     [return: Borland.Delphi.TAliasType(typeof(global::Borland.Delphi.ComponentClassType))]
     public static global::Borland.Delphi.ComponentClassType ClassParent(TScreen.ScreenClass Self) {
-      global::Borland.Delphi.ComponentClassType a = global::Borland.Delphi.TObjectHelper.ClassParent(Self);
-      return a;
+      return global::Borland.Delphi.TObjectHelper.ClassParent(Self);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [global::Borland.Delphi.TMethodAttribute(4)]
     public static System.Type ClassInfo(TScreen.ScreenClass Self) {
-      System.Type a = global::Borland.Delphi.TObjectHelper.ClassInfo(Self);
-      return a;
+      return global::Borland.Delphi.TObjectHelper.ClassInfo(Self);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [global::Borland.Delphi.TMethodAttribute(4)]
     public static bool InheritsFrom(TScreen.ScreenClass Self, global::Borland.Delphi.ComponentClassType AClass) {
-      bool a = global::Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
-      return a;
+      return global::Borland.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [global::Borland.Delphi.TMethodAttribute(4)]
     public static System.Reflection.MemberInfo MethodAddress(TScreen.ScreenClass Self, [In] string AName) {
-      System.Reflection.MemberInfo a = global::Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
-      return a;
+      return global::Borland.Delphi.TObjectHelper.MethodAddress(Self, AName);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     [global::Borland.Delphi.TMethodAttribute(4)]
     public static string MethodName(TScreen.ScreenClass Self, [In] System.Reflection.MemberInfo ACode) {
-      string a = global::Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
-      return a;
+      return global::Borland.Delphi.TObjectHelper.MethodName(Self, ACode);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public object FieldAddress([In] string AName) {
-      object a = global::Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
-      return a;
+      return global::Borland.Delphi.TObjectHelper.FieldAddress(this, AName);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -245,7 +245,7 @@ namespace Borland.Vcl
     public new TAlign Align
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      get { TAlign Result = base.Align; return Result; }
+      get { return base.Align; }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set { base.Align = value; }
     }
@@ -255,7 +255,7 @@ namespace Borland.Vcl
     public new TAnchors Anchors
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      get { TAnchors Result = base.Anchors; return Result; }
+      get { return base.Anchors; }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set { base.Anchors = value; }
     }
@@ -266,8 +266,7 @@ namespace Borland.Vcl
     {
       // Each stored_ method only forwards to the base, so the base decides whether the value is
       // written out.
-      bool Result = base.stored_Anchors();
-      return Result;
+      return base.stored_Anchors();
     }
 
     /// <summary>
@@ -278,7 +277,7 @@ namespace Borland.Vcl
     public TBrush Brush
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      get { TBrush Result = brush; return Result; }
+      get { return brush; }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set { SetBrush(value); }
     }
@@ -288,7 +287,7 @@ namespace Borland.Vcl
     public new TCursor DragCursor
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      get { TCursor Result = base.DragCursor; return Result; }
+      get { return base.DragCursor; }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set { base.DragCursor = value; }
     }
@@ -298,7 +297,7 @@ namespace Borland.Vcl
     public new TDragKind DragKind
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      get { TDragKind Result = base.DragKind; return Result; }
+      get { return base.DragKind; }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set { base.DragKind = value; }
     }
@@ -308,7 +307,7 @@ namespace Borland.Vcl
     public new TDragMode DragMode
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      get { TDragMode Result = base.DragMode; return Result; }
+      get { return base.DragMode; }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set { base.DragMode = value; }
     }
@@ -318,7 +317,7 @@ namespace Borland.Vcl
     public new bool Enabled
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      get { bool Result = base.Enabled; return Result; }
+      get { return base.Enabled; }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set { base.Enabled = value; }
     }
@@ -327,15 +326,14 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     public bool stored_Enabled()
     {
-      bool Result = base.stored_Enabled();
-      return Result;
+      return base.stored_Enabled();
     }
 
     [Browsable(true)]
     public new TSizeConstraints Constraints
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      get { TSizeConstraints Result = base.Constraints; return Result; }
+      get { return base.Constraints; }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set { base.Constraints = value; }
     }
@@ -345,7 +343,7 @@ namespace Borland.Vcl
     public new bool ParentShowHint
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      get { bool Result = base.ParentShowHint; return Result; }
+      get { return base.ParentShowHint; }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set { base.ParentShowHint = value; }
     }
@@ -358,7 +356,7 @@ namespace Borland.Vcl
     public TPen Pen
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      get { TPen Result = pen; return Result; }
+      get { return pen; }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set { SetPen(value); }
     }
@@ -371,7 +369,7 @@ namespace Borland.Vcl
     public TShapeType Shape
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      get { TShapeType Result = shapeType; return Result; }
+      get { return shapeType; }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set { SetShapeType(value); }
     }
@@ -380,7 +378,7 @@ namespace Borland.Vcl
     public new bool ShowHint
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      get { bool Result = base.ShowHint; return Result; }
+      get { return base.ShowHint; }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set { base.ShowHint = value; }
     }
@@ -389,8 +387,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     public bool stored_ShowHint()
     {
-      bool Result = base.stored_ShowHint();
-      return Result;
+      return base.stored_ShowHint();
     }
 
     [DefaultValue((short)(-1))]
@@ -398,7 +395,7 @@ namespace Borland.Vcl
     public new bool Visible
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
-      get { bool Result = base.Visible; return Result; }
+      get { return base.Visible; }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set { base.Visible = value; }
     }
@@ -407,8 +404,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     public bool stored_Visible()
     {
-      bool Result = base.stored_Visible();
-      return Result;
+      return base.stored_Visible();
     }
 
     #endregion Properties

@@ -535,8 +535,7 @@ namespace Borland.Vcl
         {
             get
             {
-                TCanvas result = base.Canvas;
-                return result;
+                return base.Canvas;
             }
         }
 
@@ -546,8 +545,7 @@ namespace Borland.Vcl
         {
             get
             {
-                TAlign result = base.Align;
-                return result;
+                return base.Align;
             }
             set => base.Align = value;
         }
@@ -558,8 +556,7 @@ namespace Borland.Vcl
         {
             get
             {
-                Boolean result = autoSnapEnabled;
-                return result;
+                return autoSnapEnabled;
             }
             set => autoSnapEnabled = value;
         }
@@ -570,8 +567,7 @@ namespace Borland.Vcl
         {
             get
             {
-                Boolean result = isBeveled;
-                return result;
+                return isBeveled;
             }
             set => SetBeveled(value);
         }
@@ -582,16 +578,14 @@ namespace Borland.Vcl
         {
             get
             {
-                TColor result = base.Color;
-                return result;
+                return base.Color;
             }
             set => base.Color = value;
         }
 
         public new Boolean stored_Color()
         {
-            Boolean result = base.stored_Color();
-            return result;
+            return base.stored_Color();
         }
 
         [System.ComponentModel.Browsable(true)]
@@ -600,8 +594,7 @@ namespace Borland.Vcl
         {
             get
             {
-                TCursor result = base.Cursor;
-                return result;
+                return base.Cursor;
             }
             set => base.Cursor = value;
         }
@@ -611,8 +604,7 @@ namespace Borland.Vcl
         {
             get
             {
-                TSizeConstraints result = base.Constraints;
-                return result;
+                return base.Constraints;
             }
             set => base.Constraints = value;
         }
@@ -623,8 +615,7 @@ namespace Borland.Vcl
         {
             get
             {
-                NaturalNumber result = minimumSize;
-                return result;
+                return minimumSize;
             }
             set => minimumSize = value;
         }
@@ -635,8 +626,7 @@ namespace Borland.Vcl
         {
             get
             {
-                Boolean result = base.ParentColor;
-                return result;
+                return base.ParentColor;
             }
             set => base.ParentColor = value;
         }
@@ -647,8 +637,7 @@ namespace Borland.Vcl
         {
             get
             {
-                TResizeStyle result = resizeMode;
-                return result;
+                return resizeMode;
             }
             set => resizeMode = value;
         }
@@ -659,16 +648,14 @@ namespace Borland.Vcl
         {
             get
             {
-                Boolean result = base.Visible;
-                return result;
+                return base.Visible;
             }
             set => base.Visible = value;
         }
 
         public new Boolean stored_Visible()
         {
-            Boolean result = base.stored_Visible();
-            return result;
+            return base.stored_Visible();
         }
 
         [System.ComponentModel.Browsable(true)]
@@ -677,16 +664,14 @@ namespace Borland.Vcl
         {
             get
             {
-                Int32 result = base.Width;
-                return result;
+                return base.Width;
             }
             set => base.Width = value;
         }
 
         public TSplitterCanResizeEvent get_OnCanResize()
         {
-            TSplitterCanResizeEvent result = canResizeHandler;
-            return result;
+            return canResizeHandler;
         }
 
         public void set_OnCanResize(TSplitterCanResizeEvent Value)
@@ -706,8 +691,7 @@ namespace Borland.Vcl
 
         public TNotifyEvent get_OnMoved()
         {
-            TNotifyEvent result = movedHandler;
-            return result;
+            return movedHandler;
         }
 
         public void set_OnMoved(TNotifyEvent Value)
@@ -727,8 +711,7 @@ namespace Borland.Vcl
 
         public TNotifyEvent get_OnPaint()
         {
-            TNotifyEvent result = paintHandler;
-            return result;
+            return paintHandler;
         }
 
         public void set_OnPaint(TNotifyEvent Value)

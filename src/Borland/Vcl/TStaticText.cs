@@ -29,8 +29,7 @@ namespace Borland.Vcl
 			get
 			{
 				// Read straight from the base; the local adds no copy or conversion.
-				TAlign local = base.Align;
-				return local;
+				return base.Align;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -46,8 +45,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TAlignment local = base.Alignment;
-				return local;
+				return base.Alignment;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -62,8 +60,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TAnchors local = base.Anchors;
-				return local;
+				return base.Anchors;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -79,8 +76,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		new public bool stored_Anchors()
 		{
-			bool result = base.stored_Anchors();
-			return result;
+			return base.stored_Anchors();
 		}
 
 		[Browsable(true), DefaultValue((short)(-1))]
@@ -89,8 +85,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool local = base.AutoSize;
-				return local;
+				return base.AutoSize;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -105,8 +100,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TBevelEdges local = base.BevelEdges;
-				return local;
+				return base.BevelEdges;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -122,8 +116,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TBevelCut local = base.BevelInner;
-				return local;
+				return base.BevelInner;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -139,8 +132,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TBevelKind local = base.BevelKind;
-				return local;
+				return base.BevelKind;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -156,8 +148,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TBevelCut local = base.BevelOuter;
-				return local;
+				return base.BevelOuter;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -177,8 +168,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TBiDiMode local = base.BiDiMode;
-				return local;
+				return base.BiDiMode;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -190,8 +180,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		new public bool stored_BiDiMode()
 		{
-			bool result = base.stored_BiDiMode();
-			return result;
+			return base.stored_BiDiMode();
 		}
 
 		[Browsable(true), DefaultValue((short)0)]
@@ -200,8 +189,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TStaticBorderStyle local = base.BorderStyle;
-				return local;
+				return base.BorderStyle;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -221,8 +209,7 @@ namespace Borland.Vcl
 			[return: TCaption]
 			get
 			{
-				string result = base.Caption;
-				return result;
+				return base.Caption;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -239,8 +226,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		new public bool stored_Caption()
 		{
-			bool result = base.stored_Caption();
-			return result;
+			return base.stored_Caption();
 		}
 
 		/// <summary>
@@ -252,8 +238,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TColor local = base.Color;
-				return local;
+				return base.Color;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -265,8 +250,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		new public bool stored_Color()
 		{
-			bool result = base.stored_Color();
-			return result;
+			return base.stored_Color();
 		}
 
 		/// <summary>
@@ -279,8 +263,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TSizeConstraints constrainedResult = base.Constraints;
-				return constrainedResult;
+				return base.Constraints;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -296,8 +279,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TCursor local = base.DragCursor;
-				return local;
+				return base.DragCursor;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -312,8 +294,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TDragKind local = base.DragKind;
-				return local;
+				return base.DragKind;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -328,8 +309,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TDragMode local = base.DragMode;
-				return local;
+				return base.DragMode;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -344,8 +324,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool local = base.Enabled;
-				return local;
+				return base.Enabled;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -357,8 +336,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		new public bool stored_Enabled()
 		{
-			bool result = base.stored_Enabled();
-			return result;
+			return base.stored_Enabled();
 		}
 
 		[Browsable(true)]
@@ -367,8 +345,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TWinControl local = base.FocusControl;
-				return local;
+				return base.FocusControl;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -383,8 +360,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TFont local = base.Font;
-				return local;
+				return base.Font;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -396,8 +372,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		new public bool stored_Font()
 		{
-			bool result = base.stored_Font();
-			return result;
+			return base.stored_Font();
 		}
 
 		[Browsable(true), DefaultValue((short)(-1))]
@@ -406,8 +381,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool local = base.ParentBiDiMode;
-				return local;
+				return base.ParentBiDiMode;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -422,8 +396,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool local = base.ParentColor;
-				return local;
+				return base.ParentColor;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -438,8 +411,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool local = base.ParentFont;
-				return local;
+				return base.ParentFont;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -454,8 +426,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool local = base.ParentShowHint;
-				return local;
+				return base.ParentShowHint;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -470,8 +441,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TPopupMenu local = base.PopupMenu;
-				return local;
+				return base.PopupMenu;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -486,8 +456,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool local = base.ShowAccelChar;
-				return local;
+				return base.ShowAccelChar;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -502,8 +471,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool local = base.ShowHint;
-				return local;
+				return base.ShowHint;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -515,8 +483,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		new public bool stored_ShowHint()
 		{
-			bool result = base.stored_ShowHint();
-			return result;
+			return base.stored_ShowHint();
 		}
 
 		[DefaultValue((short)(-1)), Browsable(true)]
@@ -525,8 +492,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				TTabOrder local = base.TabOrder;
-				return local;
+				return base.TabOrder;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -541,8 +507,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool local = base.TabStop;
-				return local;
+				return base.TabStop;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -557,8 +522,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool local = base.Transparent;
-				return local;
+				return base.Transparent;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: In]
@@ -574,8 +538,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool local = base.Visible;
-				return local;
+				return base.Visible;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -587,8 +550,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		new public bool stored_Visible()
 		{
-			bool result = base.stored_Visible();
-			return result;
+			return base.stored_Visible();
 		}
 
 		/// <summary>
@@ -599,8 +561,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		new public TNotifyEvent get_OnClick()
 		{
-			TNotifyEvent local = base.get_OnClick();
-			return local;
+			return base.get_OnClick();
 		}
 
 		/// <summary>
@@ -618,8 +579,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		new public bool stored_OnClick()
 		{
-			bool result = base.stored_OnClick();
-			return result;
+			return base.stored_OnClick();
 		}
 
 		/// <summary>
@@ -643,8 +603,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		new public TContextPopupEvent get_OnContextPopup()
 		{
-			TContextPopupEvent local = base.get_OnContextPopup();
-			return local;
+			return base.get_OnContextPopup();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -674,8 +633,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		new public TNotifyEvent get_OnDblClick()
 		{
-			TNotifyEvent local = base.get_OnDblClick();
-			return local;
+			return base.get_OnDblClick();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -701,8 +659,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		new public TDragDropEvent get_OnDragDrop()
 		{
-			TDragDropEvent local = base.get_OnDragDrop();
-			return local;
+			return base.get_OnDragDrop();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -728,8 +685,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		new public TDragOverEvent get_OnDragOver()
 		{
-			TDragOverEvent local = base.get_OnDragOver();
-			return local;
+			return base.get_OnDragOver();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -755,8 +711,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		new public TEndDragEvent get_OnEndDock()
 		{
-			TEndDragEvent local = base.get_OnEndDock();
-			return local;
+			return base.get_OnEndDock();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -782,8 +737,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		new public TEndDragEvent get_OnEndDrag()
 		{
-			TEndDragEvent local = base.get_OnEndDrag();
-			return local;
+			return base.get_OnEndDrag();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -809,8 +763,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		new public TMouseActivateEvent get_OnMouseActivate()
 		{
-			TMouseActivateEvent local = base.get_OnMouseActivate();
-			return local;
+			return base.get_OnMouseActivate();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -836,8 +789,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		new public TMouseEvent get_OnMouseDown()
 		{
-			TMouseEvent local = base.get_OnMouseDown();
-			return local;
+			return base.get_OnMouseDown();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -863,8 +815,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		new public TNotifyEvent get_OnMouseEnter()
 		{
-			TNotifyEvent local = base.get_OnMouseEnter();
-			return local;
+			return base.get_OnMouseEnter();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -890,8 +841,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		new public TNotifyEvent get_OnMouseLeave()
 		{
-			TNotifyEvent local = base.get_OnMouseLeave();
-			return local;
+			return base.get_OnMouseLeave();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -917,8 +867,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		new public TMouseMoveEvent get_OnMouseMove()
 		{
-			TMouseMoveEvent local = base.get_OnMouseMove();
-			return local;
+			return base.get_OnMouseMove();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -944,8 +893,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		new public TMouseEvent get_OnMouseUp()
 		{
-			TMouseEvent local = base.get_OnMouseUp();
-			return local;
+			return base.get_OnMouseUp();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -971,8 +919,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		new public TStartDockEvent get_OnStartDock()
 		{
-			TStartDockEvent local = base.get_OnStartDock();
-			return local;
+			return base.get_OnStartDock();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -998,8 +945,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
 		new public TStartDragEvent get_OnStartDrag()
 		{
-			TStartDragEvent local = base.get_OnStartDrag();
-			return local;
+			return base.get_OnStartDrag();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]

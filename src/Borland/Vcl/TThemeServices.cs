@@ -70,8 +70,7 @@ namespace Borland.Vcl {
             // When themes are not initialized this returns the stored slot as it is. After
             // UnloadThemeData that slot is IntPtr.Zero, so callers must be ready for a zero
             // handle.
-            IntPtr result = themeHandles[((int)(element))];
-            return result;
+            return themeHandles[((int)(element))];
         }
 
         /// <summary>
@@ -91,8 +90,7 @@ namespace Borland.Vcl {
             else {
                 result = 1;
             }
-            bool enabled = ((result != 0));
-            return enabled;
+            return ((result != 0));
         }
 
         /// <summary>
@@ -190,8 +188,7 @@ namespace Borland.Vcl {
             // This reinterprets the TColor bits as uint and does no lookup, so a value with bit 31
             // set comes back unchanged. Example: 0x80000005 returns 0x80000005. Only the overload
             // that takes TThemedElementDetails resolves such values.
-            uint result = ((uint)((int)Color));
-            return result;
+            return ((uint)((int)Color));
         }
 
         /// <summary>
@@ -260,8 +257,7 @@ namespace Borland.Vcl {
         /// </param>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public uint ColorToRGB(TColor Color, IntPtr Details) {
-            uint result = ((uint)((int)Color));
-            return result;
+            return ((uint)((int)Color));
         }
 
         /// <summary>
@@ -2339,9 +2335,8 @@ namespace Borland.Vcl {
         public bool HasTransparentParts(TThemedElementDetails Details) {
             // A non-zero result from the theme call means the element's background has transparent
             // parts.
-            bool result = ((uint)(Gdi.MarginsLoader.IsThemeBackgroundPartiallyTransparentChecked(this[Details.Element], Details.Part, Details.State))
+            return ((uint)(Gdi.MarginsLoader.IsThemeBackgroundPartiallyTransparentChecked(this[Details.Element], Details.Part, Details.State))
                         != 0);
-            return result;
         }
         
         /// <summary>
@@ -2456,8 +2451,7 @@ namespace Borland.Vcl {
             get {
                 // The indexer goes through the lazy lookup, so reading it can open a theme handle
                 // as a side effect.
-                IntPtr result = this.GetElementHandle(Element);
-                return result;
+                return this.GetElementHandle(Element);
             }
         }
         
@@ -2471,8 +2465,7 @@ namespace Borland.Vcl {
             get {
                 // This reports only whether the theme library was loaded in the constructor. It
                 // does not mean themes are currently enabled; ThemesEnabled checks that.
-                bool result = this.themeLibraryLoaded;
-                return result;
+                return this.themeLibraryLoaded;
             }
         }
         
@@ -2485,8 +2478,7 @@ namespace Borland.Vcl {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
                 // This is recomputed on every read from the three flags and is not cached.
-                bool result = this.CalculateThemesEnabled();
-                return result;
+                return this.CalculateThemesEnabled();
             }
         }
         
@@ -2496,8 +2488,7 @@ namespace Borland.Vcl {
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         public Borland.Vcl.TNotifyEvent get_OnThemeChange() {
-            TNotifyEvent Result = this.themeChangeHandler;
-            return Result;
+            return this.themeChangeHandler;
         }
         
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]

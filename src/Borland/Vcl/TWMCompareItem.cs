@@ -11,8 +11,7 @@ namespace Borland.Vcl
 		{
 			// PtrToStructure returns a copy, so editing the returned record does not change the
 			// message. Write changes back through the CompareItemStruct setter.
-			tagCOMPAREITEMSTRUCT __Result = (tagCOMPAREITEMSTRUCT)System.Runtime.InteropServices.Marshal.PtrToStructure(this.LParam, typeof(tagCOMPAREITEMSTRUCT));
-			return __Result;
+			return (tagCOMPAREITEMSTRUCT)System.Runtime.InteropServices.Marshal.PtrToStructure(this.LParam, typeof(tagCOMPAREITEMSTRUCT));
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -52,8 +51,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				tagCOMPAREITEMSTRUCT __Result = this.GetCompareItemStruct();
-				return __Result;
+				return this.GetCompareItemStruct();
 			}
 			
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -56,8 +56,7 @@ namespace Borland.Vcl
 		{
 			// This returns a copy of the struct. Changes to it reach the message only when written
 			// back through the DrawItemStruct setter. LParam must point at a live DRAWITEMSTRUCT.
-			tagDRAWITEMSTRUCT result = (tagDRAWITEMSTRUCT)Marshal.PtrToStructure(LParam, typeof(tagDRAWITEMSTRUCT));
-			return result;
+			return (tagDRAWITEMSTRUCT)Marshal.PtrToStructure(LParam, typeof(tagDRAWITEMSTRUCT));
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -95,8 +94,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				tagDRAWITEMSTRUCT result = GetDrawItemStruct();
-				return result;
+				return GetDrawItemStruct();
 			}
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -18,8 +18,7 @@ namespace Borland.Vcl
       public static explicit operator TWMKey(TMessage Message)
       {
          // Each cast builds a new TWMKey through the TMessage constructor.
-         TWMKey result = new TWMKey(Message);
-         return result;
+         return new TWMKey(Message);
       }
       
       // Common Properties //

@@ -43,8 +43,7 @@ namespace Borland.Vcl
       {
         // The low word of lParam. For example, lParam 0x00020001 gives HitTestCode 1 and MouseMsg
         // 2.
-        UInt16 a = this.GetLParamLo();
-        return a;
+        return this.GetLParamLo();
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       [param: System.Runtime.InteropServices.In]
@@ -60,8 +59,7 @@ namespace Borland.Vcl
       get
       {
         // The high word of lParam, so only message values up to 0xFFFF can be represented here.
-        UInt16 a = this.GetLParamHi();
-        return a;
+        return this.GetLParamHi();
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       [param: System.Runtime.InteropServices.In]

@@ -64,8 +64,7 @@ namespace Borland.Vcl
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
-                LongBool result = GetWParamBool();
-                return result;
+                return GetWParamBool();
             }
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
             [param: In()]
@@ -84,8 +83,7 @@ namespace Borland.Vcl
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
-                tagNCCALCSIZE_PARAMS result = GetNCCalcSizeParams();
-                return result;
+                return GetNCCalcSizeParams();
             }
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
             set

@@ -10,8 +10,7 @@ namespace Borland.Vcl
         {
             // Returns a copy of the structure; changing its fields has no effect on the message
             // until the value is passed back through the setter.
-            tagNMCUSTOMDRAWINFO result = (tagNMCUSTOMDRAWINFO)Marshal.PtrToStructure(this.LParam, typeof(tagNMCUSTOMDRAWINFO));
-            return result;
+            return (tagNMCUSTOMDRAWINFO)Marshal.PtrToStructure(this.LParam, typeof(tagNMCUSTOMDRAWINFO));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -29,8 +28,7 @@ namespace Borland.Vcl
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                tagNMCUSTOMDRAWINFO result = this.GetNMCustomDraw();
-                return result;
+                return this.GetNMCustomDraw();
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -51,8 +51,7 @@ namespace Borland.Vcl {
 		[Browsable(false)]
 		public string Section {
 			get {
-				string result = GetLParamLPSTR();
-				return result;
+				return GetLParamLPSTR();
 			}
 
 			set {

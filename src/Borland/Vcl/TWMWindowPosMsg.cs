@@ -22,8 +22,7 @@ namespace Borland.Vcl
         {
             // There is no null test here, so callers check WindowPosIsNil before reading a message
             // that may carry no block.
-            tagWINDOWPOS result = (tagWINDOWPOS)Marshal.PtrToStructure(LParam, typeof(tagWINDOWPOS));
-            return result;
+            return (tagWINDOWPOS)Marshal.PtrToStructure(LParam, typeof(tagWINDOWPOS));
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
@@ -38,8 +37,7 @@ namespace Borland.Vcl
         protected internal bool GetWindowPosIsNil()
         {
             // A zero LParam means the message carries no WINDOWPOS block at all.
-            bool result = THandleHelper.op_Equality(OriginalMessage.LParam, (nint)0);
-            return result;
+            return THandleHelper.op_Equality(OriginalMessage.LParam, (nint)0);
         }
 
         [Browsable(false)]
@@ -48,8 +46,7 @@ namespace Borland.Vcl
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
-                bool result = GetWindowPosIsNil();
-                return result;
+                return GetWindowPosIsNil();
             }
         }
 
@@ -59,8 +56,7 @@ namespace Borland.Vcl
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
-                tagWINDOWPOS result = GetWindowPos();
-                return result;
+                return GetWindowPos();
             }
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
             set

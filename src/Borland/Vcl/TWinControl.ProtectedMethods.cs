@@ -792,8 +792,7 @@ namespace Borland.Vcl
         {
             [MethodImpl(MethodImplOptions.NoInlining)] get
             {
-                TBevelEdges result = this.BevelEdgeSet;
-                return result;
+                return this.BevelEdgeSet;
             }
             [MethodImpl(MethodImplOptions.NoInlining)] set
             {
@@ -805,8 +804,7 @@ namespace Borland.Vcl
         {
             [MethodImpl(MethodImplOptions.NoInlining)] get
             {
-                TBevelCut result = this.BevelOuter2;
-                return result;
+                return this.BevelOuter2;
             }
             [MethodImpl(MethodImplOptions.NoInlining)] set
             {
@@ -818,8 +816,7 @@ namespace Borland.Vcl
         {
             [MethodImpl(MethodImplOptions.NoInlining)] get
             {
-                TBevelCut result = this.BevelInner2;
-                return result;
+                return this.BevelInner2;
             }
             [MethodImpl(MethodImplOptions.NoInlining)] set
             {
@@ -831,8 +828,7 @@ namespace Borland.Vcl
         {
             [MethodImpl(MethodImplOptions.NoInlining)] get
             {
-                TBevelKind result = this.BevelKind2;
-                return result;
+                return this.BevelKind2;
             }
             [MethodImpl(MethodImplOptions.NoInlining)] set
             {
@@ -844,8 +840,7 @@ namespace Borland.Vcl
         {
             [MethodImpl(MethodImplOptions.NoInlining)] get
             {
-                TBevelWidth result = this.BevelWidth2;
-                return result;
+                return this.BevelWidth2;
             }
             [MethodImpl(MethodImplOptions.NoInlining)] set
             {
@@ -857,8 +852,7 @@ namespace Borland.Vcl
         {
             [MethodImpl(MethodImplOptions.NoInlining)] get
             {
-                TBorderWidth result = this.BorderWidth2;
-                return result;
+                return this.BorderWidth2;
             }
             [MethodImpl(MethodImplOptions.NoInlining)] set
             {
@@ -870,8 +864,7 @@ namespace Borland.Vcl
         {
             [MethodImpl(MethodImplOptions.NoInlining)] get
             {
-                bool result = this.ContainerFlag;
-                return result;
+                return this.ContainerFlag;
             }
             [MethodImpl(MethodImplOptions.NoInlining)] set
             {
@@ -882,16 +875,14 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal bool stored_Ctl3D()
         {
-            bool result = this.HasOwnCtl3D();
-            return result;
+            return this.HasOwnCtl3D();
         }
 
         protected internal TImeMode ImeMode
         {
             [MethodImpl(MethodImplOptions.NoInlining)] get
             {
-                TImeMode result = this.ImeMode2;
-                return result;
+                return this.ImeMode2;
             }
             [MethodImpl(MethodImplOptions.NoInlining)] set
             {
@@ -906,8 +897,7 @@ namespace Borland.Vcl
             [return: TImeName]
             get
             {
-                string result = this.DefaultImeName;
-                return result;
+                return this.DefaultImeName;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             [param: TImeName]
@@ -921,8 +911,7 @@ namespace Borland.Vcl
         {
             [MethodImpl(MethodImplOptions.NoInlining)] get
             {
-                bool result = this.IsParentBackgroundSet();
-                return result;
+                return this.IsParentBackgroundSet();
             }
             [MethodImpl(MethodImplOptions.NoInlining)] set
             {
@@ -934,8 +923,7 @@ namespace Borland.Vcl
         {
             [MethodImpl(MethodImplOptions.NoInlining)] get
             {
-                bool result = this.ChildrenReadNotifier;
-                return result;
+                return this.ChildrenReadNotifier;
             }
             [MethodImpl(MethodImplOptions.NoInlining)] set
             {
@@ -946,8 +934,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         protected internal TFNWndProc get_DefWndProc()
         {
-            TFNWndProc result = this.WindowProcDelegate;
-            return result;
+            return this.WindowProcDelegate;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]

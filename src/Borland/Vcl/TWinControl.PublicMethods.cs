@@ -48,8 +48,7 @@ namespace Borland.Vcl
 		public static TWinControl CreateParentedControl ( TWinControl.ControlFactory Self , [THandle] System.IntPtr ParentWindow )
 		{
 			// The Self argument is passed on, so the requested factory builds the control.
-			TWinControl result = CreateParented( Self , ParentWindow ) ;
-			return result ;
+			return CreateParented( Self , ParentWindow );
 		}
 
 		#endregion
@@ -194,8 +193,7 @@ namespace Borland.Vcl
 			{
 				Control = Control.Parent;
 			}
-			System.Boolean result = Control != null;
-			return result;
+			return Control != null;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -231,8 +229,7 @@ namespace Borland.Vcl
 						break ;
 				}
 			}
-			TControl result = placement.Control;
-			return result;
+			return placement.Control;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -303,8 +300,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = GetDockClientCount();
-				return result;
+				return GetDockClientCount();
 			}
 		}
 
@@ -314,8 +310,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				TControl result = GetDockClient(Index);
-				return result;
+				return GetDockClient(Index);
 			}
 		}
 
@@ -336,8 +331,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				System.Boolean result = DockManagerEnabled;
-				return result;
+				return DockManagerEnabled;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
@@ -353,8 +347,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				IDockManager result = DockManager2;
-				return result;
+				return DockManager2;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
@@ -369,8 +362,7 @@ namespace Borland.Vcl
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
-				System.Boolean result = FDoubleBuffered;
-				return result;
+				return FDoubleBuffered;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
@@ -531,8 +523,7 @@ namespace Borland.Vcl
 				Case1 = 0;
 			else
 				Case1 = 1;
-			System.Boolean result = Case1 != 0;
-			return result;
+			return Case1 != 0;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -594,8 +585,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public System.Boolean HandleAllocated ()
 		{
-			System.Boolean result = WindowHandle != System.IntPtr.Zero;
-			return result;
+			return WindowHandle != System.IntPtr.Zero;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -661,8 +651,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		protected internal TAlignInsertBeforeEvent get_OnAlignInsertBefore ()
 		{
-			TAlignInsertBeforeEvent result = this.OnAlignInsertBefore2;
-			return result;
+			return this.OnAlignInsertBefore2;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -695,8 +684,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		protected internal TAlignPositionEvent get_OnAlignPosition ()
 		{
-			TAlignPositionEvent result = this. OnAlignPosition2 ;
-			return result;
+			return this. OnAlignPosition2;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -724,8 +712,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		protected internal TDockDropEvent get_OnDockDrop ()
 		{
-			TDockDropEvent result = CreateLeft;
-			return result;
+			return CreateLeft;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -756,8 +743,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		protected internal TDockOverEvent get_OnDockOver ()
 		{
-			TDockOverEvent result = CreateTop;
-			return result;
+			return CreateTop;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -788,8 +774,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		protected internal TNotifyEvent get_OnEnter ()
 		{
-			TNotifyEvent result = CreateWidth ;
-			return result;
+			return CreateWidth;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -820,8 +805,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		protected internal TNotifyEvent get_OnExit ()
 		{
-			TNotifyEvent result = CreateHeight ;
-			return result;
+			return CreateHeight;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -852,8 +836,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		protected internal TGetSiteInfoEvent get_OnGetSiteInfo ()
 		{
-			TGetSiteInfoEvent result = OnGetSiteInfo2 ;
-			return result;
+			return OnGetSiteInfo2;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -881,8 +864,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		protected internal TKeyEvent get_OnKeyDown ()
 		{
-			TKeyEvent result = KeyDownHandler ;
-			return result;
+			return KeyDownHandler;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -910,8 +892,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		protected internal TKeyPressEvent get_OnKeyPress ()
 		{
-			TKeyPressEvent result = KeyPressHandler ;
-			return result;
+			return KeyPressHandler;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -939,8 +920,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		protected internal TKeyEvent get_OnKeyUp ()
 		{
-			TKeyEvent result = KeyUpHandler ;
-			return result;
+			return KeyUpHandler;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -968,8 +948,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		protected internal TUnDockEvent get_OnUnDock ()
 		{
-			TUnDockEvent result = OnUnDock2;
-			return result;
+			return OnUnDock2;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]

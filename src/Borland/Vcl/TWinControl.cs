@@ -244,8 +244,7 @@ namespace Borland.Vcl {
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal bool HasExtendedFlags() {
-      bool result = (AlignDisableCount != (0));
-      return result;
+      return (AlignDisableCount != (0));
     }
     /// <summary>
     /// Index runs over graphic controls first, then windowed children, matching CountAllControls.
@@ -308,13 +307,11 @@ namespace Borland.Vcl {
     [return: THandle]
     internal nint EnsureWindowHandle() {
       HandleNeeded();
-      nint handle = WindowHandle;
-      return handle;
+      return WindowHandle;
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal bool IsParentBackgroundSet() {
-      bool result = (ControlStyle & TControlStyle.csParentBackground) != 0;
-      return result;
+      return (ControlStyle & TControlStyle.csParentBackground) != 0;
     }
     /// <summary>
     /// IndexOf yields -1 when this control is missing from the parent's tab list. The result is
@@ -405,8 +402,7 @@ namespace Borland.Vcl {
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal bool HasOwnCtl3D() {
-      bool result = !(ParentCtl3D);
-      return result;
+      return !(ParentCtl3D);
     }
     /// <summary>
     /// Returns the first later sibling that already has a window, or zero when there is none. If

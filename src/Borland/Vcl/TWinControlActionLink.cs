@@ -56,8 +56,7 @@ namespace Borland.Vcl {
 		/// Help context counts as linked whenever help is linked.
 		/// </summary>
 		protected internal override bool IsHelpContextLinked() {
-			bool result = IsHelpLinked();
-			return result;
+			return IsHelpLinked();
 		}
 
 		/// <summary>

@@ -82,8 +82,7 @@ namespace Borland.Vcl
     {
       // This is the logical write position: what already reached the stream plus the bytes still
       // held in the buffer.
-      int position = (int)(stream.Position + bufferLength);
-      return position;
+      return (int)(stream.Position + bufferLength);
     }
     
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1360,8 +1359,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        int position = GetCurrentPosition();
-        return position;
+        return GetCurrentPosition();
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set
@@ -1376,8 +1374,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        System.ComponentModel.Component ancestorRoot = rootAncestor;
-        return ancestorRoot;
+        return rootAncestor;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set
@@ -1389,8 +1386,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
     public TFindAncestorEvent get_OnFindAncestor()
     {
-      TFindAncestorEvent handler = findAncestorHandler;
-      return handler;
+      return findAncestorHandler;
     }
     
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1419,8 +1415,7 @@ namespace Borland.Vcl
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
     public TFindMethodNameEvent get_OnFindMethodName()
     {
-      TFindMethodNameEvent handler = findMethodNameHandler;
-      return handler;
+      return findMethodNameHandler;
     }
     
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1452,8 +1447,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        bool useQualified = qualifiedNames;
-        return useQualified;
+        return qualifiedNames;
       }
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       set

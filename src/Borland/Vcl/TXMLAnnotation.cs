@@ -158,8 +158,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
   {
     // True only when a child exists whose name matches the resolved resource string. The check
     // reads existing children and does not depend on the lazily built collection.
-    bool Result = HasChildNode(Strings.ResourceStrings.ResolveString(635518));
-    return Result;
+    return HasChildNode(Strings.ResourceStrings.ResolveString(635518));
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -173,8 +172,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
   protected internal bool HasDocumentation()
   {
     // Same presence rule as HasAppInfo, applied to the documentation child name.
-    bool Result = HasChildNode(Strings.ResourceStrings.ResolveString(635536));
-    return Result;
+    return HasChildNode(Strings.ResourceStrings.ResolveString(635536));
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -198,8 +196,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
         typeof(IXMLAppInfo), Strings.ResourceStrings.ResolveString(635566), 
         @"");
     } 
-    IXMLAppInfoCollection Result = this.AppInfoCollection;
-    return Result;
+    return this.AppInfoCollection;
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -225,8 +222,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
         typeof(IXMLDocumentation), 
           Strings.ResourceStrings.ResolveString(635584), @"");
     } 
-    IXMLDocumentationCollection Result = this.DocumentationCollection;
-    return Result;
+    return this.DocumentationCollection;
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -292,8 +288,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal Borland.Vcl.IXMLSchemaDef GetSchemaDef()
   {
-    IXMLSchemaDef Result = base.GetSchemaDef();
-    return Result;
+    return base.GetSchemaDef();
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -307,8 +302,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
   [return: OleVariant]
   protected internal object GetAttribute([In] string AttrName)
   {
-    object Result = base.GetAttribute(AttrName);
-    return Result;
+    return base.GetAttribute(AttrName);
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -321,8 +315,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal Borland.Vcl.IXMLNodeList GetAttributeNodes()
   {
-    IXMLNodeList Result = base.GetAttributeNodes();
-    return Result;
+    return base.GetAttributeNodes();
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -335,8 +328,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal Borland.Vcl.IXMLNodeList GetChildNodes()
   {
-    IXMLNodeList Result = base.GetChildNodes();
-    return Result;
+    return base.GetChildNodes();
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -351,8 +343,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
   protected internal object GetChildValue([In, OleVariant] object 
     IndexOrName)
   {
-    object Result = base.GetChildValue(IndexOrName);
-    return Result;
+    return base.GetChildValue(IndexOrName);
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -365,8 +356,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal Borland.Vcl.IXMLNodeCollection GetCollection()
   {
-    IXMLNodeCollection Result = base.GetCollection();
-    return Result;
+    return base.GetCollection();
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -379,8 +369,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal Borland.Vcl.IDOMNode GetDOMNode()
   {
-    IDOMNode Result = base.GetDOMNode();
-    return Result;
+    return base.GetDOMNode();
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -393,8 +382,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal bool GetHasChildNodes()
   {
-    bool Result = base.GetHasChildNodes();
-    return Result;
+    return base.GetHasChildNodes();
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -407,8 +395,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal bool GetIsTextElement()
   {
-    bool Result = base.GetIsTextElement();
-    return Result;
+    return base.GetIsTextElement();
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -421,8 +408,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal string GetLocalName()
   {
-    string Result = base.GetLocalName();
-    return Result;
+    return base.GetLocalName();
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -435,8 +421,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal string GetNamespaceURI()
   {
-    string Result = base.GetNamespaceURI();
-    return Result;
+    return base.GetNamespaceURI();
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -449,8 +434,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal string GetNodeName()
   {
-    string Result = base.GetNodeName();
-    return Result;
+    return base.GetNodeName();
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -463,8 +447,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal Borland.Vcl.TNodeType GetNodeType()
   {
-    TNodeType Result = base.GetNodeType();
-    return Result;
+    return base.GetNodeType();
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -478,8 +461,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
   [return: OleVariant]
   protected internal object GetNodeValue()
   {
-    object Result = base.GetNodeValue();
-    return Result;
+    return base.GetNodeValue();
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -492,8 +474,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal Borland.Vcl.IXMLDocument GetOwnerDocument()
   {
-    IXMLDocument Result = base.GetOwnerDocument();
-    return Result;
+    return base.GetOwnerDocument();
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -506,8 +487,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal Borland.Vcl.IXMLNode GetParentNode()
   {
-    IXMLNode Result = base.GetParentNode();
-    return Result;
+    return base.GetParentNode();
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -520,8 +500,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal string GetPrefix()
   {
-    string Result = base.GetPrefix();
-    return Result;
+    return base.GetPrefix();
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -534,8 +513,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal bool GetReadOnly()
   {
-    bool Result = base.GetReadOnly();
-    return Result;
+    return base.GetReadOnly();
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -548,8 +526,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal string GetText()
   {
-    string Result = base.GetText();
-    return Result;
+    return base.GetText();
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -562,8 +539,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal string GetXML()
   {
-    string Result = base.GetXML();
-    return Result;
+    return base.GetXML();
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -653,8 +629,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
   protected internal IXMLNode AddChild([In] string TagName, [In, 
     DefaultParameterValue(-1)] int Index)
   {
-    IXMLNode Result = base.AddChild(TagName, Index);
-    return Result;
+    return base.AddChild(TagName, Index);
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -669,15 +644,13 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
     NamespaceURI, [In, DefaultParameterValue(false)] bool GenPrefix, [In, 
     DefaultParameterValue(-1)] int Index)
   {
-    IXMLNode Result = AddChild(TagName, NamespaceURI, GenPrefix, Index);
-    return Result;
+    return AddChild(TagName, NamespaceURI, GenPrefix, Index);
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal IXMLNode CloneNode([In] bool Deep)
   {
-    IXMLNode Result = base.CloneNode(Deep);
-    return Result;
+    return base.CloneNode(Deep);
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -705,8 +678,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal string FindNamespaceURI([In] string TagOrPrefix)
   {
-    string Result = base.FindNamespaceURI(TagOrPrefix);
-    return Result;
+    return base.FindNamespaceURI(TagOrPrefix);
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -720,8 +692,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
   protected internal Borland.Vcl.IXMLNode FindNamespaceDecl([In] string 
     NamespaceURI)
   {
-    IXMLNode Result = base.FindNamespaceDecl(NamespaceURI);
-    return Result;
+    return base.FindNamespaceDecl(NamespaceURI);
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -737,8 +708,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
   protected internal object GetAttributeNS([In] string AttrName, [In] string 
     NamespaceURI)
   {
-    object Result = base.GetAttributeNS(AttrName, NamespaceURI);
-    return Result;
+    return base.GetAttributeNS(AttrName, NamespaceURI);
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -752,8 +722,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal bool HasAttribute([In] string Name)
   {
-    bool Result = base.HasAttribute(Name);
-    return Result;
+    return base.HasAttribute(Name);
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -767,16 +736,14 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
   bool Borland.Vcl.IXMLNode.HasAttribute([In] string Name, [In] string 
     NamespaceURI)
   {
-    bool Result = HasAttribute(Name, NamespaceURI);
-    return Result;
+    return HasAttribute(Name, NamespaceURI);
   }
   ///<inheritdoc/>
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal Borland.Vcl.IXMLNode NextSibling()
   {
-    IXMLNode Result = base.NextSibling();
-    return Result;
+    return base.NextSibling();
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -804,8 +771,7 @@ public class TXMLAnnotation : Borland.Vcl.TXMLSchemaNode, IXMLAnnotation,
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   protected internal Borland.Vcl.IXMLNode PreviousSibling()
   {
-    IXMLNode Result = base.PreviousSibling();
-    return Result;
+    return base.PreviousSibling();
   }
   [System.Runtime.CompilerServices.MethodImpl(
     System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

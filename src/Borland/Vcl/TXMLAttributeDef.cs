@@ -76,8 +76,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new IXMLTypeDef GetDataType()
 		{
-			IXMLTypeDef result = base.GetDataType();
-			return result;
+			return base.GetDataType();
 		}
 		string IXMLTypedSchemaItem.GetDataTypeName()
 		{
@@ -86,16 +85,14 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new string GetDataTypeName()
 		{
-			string result = base.GetDataTypeName();
-			return result;
+			return base.GetDataTypeName();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal IXMLAttributeDef GetRef()
 		{
 			// This is a hard cast, so a referenced item that does not implement IXMLAttributeDef
 			// throws InvalidCastException. A null ref item passes through as null.
-			IXMLAttributeDef result = (IXMLAttributeDef)(this.GetRefItem());
-			return result;
+			return (IXMLAttributeDef)(this.GetRefItem());
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[return : Variant]
@@ -103,22 +100,19 @@ namespace Borland.Vcl
 		{
 			// The raw attribute comes back as an OleVariant and is converted to a Variant for
 			// callers of IXMLAttributeDef.
-			object result = (this.GetAttribute(Strings.ResourceStrings.ResolveString(637550)));
-			return result;
+			return (this.GetAttribute(Strings.ResourceStrings.ResolveString(637550)));
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[return : Variant]
 		protected internal virtual object GetDefault()
 		{
-			object result = (this.GetAttribute(Strings.ResourceStrings.ResolveString(637560)));
-			return result;
+			return (this.GetAttribute(Strings.ResourceStrings.ResolveString(637560)));
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[return : Variant]
 		protected internal virtual object GetFixed()
 		{
-			object result = (this.GetAttribute(Strings.ResourceStrings.ResolveString(637578)));
-			return result;
+			return (this.GetAttribute(Strings.ResourceStrings.ResolveString(637578)));
 		}
 		IXMLAttributeDef IXMLAttributeDef.GetRef()
 		{
@@ -143,137 +137,115 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new bool IsGlobal()
 		{
-			bool result = base.IsGlobal();
-			return result;
+			return base.IsGlobal();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal string ItemLocalName()
 		{
-			string result = base.ItemLocalName();
-			return result;
+			return base.ItemLocalName();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal IXMLSchemaDef GetSchemaDef()
 		{
-			IXMLSchemaDef result = base.GetSchemaDef();
-			return result;
+			return base.GetSchemaDef();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[return : OleVariant]
 		protected internal new object GetAttribute([In] string AttrName)
 		{
-			object result = base.GetAttribute(AttrName);
-			return result;
+			return base.GetAttribute(AttrName);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new IXMLNodeList GetAttributeNodes()
 		{
-			IXMLNodeList result = base.GetAttributeNodes();
-			return result;
+			return base.GetAttributeNodes();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new IXMLNodeList GetChildNodes()
 		{
-			IXMLNodeList result = base.GetChildNodes();
-			return result;
+			return base.GetChildNodes();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[return : OleVariant]
 		protected internal new object GetChildValue([In, OleVariant] object IndexOrName)
 		{
-			object result = base.GetChildValue(IndexOrName);
-			return result;
+			return base.GetChildValue(IndexOrName);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new IXMLNodeCollection GetCollection()
 		{
-			IXMLNodeCollection result = base.GetCollection();
-			return result;
+			return base.GetCollection();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new IDOMNode GetDOMNode()
 		{
-			IDOMNode result = base.GetDOMNode();
-			return result;
+			return base.GetDOMNode();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new bool GetHasChildNodes()
 		{
-			bool result = base.GetHasChildNodes();
-			return result;
+			return base.GetHasChildNodes();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new bool GetIsTextElement()
 		{
-			bool result = base.GetIsTextElement();
-			return result;
+			return base.GetIsTextElement();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new string GetLocalName()
 		{
-			string result = base.GetLocalName();
-			return result;
+			return base.GetLocalName();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new string GetNamespaceURI()
 		{
-			string result = base.GetNamespaceURI();
-			return result;
+			return base.GetNamespaceURI();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new string GetNodeName()
 		{
-			string result = base.GetNodeName();
-			return result;
+			return base.GetNodeName();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new TNodeType GetNodeType()
 		{
-			TNodeType result = base.GetNodeType();
-			return result;
+			return base.GetNodeType();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[return : OleVariant]
 		protected internal new object GetNodeValue()
 		{
-			object result = base.GetNodeValue();
-			return result;
+			return base.GetNodeValue();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new IXMLDocument GetOwnerDocument()
 		{
-			IXMLDocument result = base.GetOwnerDocument();
-			return result;
+			return base.GetOwnerDocument();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new IXMLNode GetParentNode()
 		{
-			IXMLNode result = base.GetParentNode();
-			return result;
+			return base.GetParentNode();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new string GetPrefix()
 		{
-			string result = base.GetPrefix();
-			return result;
+			return base.GetPrefix();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new bool GetReadOnly()
 		{
-			bool result = base.GetReadOnly();
-			return result;
+			return base.GetReadOnly();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new string GetText()
 		{
-			string result = base.GetText();
-			return result;
+			return base.GetText();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new string GetXML()
 		{
-			string result = base.GetXML();
-			return result;
+			return base.GetXML();
 		}
 		object IXMLNode.GetAttribute(string AttrName)
 		{
@@ -399,8 +371,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new IXMLNode AddChild([In] string TagName, [DefaultParameterValue(-1)] int Index)
 		{
-			IXMLNode result = base.AddChild(TagName, Index);
-			return result;
+			return base.AddChild(TagName, Index);
 		}
 		IXMLNode IXMLNode.AddChild(string TagName, int Index)
 		{
@@ -411,14 +382,12 @@ namespace Borland.Vcl
 		{
 			// No four-argument AddChild is declared in this class, so this call binds to an
 			// inherited overload rather than recursing into this explicit member.
-			IXMLNode result = AddChild(TagName, NamespaceURI, GenPrefix, Index);
-			return result;
+			return AddChild(TagName, NamespaceURI, GenPrefix, Index);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new IXMLNode CloneNode(bool Deep)
 		{
-			IXMLNode result = base.CloneNode(Deep);
-			return result;
+			return base.CloneNode(Deep);
 		}
 		IXMLNode IXMLNode.CloneNode(bool Deep)
 		{
@@ -436,8 +405,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new string FindNamespaceURI([In] string TagOrPrefix)
 		{
-			string result = base.FindNamespaceURI(TagOrPrefix);
-			return result;
+			return base.FindNamespaceURI(TagOrPrefix);
 		}
 		string IXMLNode.FindNamespaceURI(string TagOrPrefix)
 		{
@@ -446,8 +414,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new IXMLNode FindNamespaceDecl([In] string NamespaceURI)
 		{
-			IXMLNode result = base.FindNamespaceDecl(NamespaceURI);
-			return result;
+			return base.FindNamespaceDecl(NamespaceURI);
 		}
 		IXMLNode IXMLNode.FindNamespaceDecl(string NamespaceURI)
 		{
@@ -457,8 +424,7 @@ namespace Borland.Vcl
 		[return : OleVariant]
 		protected internal new object GetAttributeNS([In] string AttrName, [In] string NamespaceURI)
 		{
-			object result = base.GetAttributeNS(AttrName, NamespaceURI);
-			return result;
+			return base.GetAttributeNS(AttrName, NamespaceURI);
 		}
 		object IXMLNode.GetAttributeNS(string AttrName, string NamespaceURI)
 		{
@@ -467,8 +433,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new bool HasAttribute([In] string Name)
 		{
-			bool result = base.HasAttribute(Name);
-			return result;
+			return base.HasAttribute(Name);
 		}
 		bool IXMLNode.HasAttribute(string Name)
 		{
@@ -479,14 +444,12 @@ namespace Borland.Vcl
 		{
 			// The two-argument HasAttribute is not declared here, so this binds to an inherited
 			// overload instead of calling back into this method.
-			bool result = HasAttribute(Name, NamespaceURI);
-			return result;
+			return HasAttribute(Name, NamespaceURI);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new IXMLNode NextSibling()
 		{
-			IXMLNode result = base.NextSibling();
-			return result;
+			return base.NextSibling();
 		}
 		IXMLNode IXMLNode.NextSibling()
 		{
@@ -504,8 +467,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new IXMLNode PreviousSibling()
 		{
-			IXMLNode result = base.PreviousSibling();
-			return result;
+			return base.PreviousSibling();
 		}
 		IXMLNode IXMLNode.PreviousSibling()
 		{
@@ -548,8 +510,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new IXMLAppInfoCollection GetAppInfoCollection()
 		{
-			IXMLAppInfoCollection result = base.GetAppInfoCollection();
-			return result;
+			return base.GetAppInfoCollection();
 		}
 		IXMLAppInfoCollection IXMLAnnotatedItem.GetAppInfoCollection()
 		{
@@ -558,8 +519,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new IXMLDocumentationCollection GetDocumentationCollection()
 		{
-			IXMLDocumentationCollection result = base.GetDocumentationCollection();
-			return result;
+			return base.GetDocumentationCollection();
 		}
 		IXMLDocumentationCollection IXMLAnnotatedItem.GetDocumentationCollection()
 		{
@@ -568,8 +528,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new bool HasAnnotation()
 		{
-			bool result = base.HasAnnotation();
-			return result;
+			return base.HasAnnotation();
 		}
 		bool IXMLAnnotatedItem.HasAnnotation()
 		{
@@ -587,8 +546,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal new string GetRefName()
 		{
-			string result = base.GetRefName();
-			return result;
+			return base.GetRefName();
 		}
 		string IXMLSchemaRefItem.GetRefName()
 		{
@@ -687,8 +645,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override string GetName()
 		{
-			string result = base.GetName();
-			return result;
+			return base.GetName();
 		}
 		bool IXMLSchemaItem.IsGlobal()
 		{

@@ -103,8 +103,7 @@ namespace Borland.Vcl
     protected internal IXMLSchemaDef GetSchemaDef()
     {
       // Whatever the base returns is passed back as is, including a null result.
-      IXMLSchemaDef Result = base.GetSchemaDef();
-      return Result;
+      return base.GetSchemaDef();
     }
 
     /// <summary>
@@ -121,8 +120,7 @@ namespace Borland.Vcl
     [return: global::Borland.Vcl.OleVariant()]
     protected internal object GetAttribute([global::System.Runtime.InteropServices.In] string AttrName)
     {
-      object Result = base.GetAttribute(AttrName);
-      return Result;
+      return base.GetAttribute(AttrName);
     }
 
     object IXMLNode.GetAttribute(string AttrName)
@@ -133,8 +131,7 @@ namespace Borland.Vcl
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal IXMLNodeList GetAttributeNodes()
     {
-      IXMLNodeList Result = base.GetAttributeNodes();
-      return Result;
+      return base.GetAttributeNodes();
     }
 
     IXMLNodeList IXMLNode.GetAttributeNodes()
@@ -145,8 +142,7 @@ namespace Borland.Vcl
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal IXMLNodeList GetChildNodes()
     {
-      IXMLNodeList Result = base.GetChildNodes();
-      return Result;
+      return base.GetChildNodes();
     }
 
     IXMLNodeList IXMLNode.GetChildNodes()
@@ -158,8 +154,7 @@ namespace Borland.Vcl
     [return: global::Borland.Vcl.OleVariant()]
     protected internal object GetChildValue([global::System.Runtime.InteropServices.In] [global::Borland.Vcl.OleVariant] object IndexOrName)
     {
-      object Result = base.GetChildValue(IndexOrName);
-      return Result;
+      return base.GetChildValue(IndexOrName);
     }
 
     object IXMLNode.GetChildValue(object IndexOrName)
@@ -170,8 +165,7 @@ namespace Borland.Vcl
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal IXMLNodeCollection GetCollection()
     {
-      IXMLNodeCollection Result = base.GetCollection();
-      return Result;
+      return base.GetCollection();
     }
 
     IXMLNodeCollection IXMLNode.GetCollection()
@@ -182,8 +176,7 @@ namespace Borland.Vcl
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal IDOMNode GetDOMNode()
     {
-      IDOMNode Result = base.GetDOMNode();
-      return Result;
+      return base.GetDOMNode();
     }
 
     IDOMNode IXMLNode.GetDOMNode()
@@ -194,8 +187,7 @@ namespace Borland.Vcl
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal bool GetHasChildNodes()
     {
-      bool Result = base.GetHasChildNodes();
-      return Result;
+      return base.GetHasChildNodes();
     }
 
     bool IXMLNode.GetHasChildNodes()
@@ -206,8 +198,7 @@ namespace Borland.Vcl
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal bool GetIsTextElement()
     {
-      bool Result = base.GetIsTextElement();
-      return Result;
+      return base.GetIsTextElement();
     }
 
     bool IXMLNode.GetIsTextElement()
@@ -218,8 +209,7 @@ namespace Borland.Vcl
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal string GetLocalName()
     {
-      string Result = base.GetLocalName();
-      return Result;
+      return base.GetLocalName();
     }
 
     string IXMLNode.GetLocalName()
@@ -230,8 +220,7 @@ namespace Borland.Vcl
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal string GetNamespaceURI()
     {
-      string Result = base.GetNamespaceURI();
-      return Result;
+      return base.GetNamespaceURI();
     }
 
     string IXMLNode.GetNamespaceURI()
@@ -242,8 +231,7 @@ namespace Borland.Vcl
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal string GetNodeName()
     {
-      string Result = base.GetNodeName();
-      return Result;
+      return base.GetNodeName();
     }
 
     string IXMLNode.GetNodeName()
@@ -254,8 +242,7 @@ namespace Borland.Vcl
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal TNodeType GetNodeType()
     {
-      TNodeType Result = base.GetNodeType();
-      return Result;
+      return base.GetNodeType();
     }
 
     TNodeType IXMLNode.GetNodeType()
@@ -267,8 +254,7 @@ namespace Borland.Vcl
     [return: global::Borland.Vcl.OleVariant()]
     protected internal object GetNodeValue()
     {
-      object Result = base.GetNodeValue();
-      return Result;
+      return base.GetNodeValue();
     }
 
     object IXMLNode.GetNodeValue()
@@ -279,8 +265,7 @@ namespace Borland.Vcl
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal IXMLDocument GetOwnerDocument()
     {
-      IXMLDocument Result = base.GetOwnerDocument();
-      return Result;
+      return base.GetOwnerDocument();
     }
 
     IXMLDocument IXMLNode.GetOwnerDocument()
@@ -291,8 +276,7 @@ namespace Borland.Vcl
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal IXMLNode GetParentNode()
     {
-      IXMLNode Result = base.GetParentNode();
-      return Result;
+      return base.GetParentNode();
     }
 
     IXMLNode IXMLNode.GetParentNode()
@@ -303,8 +287,7 @@ namespace Borland.Vcl
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal string GetPrefix()
     {
-      string Result = base.GetPrefix();
-      return Result;
+      return base.GetPrefix();
     }
 
     string IXMLNode.GetPrefix()
@@ -315,8 +298,7 @@ namespace Borland.Vcl
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal bool GetReadOnly()
     {
-      bool Result = base.GetReadOnly();
-      return Result;
+      return base.GetReadOnly();
     }
 
     bool IXMLNode.GetReadOnly()
@@ -327,8 +309,7 @@ namespace Borland.Vcl
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal string GetText()
     {
-      string Result = base.GetText();
-      return Result;
+      return base.GetText();
     }
 
     string IXMLNode.GetText()
@@ -339,8 +320,7 @@ namespace Borland.Vcl
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal string GetXML()
     {
-      string Result = base.GetXML();
-      return Result;
+      return base.GetXML();
     }
 
     string IXMLNode.GetXML()
@@ -391,8 +371,7 @@ namespace Borland.Vcl
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal IXMLNode AddChild([global::System.Runtime.InteropServices.In] string TagName, [global::System.Runtime.InteropServices.DefaultParameterValueAttribute(-1)] int Index)
     {
-      IXMLNode Result = base.AddChild(TagName, Index);
-      return Result;
+      return base.AddChild(TagName, Index);
     }
 
     IXMLNode IXMLNode.AddChild(string TagName, int Index)
@@ -403,15 +382,13 @@ namespace Borland.Vcl
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     IXMLNode IXMLNode.AddChild([global::System.Runtime.InteropServices.In] string TagName, [global::System.Runtime.InteropServices.In] string NamespaceURI, [global::System.Runtime.InteropServices.DefaultParameterValueAttribute(false)] bool GenPrefix, [global::System.Runtime.InteropServices.DefaultParameterValueAttribute(-1)] int Index)
     {
-      IXMLNode Result = AddChild(TagName, NamespaceURI, GenPrefix, Index);
-      return Result;
+      return AddChild(TagName, NamespaceURI, GenPrefix, Index);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal IXMLNode CloneNode(bool Deep)
     {
-      IXMLNode Result = base.CloneNode(Deep);
-      return Result;
+      return base.CloneNode(Deep);
     }
 
     IXMLNode IXMLNode.CloneNode(bool Deep)
@@ -430,8 +407,7 @@ namespace Borland.Vcl
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal string FindNamespaceURI([global::System.Runtime.InteropServices.In] string TagOrPrefix)
     {
-      string Result = base.FindNamespaceURI(TagOrPrefix);
-      return Result;
+      return base.FindNamespaceURI(TagOrPrefix);
     }
 
     string IXMLNode.FindNamespaceURI(string TagOrPrefix)
@@ -442,8 +418,7 @@ namespace Borland.Vcl
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal IXMLNode FindNamespaceDecl([global::System.Runtime.InteropServices.In] string NamespaceURI)
     {
-      IXMLNode Result = base.FindNamespaceDecl(NamespaceURI);
-      return Result;
+      return base.FindNamespaceDecl(NamespaceURI);
     }
 
     IXMLNode IXMLNode.FindNamespaceDecl(string NamespaceURI)
@@ -455,8 +430,7 @@ namespace Borland.Vcl
     [return: global::Borland.Vcl.OleVariant()]
     protected internal object GetAttributeNS([global::System.Runtime.InteropServices.In] string AttrName, [global::System.Runtime.InteropServices.In] string NamespaceURI)
     {
-      object Result = base.GetAttributeNS(AttrName, NamespaceURI);
-      return Result;
+      return base.GetAttributeNS(AttrName, NamespaceURI);
     }
 
     object IXMLNode.GetAttributeNS(string AttrName, string NamespaceURI)
@@ -467,8 +441,7 @@ namespace Borland.Vcl
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal bool HasAttribute([global::System.Runtime.InteropServices.In] string Name)
     {
-      bool Result = base.HasAttribute(Name);
-      return Result;
+      return base.HasAttribute(Name);
     }
 
     bool IXMLNode.HasAttribute(string Name)
@@ -479,15 +452,13 @@ namespace Borland.Vcl
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     bool IXMLNode.HasAttribute([global::System.Runtime.InteropServices.In] string Name, [global::System.Runtime.InteropServices.In] string NamespaceURI)
     {
-      bool Result = HasAttribute(Name, NamespaceURI);
-      return Result;
+      return HasAttribute(Name, NamespaceURI);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal IXMLNode NextSibling()
     {
-      IXMLNode Result = base.NextSibling();
-      return Result;
+      return base.NextSibling();
     }
 
     IXMLNode IXMLNode.NextSibling()
@@ -506,8 +477,7 @@ namespace Borland.Vcl
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     protected internal IXMLNode PreviousSibling()
     {
-      IXMLNode Result = base.PreviousSibling();
-      return Result;
+      return base.PreviousSibling();
     }
 
     IXMLNode IXMLNode.PreviousSibling()

@@ -82,8 +82,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                IXMLComplexContent contentNode = this.GetContentNode();
-                return contentNode;
+                return this.GetContentNode();
             }
         }
 
@@ -95,8 +94,7 @@ namespace Borland.Vcl
             {
                 this.CheckContent();
             }
-            IXMLComplexContent contentNode = this.complexContent;
-            return contentNode;
+            return this.complexContent;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -127,8 +125,7 @@ namespace Borland.Vcl
             string text = Variants.VarToStr(abstractValue).Trim();
             // A missing attribute gives false. Otherwise only "true" in any case, or "1", after
             // trimming, gives true. For example, " TRUE " gives true and "yes" gives false.
-            bool returnValue = !Variants.VarIsNull(abstractValue) && (string.Equals(text, "true", StringComparison.OrdinalIgnoreCase) || text == "1");
-            return returnValue;
+            return !Variants.VarIsNull(abstractValue) && (string.Equals(text, "true", StringComparison.OrdinalIgnoreCase) || text == "1");
         }
 
         bool IXMLComplexTypeDef.GetAbstract()
@@ -158,8 +155,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLAttributeDefs GetAttributeDefs()
         {
-            IXMLAttributeDefs attributeDefs = this.ContentNode.GetAttributeDefs();
-            return attributeDefs;
+            return this.ContentNode.GetAttributeDefs();
         }
 
         IXMLAttributeDefs IXMLComplexTypeDef.GetAttributeDefs()
@@ -170,8 +166,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLAttributeGroups GetAttributeGroups()
         {
-            IXMLAttributeGroups attributeGroups = this.ContentNode.GetAttributeGroups();
-            return attributeGroups;
+            return this.ContentNode.GetAttributeGroups();
         }
 
         IXMLAttributeGroups IXMLComplexTypeDef.GetAttributeGroups()
@@ -219,8 +214,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLBaseTypeIndicator GetBaseTypeIndicator()
         {
-            IXMLBaseTypeIndicator baseTypeIndicator = (IXMLBaseTypeIndicator)this.ChildNodes.FindNode(typeof(IXMLBaseTypeIndicator));
-            return baseTypeIndicator;
+            return (IXMLBaseTypeIndicator)this.ChildNodes.FindNode(typeof(IXMLBaseTypeIndicator));
         }
 
         IXMLBaseTypeIndicator IXMLComplexTypeDef.GetBaseTypeIndicator()
@@ -231,8 +225,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLElementCompositor GetCompositorNode()
         {
-            IXMLElementCompositor compositorNode = this.ContentNode.GetCompositorNode();
-            return compositorNode;
+            return this.ContentNode.GetCompositorNode();
         }
 
         IXMLElementCompositor IXMLComplexTypeDef.GetCompositorNode()
@@ -243,8 +236,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLElementCompositors GetCompositors()
         {
-            IXMLElementCompositors compositors = this.ContentNode.GetCompositors();
-            return compositors;
+            return this.ContentNode.GetCompositors();
         }
 
         IXMLElementCompositors IXMLComplexTypeDef.GetCompositors()
@@ -255,8 +247,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal TContentModel GetContentModel()
         {
-            TContentModel contentModel = this.ContentNode.GetContentModel();
-            return contentModel;
+            return this.ContentNode.GetContentModel();
         }
 
         TContentModel IXMLComplexTypeDef.GetContentModel()
@@ -286,8 +277,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLElementDefs GetElementDefs()
         {
-            IXMLElementDefs elementDefs = this.ContentNode.GetElementDefs();
-            return elementDefs;
+            return this.ContentNode.GetElementDefs();
         }
 
         IXMLElementDefs IXMLComplexTypeDef.GetElementDefs()
@@ -320,8 +310,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLElementGroups GetElementGroups()
         {
-            IXMLElementGroups elementGroups = this.ContentNode.GetElementGroups();
-            return elementGroups;
+            return this.ContentNode.GetElementGroups();
         }
 
         IXMLElementGroups IXMLComplexTypeDef.GetElementGroups()
@@ -332,9 +321,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLElementGroup GetGroupRef()
         {
-            IXMLElementGroup groupRef = this.ContentNode.GetGroupRef();
-
-            return groupRef;
+            return this.ContentNode.GetGroupRef();
         }
 
         IXMLElementGroup IXMLComplexTypeDef.GetGroupRef()
@@ -345,8 +332,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal override bool IsComplex()
         {
-            bool isComplex = true;
-            return isComplex;
+            return true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -142,9 +142,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLElementDef GetRef()
         {
-				IXMLElementDef result = (IXMLElementDef)GetRefItem ();
-
-				return result;
+				return (IXMLElementDef)GetRefItem ();
         }
 		IXMLElementDef IXMLElementDef.GetRef ()
 		{
@@ -275,9 +273,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLTypeDef GetDataType()
         {
-            IXMLTypeDef Result = base.GetDataType();
-
-            return Result;
+            return base.GetDataType();
         }
         IXMLTypeDef IXMLTypedSchemaItem.GetDataType()
         {
@@ -287,9 +283,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string GetDataTypeName()
         {
-            string Result = base.GetDataTypeName();
-
-            return Result;
+            return base.GetDataTypeName();
         }
         string IXMLTypedSchemaItem.GetDataTypeName()
         {
@@ -319,9 +313,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal override string GetName()
         {
-            string Result = base.GetName();
-
-            return Result;
+            return base.GetName();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -333,9 +325,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal bool IsGlobal()
         {
-            bool Result = base.IsGlobal();
-
-            return Result;
+            return base.IsGlobal();
         }
         bool IXMLSchemaItem.IsGlobal()
         {
@@ -345,9 +335,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string ItemLocalName()
         {
-            string Result = base.ItemLocalName();
-
-            return Result;
+            return base.ItemLocalName();
         }
         string IXMLSchemaItem.ItemLocalName()
         {
@@ -357,9 +345,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLSchemaDef GetSchemaDef()
         {
-            IXMLSchemaDef Result = base.GetSchemaDef();
-
-            return Result;
+            return base.GetSchemaDef();
         }
         IXMLSchemaDef IXMLSchemaNode.GetSchemaDef()
         {
@@ -370,9 +356,7 @@ namespace Borland.Vcl
         [return: OleVariant()]
         protected internal object GetAttribute([In] string AttrName)
         {
-            object Result = base.GetAttribute(AttrName);
-
-            return Result;
+            return base.GetAttribute(AttrName);
         }
         object IXMLNode.GetAttribute(string AttrName)
         {
@@ -382,9 +366,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLNodeList GetAttributeNodes()
         {
-            IXMLNodeList Result = base.GetAttributeNodes();
-
-            return Result;
+            return base.GetAttributeNodes();
         }
         IXMLNodeList IXMLNode.GetAttributeNodes()
         {
@@ -394,9 +376,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLNodeList GetChildNodes()
         {
-            IXMLNodeList Result = base.GetChildNodes();
-
-            return Result;
+            return base.GetChildNodes();
         }
         IXMLNodeList IXMLNode.GetChildNodes()
         {
@@ -407,9 +387,7 @@ namespace Borland.Vcl
         [return: OleVariant()]
         protected internal object GetChildValue([In, OleVariant()] object IndexOrName)
         {
-            object Result = base.GetChildValue(IndexOrName);
-
-            return Result;
+            return base.GetChildValue(IndexOrName);
         }
         object IXMLNode.GetChildValue(object IndexOrName)
         {
@@ -419,9 +397,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLNodeCollection GetCollection()
         {
-            IXMLNodeCollection Result = base.GetCollection();
-
-            return Result;
+            return base.GetCollection();
         }
         IXMLNodeCollection IXMLNode.GetCollection()
         {
@@ -431,9 +407,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMNode GetDOMNode()
         {
-            IDOMNode Result = base.GetDOMNode();
-
-            return Result;
+            return base.GetDOMNode();
         }
         IDOMNode IXMLNode.GetDOMNode()
         {
@@ -443,9 +417,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal bool GetHasChildNodes()
         {
-            bool Result = base.GetHasChildNodes();
-
-            return Result;
+            return base.GetHasChildNodes();
         }
         bool IXMLNode.GetHasChildNodes()
         {
@@ -455,9 +427,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal bool GetIsTextElement()
         {
-            bool Result = base.GetIsTextElement();
-
-            return Result;
+            return base.GetIsTextElement();
         }
         bool IXMLNode.GetIsTextElement()
         {
@@ -467,9 +437,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string GetLocalName()
         {
-            string Result = base.GetLocalName();
-
-            return Result;
+            return base.GetLocalName();
         }
         string IXMLNode.GetLocalName()
         {
@@ -479,9 +447,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string GetNamespaceURI()
         {
-            string Result = base.GetNamespaceURI();
-
-            return Result;
+            return base.GetNamespaceURI();
         }
         string IXMLNode.GetNamespaceURI()
         {
@@ -491,9 +457,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string GetNodeName()
         {
-            string Result = base.GetNodeName();
-
-            return Result;
+            return base.GetNodeName();
         }
         string IXMLNode.GetNodeName()
         {
@@ -503,9 +467,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal TNodeType GetNodeType()
         {
-            TNodeType Result = base.GetNodeType();
-
-            return Result;
+            return base.GetNodeType();
         }
         TNodeType IXMLNode.GetNodeType()
         {
@@ -516,9 +478,7 @@ namespace Borland.Vcl
         [return: OleVariant()]
         protected internal object GetNodeValue()
         {
-            object Result = base.GetNodeValue();
-
-            return Result;
+            return base.GetNodeValue();
         }
         object IXMLNode.GetNodeValue()
         {
@@ -528,9 +488,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLDocument GetOwnerDocument()
         {
-            IXMLDocument Result = base.GetOwnerDocument();
-
-            return Result;
+            return base.GetOwnerDocument();
         }
         IXMLDocument IXMLNode.GetOwnerDocument()
         {
@@ -540,9 +498,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLNode GetParentNode()
         {
-            IXMLNode Result = base.GetParentNode();
-
-            return Result;
+            return base.GetParentNode();
         }
         IXMLNode IXMLNode.GetParentNode()
         {
@@ -552,9 +508,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string GetPrefix()
         {
-            string Result = base.GetPrefix();
-
-            return Result;
+            return base.GetPrefix();
         }
         string IXMLNode.GetPrefix()
         {
@@ -564,9 +518,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal bool GetReadOnly()
         {
-            bool Result = base.GetReadOnly();
-
-            return Result;
+            return base.GetReadOnly();
         }
         bool IXMLNode.GetReadOnly()
         {
@@ -576,9 +528,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string GetText()
         {
-            string Result = base.GetText();
-
-            return Result;
+            return base.GetText();
         }
         string IXMLNode.GetText()
         {
@@ -588,9 +538,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string GetXML()
         {
-            string Result = base.GetXML();
-
-            return Result;
+            return base.GetXML();
         }
         string IXMLNode.GetXML()
         {
@@ -650,9 +598,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLNode AddChild([In] string TagName, [DefaultParameterValue(-1)] int Index)
         {
-            IXMLNode Result = base.AddChild(TagName, Index);
-
-            return Result;
+            return base.AddChild(TagName, Index);
         }
         IXMLNode IXMLNode.AddChild(string TagName, int Index)
         {
@@ -666,17 +612,13 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         IXMLNode IXMLNode.AddChild([In] string TagName, [In] string NamespaceURI, [DefaultParameterValue(false), In] bool GenPrefix, [DefaultParameterValue(-1), In] int Index)
         {
-            IXMLNode Result = AddChild(TagName, NamespaceURI, GenPrefix, Index);
-
-            return Result;
+            return AddChild(TagName, NamespaceURI, GenPrefix, Index);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLNode CloneNode(bool Deep)
         {
-            IXMLNode Result = base.CloneNode(Deep);
-
-            return Result;
+            return base.CloneNode(Deep);
         }
         IXMLNode IXMLNode.CloneNode(bool Deep)
         {
@@ -696,9 +638,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string FindNamespaceURI([In] string TagOrPrefix)
         {
-            string Result = base.FindNamespaceURI(TagOrPrefix);
-
-            return Result;
+            return base.FindNamespaceURI(TagOrPrefix);
         }
         string IXMLNode.FindNamespaceURI(string TagOrPrefix)
         {
@@ -708,9 +648,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLNode FindNamespaceDecl([In] string NamespaceURI)
         {
-            IXMLNode Result = base.FindNamespaceDecl(NamespaceURI);
-
-            return Result;
+            return base.FindNamespaceDecl(NamespaceURI);
         }
         IXMLNode IXMLNode.FindNamespaceDecl(string NamespaceURI)
         {
@@ -721,9 +659,7 @@ namespace Borland.Vcl
         [return: OleVariant()]
         protected internal object GetAttributeNS([In] string AttrName, [In] string NamespaceURI)
         {
-            object Result = base.GetAttributeNS(AttrName, NamespaceURI);
-
-            return Result;
+            return base.GetAttributeNS(AttrName, NamespaceURI);
         }
         object IXMLNode.GetAttributeNS(string AttrName, string NamespaceURI)
         {
@@ -733,9 +669,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal bool HasAttribute([In] string Name)
         {
-            bool Result = base.HasAttribute(Name);
-
-            return Result;
+            return base.HasAttribute(Name);
         }
         bool IXMLNode.HasAttribute(string Name)
         {
@@ -748,17 +682,13 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         bool IXMLNode.HasAttribute([In] string Name, [In] string NamespaceURI)
         {
-            bool Result = HasAttribute(Name, NamespaceURI);
-
-            return Result;
+            return HasAttribute(Name, NamespaceURI);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLNode NextSibling()
         {
-            IXMLNode Result = base.NextSibling();
-
-            return Result;
+            return base.NextSibling();
         }
         IXMLNode IXMLNode.NextSibling()
         {
@@ -778,9 +708,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLNode PreviousSibling()
         {
-            IXMLNode Result = base.PreviousSibling();
-
-            return Result;
+            return base.PreviousSibling();
         }
         IXMLNode IXMLNode.PreviousSibling()
         {
@@ -829,9 +757,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLAppInfoCollection GetAppInfoCollection()
         {
-            IXMLAppInfoCollection Result = base.GetAppInfoCollection();
-
-            return Result;
+            return base.GetAppInfoCollection();
         }
         IXMLAppInfoCollection IXMLAnnotatedItem.GetAppInfoCollection()
         {
@@ -841,9 +767,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLDocumentationCollection GetDocumentationCollection()
         {
-            IXMLDocumentationCollection Result = base.GetDocumentationCollection();
-
-            return Result;
+            return base.GetDocumentationCollection();
         }
         IXMLDocumentationCollection IXMLAnnotatedItem.GetDocumentationCollection()
         {
@@ -853,9 +777,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal bool HasAnnotation()
         {
-            bool Result = base.HasAnnotation();
-
-            return Result;
+            return base.HasAnnotation();
         }
         bool IXMLAnnotatedItem.HasAnnotation()
         {
@@ -875,9 +797,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string GetRefName()
         {
-            string Result = base.GetRefName();
-
-            return Result;
+            return base.GetRefName();
         }
         string IXMLSchemaRefItem.GetRefName()
         {
@@ -902,9 +822,7 @@ namespace Borland.Vcl
         private static bool IsRepeatedNumber([In, Variant()] object Value)
         {
 				string s = Convert.ToString (Value);
-				bool Result = (s == "0" || s == "1");
-
-				return Result;
+				return (s == "0" || s == "1");
         }
 
         /// <summary>

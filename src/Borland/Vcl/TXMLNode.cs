@@ -258,8 +258,7 @@ namespace Borland.Vcl
   [MethodImpl(MethodImplOptions.NoInlining)]
   protected internal IDOMNode GetDOMNode()
   {
-    IDOMNode result = domNodeRef;
-    return result;
+    return domNodeRef;
   }
 
   IDOMNode IXMLNode.GetDOMNode()
@@ -270,8 +269,7 @@ namespace Borland.Vcl
   [MethodImpl(MethodImplOptions.NoInlining)]
   protected internal bool GetHasChildNodes()
   {
-    bool result = DOMNode.hasChildNodes() != 0x00;
-    return result;
+    return DOMNode.hasChildNodes() != 0x00;
   }
 
   bool IXMLNode.GetHasChildNodes()
@@ -293,8 +291,7 @@ namespace Borland.Vcl
     {
       isText = 0x01;
     }
-    bool result = isText != 0x00;
-    return result;
+    return isText != 0x00;
   }
 
   bool IXMLNode.GetIsTextElement()
@@ -305,8 +302,7 @@ namespace Borland.Vcl
   [MethodImpl(MethodImplOptions.NoInlining)]
   protected internal string GetLocalName()
   {
-    string result = DOMNode.localName;
-    return result;
+    return DOMNode.localName;
   }
 
   string IXMLNode.GetLocalName()
@@ -317,8 +313,7 @@ namespace Borland.Vcl
   [MethodImpl(MethodImplOptions.NoInlining)]
   protected internal string GetNamespaceURI()
   {
-    string result = DOMNode.namespaceURI;
-    return result;
+    return DOMNode.namespaceURI;
   }
 
   string IXMLNode.GetNamespaceURI()
@@ -329,8 +324,7 @@ namespace Borland.Vcl
   [MethodImpl(MethodImplOptions.NoInlining)]
   protected internal string GetNodeName()
   {
-    string result = DOMNode.nodeName;
-    return result;
+    return DOMNode.nodeName;
   }
 
   string IXMLNode.GetNodeName()
@@ -341,8 +335,7 @@ namespace Borland.Vcl
   [MethodImpl(MethodImplOptions.NoInlining)]
   protected internal TNodeType GetNodeType()
   {
-    TNodeType result = (TNodeType)(byte)DOMNode.nodeType;
-    return result;
+    return (TNodeType)(byte)DOMNode.nodeType;
   }
 
   TNodeType IXMLNode.GetNodeType()
@@ -400,8 +393,7 @@ namespace Borland.Vcl
   [MethodImpl(MethodImplOptions.NoInlining)]
   protected internal string GetPrefix()
   {
-    string result = DOMNode.prefix;
-    return result;
+    return DOMNode.prefix;
   }
 
   string IXMLNode.GetPrefix()
@@ -412,8 +404,7 @@ namespace Borland.Vcl
   [MethodImpl(MethodImplOptions.NoInlining)]
   protected internal bool GetReadOnly()
   {
-    bool result = readOnly;
-    return result;
+    return readOnly;
   }
 
   bool IXMLNode.GetReadOnly()
@@ -448,8 +439,7 @@ namespace Borland.Vcl
   [MethodImpl(MethodImplOptions.NoInlining)]
   protected internal string GetXML()
   {
-    string result = Borland.Vcl.Units.XmlDom.GetDOMNodeEx(DOMNode).xml;
-    return result;
+    return Borland.Vcl.Units.XmlDom.GetDOMNodeEx(DOMNode).xml;
   }
 
   string IXMLNode.GetXML()
@@ -920,8 +910,7 @@ namespace Borland.Vcl
   [MethodImpl(MethodImplOptions.NoInlining)]
   protected internal IXMLNode AddChild([In] string TagName, [In] string NamespaceURI, [In][TAliasType(typeof(TXMLNode.XmlNodeClass))] TXMLNode.XmlNodeClass NodeClass, [In][DefaultParameterValue(-0x01)] int Index)
   {
-    IXMLNode result = InternalAddChild(NodeClass, TagName, NamespaceURI, Index);
-    return result;
+    return InternalAddChild(NodeClass, TagName, NamespaceURI, Index);
   }
 
   IXMLNode IXMLNodeAccess.AddChild(string TagName, string NamespaceURI, TXMLNode.XmlNodeClass NodeClass, int Index)
@@ -1092,8 +1081,7 @@ namespace Borland.Vcl
     {
       Borland.Vcl.Units.XmlDoc.XMLDocError(Borland.Delphi.Units.System.LoadResStringForType(typeof(Borland.Vcl.Units.XmlConst), "XmlInvalidElement"), new object[0x00]);
     }
-    IDOMElement result = (IDOMElement)DOMNode;
-    return result;
+    return (IDOMElement)DOMNode;
   }
 
   IDOMElement IXMLNodeAccess.DOMElement()
@@ -1161,15 +1149,13 @@ namespace Borland.Vcl
   [MethodImpl(MethodImplOptions.NoInlining)]
   protected internal TXMLNode[] GetHostedNodes()
   {
-    TXMLNode[] result = hostedNodes;
-    return result;
+    return hostedNodes;
   }
 
   [MethodImpl(MethodImplOptions.NoInlining)]
   protected internal TXMLNode GetHostNode()
   {
-    TXMLNode result = hostRef;
-    return result;
+    return hostRef;
   }
 
   TXMLNode IXMLNodeAccess.GetHostNode()
@@ -1180,8 +1166,7 @@ namespace Borland.Vcl
   [MethodImpl(MethodImplOptions.NoInlining)]
   protected internal TXMLNode GetNodeObject()
   {
-    TXMLNode result = this;
-    return result;
+    return this;
   }
 
   TXMLNode IXMLNodeAccess.GetNodeObject()
@@ -1193,8 +1178,7 @@ namespace Borland.Vcl
   protected internal bool HasChildNode([In] string ChildTag)
   {
     // This uses this node's own namespace.
-    bool result = HasChildNode(ChildTag, GetNamespaceURI());
-    return result;
+    return HasChildNode(ChildTag, GetNamespaceURI());
   }
 
   bool IXMLNodeAccess.HasChildNode(string ChildTag)
@@ -1372,8 +1356,7 @@ namespace Borland.Vcl
   [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
   protected internal TNodeListNotification get_OnHostChildNotify()
   {
-    TNodeListNotification result = hostChildNotify;
-    return result;
+    return hostChildNotify;
   }
 
   [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1407,8 +1390,7 @@ namespace Borland.Vcl
   [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
   protected internal TNodeListNotification get_OnHostAttrNotify()
   {
-    TNodeListNotification result = hostAttrNotify;
-    return result;
+    return hostAttrNotify;
   }
 
   [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -1859,8 +1841,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      IXMLNodeList result = GetAttributeNodes();
-      return result;
+      return GetAttributeNodes();
     }
   }
 
@@ -1869,8 +1850,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      IXMLNodeList result = GetChildNodes();
-      return result;
+      return GetChildNodes();
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     [param: In]
@@ -1885,8 +1865,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      TNodeClassInfo[] result = GetChildNodeClasses();
-      return result;
+      return GetChildNodeClasses();
     }
   }
 
@@ -1895,8 +1874,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      TXMLNodeCollection result = nodeCollection;
-      return result;
+      return nodeCollection;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     set
@@ -1910,8 +1888,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      IDOMNode result = domNodeRef;
-      return result;
+      return domNodeRef;
     }
   }
 
@@ -1920,8 +1897,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      TXMLNode[] result = GetHostedNodes();
-      return result;
+      return GetHostedNodes();
     }
   }
 
@@ -1930,8 +1906,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      TXMLNode result = hostRef;
-      return result;
+      return hostRef;
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     set
@@ -1945,8 +1920,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      TXMLDocument result = ownerDocRef;
-      return result;
+      return ownerDocRef;
     }
   }
 
@@ -1955,8 +1929,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     get
     {
-      TXMLNode result = parentRef;
-      return result;
+      return parentRef;
     }
   }
 

@@ -103,8 +103,7 @@ namespace Borland.Vcl
 		{
 			// Converts the attribute through the OleVariant helper, so callers get the value in
 			// the variant form that the IXMLNotation members declare.
-			System.Object Result = GetAttribute(Strings.ResourceStrings.ResolveString(638484));
-			return Result;
+			return GetAttribute(Strings.ResourceStrings.ResolveString(638484));
 		}
 
 		/// <summary>
@@ -120,8 +119,7 @@ namespace Borland.Vcl
 		protected internal virtual System.Object GetSystemID()
 		{
 			// Mirrors GetPublicID for the system identifier, with the same conversion applied.
-			System.Object Result = GetAttribute(Strings.ResourceStrings.ResolveString(638500));
-			return Result;
+			return GetAttribute(Strings.ResourceStrings.ResolveString(638500));
 		}
 
 		System.Object Borland.Vcl.IXMLNotation.GetSystemID()
@@ -140,8 +138,7 @@ namespace Borland.Vcl
 			[return: Variant]
 			get
 			{
-				System.Object Result = GetPublicID();
-				return Result;
+				return GetPublicID();
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -165,8 +162,7 @@ namespace Borland.Vcl
 			[return: Variant]
 			get
 			{
-				System.Object Result = GetSystemID();
-				return Result;
+				return GetSystemID();
 			}
 
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -213,8 +209,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override System.String GetName()
 		{
-			System.String Result = base.GetName();
-			return Result;
+			return base.GetName();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -226,8 +221,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new System.Boolean IsGlobal()
 		{
-			System.Boolean Result = base.IsGlobal();
-			return Result;
+			return base.IsGlobal();
 		}
 
 		System.Boolean Borland.Vcl.IXMLSchemaItem.IsGlobal()
@@ -238,8 +232,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new System.String ItemLocalName()
 		{
-			System.String Result = base.ItemLocalName();
-			return Result;
+			return base.ItemLocalName();
 		}
 
 		System.String Borland.Vcl.IXMLSchemaItem.ItemLocalName()
@@ -250,8 +243,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new Borland.Vcl.IXMLSchemaDef GetSchemaDef()
 		{
-			Borland.Vcl.IXMLSchemaDef Result = base.GetSchemaDef();
-			return Result;
+			return base.GetSchemaDef();
 		}
 
 		Borland.Vcl.IXMLSchemaDef Borland.Vcl.IXMLSchemaNode.GetSchemaDef()
@@ -267,8 +259,7 @@ namespace Borland.Vcl
 		[return: OleVariant]
 		protected internal new System.Object GetAttribute([System.Runtime.InteropServices.In] System.String AttrName)
 		{
-			System.Object Result = base.GetAttribute(AttrName);
-			return Result;
+			return base.GetAttribute(AttrName);
 		}
 
 		System.Object Borland.Vcl.IXMLNode.GetAttribute(System.String AttrName)
@@ -279,8 +270,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new Borland.Vcl.IXMLNodeList GetAttributeNodes()
 		{
-			Borland.Vcl.IXMLNodeList Result = base.GetAttributeNodes();
-			return Result;
+			return base.GetAttributeNodes();
 		}
 
 		Borland.Vcl.IXMLNodeList Borland.Vcl.IXMLNode.GetAttributeNodes()
@@ -291,8 +281,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new Borland.Vcl.IXMLNodeList GetChildNodes()
 		{
-			Borland.Vcl.IXMLNodeList Result = base.GetChildNodes();
-			return Result;
+			return base.GetChildNodes();
 		}
 
 		Borland.Vcl.IXMLNodeList Borland.Vcl.IXMLNode.GetChildNodes()
@@ -304,8 +293,7 @@ namespace Borland.Vcl
 		[return: OleVariant]
 		protected internal new System.Object GetChildValue([System.Runtime.InteropServices.In] [OleVariant] System.Object IndexOrName)
 		{
-			System.Object Result = base.GetChildValue(IndexOrName);
-			return Result;
+			return base.GetChildValue(IndexOrName);
 		}
 
 		System.Object Borland.Vcl.IXMLNode.GetChildValue(System.Object IndexOrName)
@@ -316,8 +304,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new Borland.Vcl.IXMLNodeCollection GetCollection()
 		{
-			Borland.Vcl.IXMLNodeCollection Result = base.GetCollection();
-			return Result;
+			return base.GetCollection();
 		}
 
 		Borland.Vcl.IXMLNodeCollection Borland.Vcl.IXMLNode.GetCollection()
@@ -328,8 +315,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new Borland.Vcl.IDOMNode GetDOMNode()
 		{
-			Borland.Vcl.IDOMNode Result = base.GetDOMNode();
-			return Result;
+			return base.GetDOMNode();
 		}
 
 		Borland.Vcl.IDOMNode Borland.Vcl.IXMLNode.GetDOMNode()
@@ -340,8 +326,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new System.Boolean GetHasChildNodes()
 		{
-			System.Boolean Result = base.GetHasChildNodes();
-			return Result;
+			return base.GetHasChildNodes();
 		}
 
 		System.Boolean Borland.Vcl.IXMLNode.GetHasChildNodes()
@@ -352,8 +337,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new System.Boolean GetIsTextElement()
 		{
-			System.Boolean Result = base.GetIsTextElement();
-			return Result;
+			return base.GetIsTextElement();
 		}
 
 		System.Boolean Borland.Vcl.IXMLNode.GetIsTextElement()
@@ -364,8 +348,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new System.String GetLocalName()
 		{
-			System.String Result = base.GetLocalName();
-			return Result;
+			return base.GetLocalName();
 		}
 
 		System.String Borland.Vcl.IXMLNode.GetLocalName()
@@ -376,8 +359,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new System.String GetNamespaceURI()
 		{
-			System.String Result = base.GetNamespaceURI();
-			return Result;
+			return base.GetNamespaceURI();
 		}
 
 		System.String Borland.Vcl.IXMLNode.GetNamespaceURI()
@@ -388,8 +370,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new System.String GetNodeName()
 		{
-			System.String Result = base.GetNodeName();
-			return Result;
+			return base.GetNodeName();
 		}
 
 		System.String Borland.Vcl.IXMLNode.GetNodeName()
@@ -400,8 +381,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new Borland.Vcl.TNodeType GetNodeType()
 		{
-			Borland.Vcl.TNodeType Result = base.GetNodeType();
-			return Result;
+			return base.GetNodeType();
 		}
 
 		Borland.Vcl.TNodeType Borland.Vcl.IXMLNode.GetNodeType()
@@ -413,8 +393,7 @@ namespace Borland.Vcl
 		[return: OleVariant]
 		protected internal new System.Object GetNodeValue()
 		{
-			System.Object Result = base.GetNodeValue();
-			return Result;
+			return base.GetNodeValue();
 		}
 
 		System.Object Borland.Vcl.IXMLNode.GetNodeValue()
@@ -425,8 +404,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new Borland.Vcl.IXMLDocument GetOwnerDocument()
 		{
-			Borland.Vcl.IXMLDocument Result = base.GetOwnerDocument();
-			return Result;
+			return base.GetOwnerDocument();
 		}
 
 		Borland.Vcl.IXMLDocument Borland.Vcl.IXMLNode.GetOwnerDocument()
@@ -437,8 +415,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new Borland.Vcl.IXMLNode GetParentNode()
 		{
-			Borland.Vcl.IXMLNode Result = base.GetParentNode();
-			return Result;
+			return base.GetParentNode();
 		}
 
 		Borland.Vcl.IXMLNode Borland.Vcl.IXMLNode.GetParentNode()
@@ -449,8 +426,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new System.String GetPrefix()
 		{
-			System.String Result = base.GetPrefix();
-			return Result;
+			return base.GetPrefix();
 		}
 
 		System.String Borland.Vcl.IXMLNode.GetPrefix()
@@ -461,8 +437,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new System.Boolean GetReadOnly()
 		{
-			System.Boolean Result = base.GetReadOnly();
-			return Result;
+			return base.GetReadOnly();
 		}
 
 		System.Boolean Borland.Vcl.IXMLNode.GetReadOnly()
@@ -473,8 +448,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new System.String GetText()
 		{
-			System.String Result = base.GetText();
-			return Result;
+			return base.GetText();
 		}
 
 		System.String Borland.Vcl.IXMLNode.GetText()
@@ -485,8 +459,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new System.String GetXML()
 		{
-			System.String Result = base.GetXML();
-			return Result;
+			return base.GetXML();
 		}
 
 		System.String Borland.Vcl.IXMLNode.GetXML()
@@ -552,8 +525,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new Borland.Vcl.IXMLNode AddChild([System.Runtime.InteropServices.In] System.String TagName, [System.Runtime.InteropServices.DefaultParameterValue(-(1))] System.Int32 Index)
 		{
-			Borland.Vcl.IXMLNode Result = base.AddChild(TagName, Index);
-			return Result;
+			return base.AddChild(TagName, Index);
 		}
 
 		Borland.Vcl.IXMLNode Borland.Vcl.IXMLNode.AddChild(System.String TagName, System.Int32 Index)
@@ -564,15 +536,13 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		Borland.Vcl.IXMLNode Borland.Vcl.IXMLNode.AddChild([System.Runtime.InteropServices.In] System.String TagName, [System.Runtime.InteropServices.In] System.String NamespaceURI, [System.Runtime.InteropServices.DefaultParameterValue(false)] System.Boolean GenPrefix, [System.Runtime.InteropServices.DefaultParameterValue(-(1))] System.Int32 Index)
 		{
-			Borland.Vcl.IXMLNode Result = AddChild(TagName, NamespaceURI, GenPrefix, Index);
-			return Result;
+			return AddChild(TagName, NamespaceURI, GenPrefix, Index);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new Borland.Vcl.IXMLNode CloneNode(System.Boolean Deep)
 		{
-			Borland.Vcl.IXMLNode Result = base.CloneNode(Deep);
-			return Result;
+			return base.CloneNode(Deep);
 		}
 
 		Borland.Vcl.IXMLNode Borland.Vcl.IXMLNode.CloneNode(System.Boolean Deep)
@@ -594,8 +564,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new System.String FindNamespaceURI([System.Runtime.InteropServices.In] System.String TagOrPrefix)
 		{
-			System.String Result = base.FindNamespaceURI(TagOrPrefix);
-			return Result;
+			return base.FindNamespaceURI(TagOrPrefix);
 		}
 
 		System.String Borland.Vcl.IXMLNode.FindNamespaceURI(System.String TagOrPrefix)
@@ -606,8 +575,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new Borland.Vcl.IXMLNode FindNamespaceDecl([System.Runtime.InteropServices.In] System.String NamespaceURI)
 		{
-			Borland.Vcl.IXMLNode Result = base.FindNamespaceDecl(NamespaceURI);
-			return Result;
+			return base.FindNamespaceDecl(NamespaceURI);
 		}
 
 		Borland.Vcl.IXMLNode Borland.Vcl.IXMLNode.FindNamespaceDecl(System.String NamespaceURI)
@@ -619,8 +587,7 @@ namespace Borland.Vcl
 		[return: OleVariant]
 		protected internal new System.Object GetAttributeNS([System.Runtime.InteropServices.In] System.String AttrName, [System.Runtime.InteropServices.In] System.String NamespaceURI)
 		{
-			System.Object Result = base.GetAttributeNS(AttrName, NamespaceURI);
-			return Result;
+			return base.GetAttributeNS(AttrName, NamespaceURI);
 		}
 
 		System.Object Borland.Vcl.IXMLNode.GetAttributeNS(System.String AttrName, System.String NamespaceURI)
@@ -631,8 +598,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new System.Boolean HasAttribute([System.Runtime.InteropServices.In] System.String Name)
 		{
-			System.Boolean Result = base.HasAttribute(Name);
-			return Result;
+			return base.HasAttribute(Name);
 		}
 
 		System.Boolean Borland.Vcl.IXMLNode.HasAttribute(System.String Name)
@@ -643,15 +609,13 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		System.Boolean Borland.Vcl.IXMLNode.HasAttribute([System.Runtime.InteropServices.In] System.String Name, [System.Runtime.InteropServices.In] System.String NamespaceURI)
 		{
-			System.Boolean Result = HasAttribute(Name, NamespaceURI);
-			return Result;
+			return HasAttribute(Name, NamespaceURI);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new Borland.Vcl.IXMLNode NextSibling()
 		{
-			Borland.Vcl.IXMLNode Result = base.NextSibling();
-			return Result;
+			return base.NextSibling();
 		}
 
 		Borland.Vcl.IXMLNode Borland.Vcl.IXMLNode.NextSibling()
@@ -673,8 +637,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new Borland.Vcl.IXMLNode PreviousSibling()
 		{
-			Borland.Vcl.IXMLNode Result = base.PreviousSibling();
-			return Result;
+			return base.PreviousSibling();
 		}
 
 		Borland.Vcl.IXMLNode Borland.Vcl.IXMLNode.PreviousSibling()
@@ -724,8 +687,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new Borland.Vcl.IXMLAppInfoCollection GetAppInfoCollection()
 		{
-			Borland.Vcl.IXMLAppInfoCollection Result = base.GetAppInfoCollection();
-			return Result;
+			return base.GetAppInfoCollection();
 		}
 
 		Borland.Vcl.IXMLAppInfoCollection Borland.Vcl.IXMLAnnotatedItem.GetAppInfoCollection()
@@ -736,8 +698,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new Borland.Vcl.IXMLDocumentationCollection GetDocumentationCollection()
 		{
-			Borland.Vcl.IXMLDocumentationCollection Result = base.GetDocumentationCollection();
-			return Result;
+			return base.GetDocumentationCollection();
 		}
 
 		Borland.Vcl.IXMLDocumentationCollection Borland.Vcl.IXMLAnnotatedItem.GetDocumentationCollection()
@@ -748,8 +709,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new System.Boolean HasAnnotation()
 		{
-			System.Boolean Result = base.HasAnnotation();
-			return Result;
+			return base.HasAnnotation();
 		}
 
 		System.Boolean Borland.Vcl.IXMLAnnotatedItem.HasAnnotation()

@@ -84,8 +84,7 @@ public class TXMLSchemaItem : Borland.Vcl.TXMLSchemaNode, IXMLSchemaItem, IXMLAn
   internal IXMLAnnotation CachedAnnotation;
   protected internal virtual IXMLSchemaItems GlobalCollection()
   {
-    IXMLSchemaItems result = default(IXMLSchemaItems);
-    return result;
+    return default(IXMLSchemaItems);
   }
 
   IXMLSchemaItems IXMLSchemaRefItem.GlobalCollection()

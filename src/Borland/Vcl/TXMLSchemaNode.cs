@@ -32,8 +32,7 @@ namespace Borland.Vcl
             }
             // When aObj is null, the cast yields null rather than throwing, so callers must allow
             // for a null result on detached nodes.
-            TXMLSchemaDef aRetval = (TXMLSchemaDef) aObj;
-            return aRetval;
+            return (TXMLSchemaDef) aObj;
         }
 
         /// <summary>
@@ -61,8 +60,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                IXMLSchemaDef retval = this.GetSchemaDef();
-                return retval;
+                return this.GetSchemaDef();
             }
         }
 
@@ -99,8 +97,7 @@ namespace Borland.Vcl
         [return: OleVariant]
         protected internal object GetAttribute([In] string AttrName)
         {
-            object retval = base.GetAttribute(AttrName);
-            return retval;
+            return base.GetAttribute(AttrName);
         }
 
         object IXMLNode.GetAttribute(string AttrName)
@@ -111,8 +108,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLNodeList GetAttributeNodes()
         {
-            IXMLNodeList retval = base.GetAttributeNodes();
-            return retval;
+            return base.GetAttributeNodes();
         }
 
         IXMLNodeList IXMLNode.GetAttributeNodes()
@@ -123,8 +119,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLNodeList GetChildNodes()
         {
-            IXMLNodeList retval = base.GetChildNodes();
-            return retval;
+            return base.GetChildNodes();
         }
 
         IXMLNodeList IXMLNode.GetChildNodes()
@@ -136,8 +131,7 @@ namespace Borland.Vcl
         [return: OleVariant]
         protected internal object GetChildValue([In, OleVariant] object IndexOrName)
         {
-            object retval = base.GetChildValue(IndexOrName);
-            return retval;
+            return base.GetChildValue(IndexOrName);
         }
 
         object IXMLNode.GetChildValue(object IndexOrName)
@@ -148,8 +142,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLNodeCollection GetCollection()
         {
-            IXMLNodeCollection retval = base.GetCollection();
-            return retval;
+            return base.GetCollection();
         }
 
         IXMLNodeCollection IXMLNode.GetCollection()
@@ -160,8 +153,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IDOMNode GetDOMNode()
         {
-            IDOMNode retval = base.GetDOMNode();
-            return retval;
+            return base.GetDOMNode();
         }
 
         IDOMNode IXMLNode.GetDOMNode()
@@ -172,8 +164,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal bool GetHasChildNodes()
         {
-            bool retval = base.GetHasChildNodes();
-            return retval;
+            return base.GetHasChildNodes();
         }
 
         bool IXMLNode.GetHasChildNodes()
@@ -184,8 +175,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal bool GetIsTextElement()
         {
-            bool retval = base.GetIsTextElement();
-            return retval;
+            return base.GetIsTextElement();
         }
 
         bool IXMLNode.GetIsTextElement()
@@ -196,8 +186,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string GetLocalName()
         {
-            string retval = base.GetLocalName();
-            return retval;
+            return base.GetLocalName();
         }
 
         string IXMLNode.GetLocalName()
@@ -208,8 +197,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string GetNamespaceURI()
         {
-            string retval = base.GetNamespaceURI();
-            return retval;
+            return base.GetNamespaceURI();
         }
 
         string IXMLNode.GetNamespaceURI()
@@ -220,8 +208,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string GetNodeName()
         {
-            string retval = base.GetNodeName();
-            return retval;
+            return base.GetNodeName();
         }
 
         string IXMLNode.GetNodeName()
@@ -232,8 +219,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal TNodeType GetNodeType()
         {
-            TNodeType retval = base.GetNodeType();
-            return retval;
+            return base.GetNodeType();
         }
 
         TNodeType IXMLNode.GetNodeType()
@@ -245,8 +231,7 @@ namespace Borland.Vcl
         [return: OleVariant]
         protected internal object GetNodeValue()
         {
-            object retval = base.GetNodeValue();
-            return retval;
+            return base.GetNodeValue();
         }
 
         object IXMLNode.GetNodeValue()
@@ -257,8 +242,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLDocument GetOwnerDocument()
         {
-            IXMLDocument retval = base.GetOwnerDocument();
-            return retval;
+            return base.GetOwnerDocument();
         }
 
         IXMLDocument IXMLNode.GetOwnerDocument()
@@ -269,8 +253,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLNode GetParentNode()
         {
-            IXMLNode retval = base.GetParentNode();
-            return retval;
+            return base.GetParentNode();
         }
 
         IXMLNode IXMLNode.GetParentNode()
@@ -281,8 +264,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string GetPrefix()
         {
-            string retval = base.GetPrefix();
-            return retval;
+            return base.GetPrefix();
         }
 
         string IXMLNode.GetPrefix()
@@ -293,8 +275,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal bool GetReadOnly()
         {
-            bool retval = base.GetReadOnly();
-            return retval;
+            return base.GetReadOnly();
         }
 
         bool IXMLNode.GetReadOnly()
@@ -305,8 +286,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string GetText()
         {
-            string retval = base.GetText();
-            return retval;
+            return base.GetText();
         }
 
         string IXMLNode.GetText()
@@ -317,8 +297,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string GetXML()
         {
-            string retval = base.GetXML();
-            return retval;
+            return base.GetXML();
         }
 
         string IXMLNode.GetXML()
@@ -384,8 +363,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLNode AddChild([In] string TagName, [DefaultParameterValue(-1)] int Index)
         {
-            IXMLNode retval = base.AddChild(TagName, Index);
-            return retval;
+            return base.AddChild(TagName, Index);
         }
 
         IXMLNode IXMLNode.AddChild(string TagName, int Index)
@@ -400,15 +378,13 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         IXMLNode IXMLNode.AddChild([In] string TagName, [In] string NamespaceURI, [DefaultParameterValue(false)] bool GenPrefix, [DefaultParameterValue(-1)] int Index)
         {
-            IXMLNode retval = this.AddChild(TagName, NamespaceURI, GenPrefix, Index);
-            return retval;
+            return this.AddChild(TagName, NamespaceURI, GenPrefix, Index);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLNode CloneNode(bool Deep)
         {
-            IXMLNode retval = base.CloneNode(Deep);
-            return retval;
+            return base.CloneNode(Deep);
         }
 
         IXMLNode IXMLNode.CloneNode(bool Deep)
@@ -430,8 +406,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal string FindNamespaceURI([In] string TagOrPrefix)
         {
-            string retval = base.FindNamespaceURI(TagOrPrefix);
-            return retval;
+            return base.FindNamespaceURI(TagOrPrefix);
         }
 
         string IXMLNode.FindNamespaceURI(string TagOrPrefix)
@@ -442,8 +417,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLNode FindNamespaceDecl([In] string NamespaceURI)
         {
-            IXMLNode retval = base.FindNamespaceDecl(NamespaceURI);
-            return retval;
+            return base.FindNamespaceDecl(NamespaceURI);
         }
 
         IXMLNode IXMLNode.FindNamespaceDecl(string NamespaceURI)
@@ -455,8 +429,7 @@ namespace Borland.Vcl
         [return: OleVariant]
         protected internal object GetAttributeNS([In] string AttrName, [In] string NamespaceURI)
         {
-            object retval = base.GetAttributeNS(AttrName, NamespaceURI);
-            return retval;
+            return base.GetAttributeNS(AttrName, NamespaceURI);
         }
 
         object IXMLNode.GetAttributeNS(string AttrName, string NamespaceURI)
@@ -467,8 +440,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal bool HasAttribute([In] string Name)
         {
-            bool retval = base.HasAttribute(Name);
-            return retval;
+            return base.HasAttribute(Name);
         }
 
         bool IXMLNode.HasAttribute(string Name)
@@ -483,15 +455,13 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         bool IXMLNode.HasAttribute([In] string Name, [In] string NamespaceURI)
         {
-            bool retval = this.HasAttribute(Name, NamespaceURI);
-            return retval;
+            return this.HasAttribute(Name, NamespaceURI);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLNode NextSibling()
         {
-            IXMLNode retval = base.NextSibling();
-            return retval;
+            return base.NextSibling();
         }
 
         IXMLNode IXMLNode.NextSibling()
@@ -513,8 +483,7 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal IXMLNode PreviousSibling()
         {
-            IXMLNode retval = base.PreviousSibling();
-            return retval;
+            return base.PreviousSibling();
         }
 
         IXMLNode IXMLNode.PreviousSibling()

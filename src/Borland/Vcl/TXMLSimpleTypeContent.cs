@@ -60,8 +60,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal _di_IXMLSchemaDef GetSchemaDef()
 		{
-			_di_IXMLSchemaDef result = base.GetSchemaDef();
-			return result;
+			return base.GetSchemaDef();
 		}
 		
 		/// <summary>
@@ -81,8 +80,7 @@ namespace Borland.Vcl
 		[return: OleVariant]
 		protected internal object GetAttribute([System.Runtime.InteropServices.In] string AttrName)
 		{
-			object result = base.GetAttribute(AttrName);
-			return result;
+			return base.GetAttribute(AttrName);
 		}
 		
 		object IXMLNode.GetAttribute(string AttrName)
@@ -93,8 +91,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal _di_IXMLNodeList GetAttributeNodes()
 		{
-			_di_IXMLNodeList result = base.GetAttributeNodes();
-			return result;
+			return base.GetAttributeNodes();
 		}
 		
 		_di_IXMLNodeList IXMLNode.GetAttributeNodes()
@@ -105,8 +102,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal _di_IXMLNodeList GetChildNodes()
 		{
-			_di_IXMLNodeList result = base.GetChildNodes();
-			return result;
+			return base.GetChildNodes();
 		}
 		
 		_di_IXMLNodeList IXMLNode.GetChildNodes()
@@ -118,8 +114,7 @@ namespace Borland.Vcl
 		[return: OleVariant]
 		protected internal object GetChildValue([System.Runtime.InteropServices.In] [OleVariant] object IndexOrName)
 		{
-			object result = base.GetChildValue(IndexOrName);
-			return result;
+			return base.GetChildValue(IndexOrName);
 		}
 		
 		object IXMLNode.GetChildValue(object IndexOrName)
@@ -130,8 +125,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal _di_IXMLNodeCollection GetCollection()
 		{
-			_di_IXMLNodeCollection result = base.GetCollection();
-			return result;
+			return base.GetCollection();
 		}
 		
 		_di_IXMLNodeCollection IXMLNode.GetCollection()
@@ -142,8 +136,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal _di_IDOMNode GetDOMNode()
 		{
-			_di_IDOMNode result = base.GetDOMNode();
-			return result;
+			return base.GetDOMNode();
 		}
 		
 		_di_IDOMNode IXMLNode.GetDOMNode()
@@ -156,8 +149,7 @@ namespace Borland.Vcl
 		{
 			// Asks the base whether child nodes exist. Callers that only need a yes or no can use
 			// this and avoid building the child list from GetChildNodes.
-			bool result = base.GetHasChildNodes();
-			return result;
+			return base.GetHasChildNodes();
 		}
 		
 		bool IXMLNode.GetHasChildNodes()
@@ -168,8 +160,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal bool GetIsTextElement()
 		{
-			bool result = base.GetIsTextElement();
-			return result;
+			return base.GetIsTextElement();
 		}
 		
 		bool IXMLNode.GetIsTextElement()
@@ -180,8 +171,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string GetLocalName()
 		{
-			string result = base.GetLocalName();
-			return result;
+			return base.GetLocalName();
 		}
 		
 		string IXMLNode.GetLocalName()
@@ -192,8 +182,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string GetNamespaceURI()
 		{
-			string result = base.GetNamespaceURI();
-			return result;
+			return base.GetNamespaceURI();
 		}
 		
 		string IXMLNode.GetNamespaceURI()
@@ -204,8 +193,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string GetNodeName()
 		{
-			string result = base.GetNodeName();
-			return result;
+			return base.GetNodeName();
 		}
 		
 		string IXMLNode.GetNodeName()
@@ -216,8 +204,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal TNodeType GetNodeType()
 		{
-			TNodeType result = base.GetNodeType();
-			return result;
+			return base.GetNodeType();
 		}
 		
 		TNodeType IXMLNode.GetNodeType()
@@ -229,8 +216,7 @@ namespace Borland.Vcl
 		[return: OleVariant]
 		protected internal object GetNodeValue()
 		{
-			object result = base.GetNodeValue();
-			return result;
+			return base.GetNodeValue();
 		}
 		
 		object IXMLNode.GetNodeValue()
@@ -241,8 +227,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal _di_IXMLDocument GetOwnerDocument()
 		{
-			_di_IXMLDocument result = base.GetOwnerDocument();
-			return result;
+			return base.GetOwnerDocument();
 		}
 		
 		_di_IXMLDocument IXMLNode.GetOwnerDocument()
@@ -253,8 +238,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal _di_IXMLNode GetParentNode()
 		{
-			_di_IXMLNode result = base.GetParentNode();
-			return result;
+			return base.GetParentNode();
 		}
 		
 		_di_IXMLNode IXMLNode.GetParentNode()
@@ -265,8 +249,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string GetPrefix()
 		{
-			string result = base.GetPrefix();
-			return result;
+			return base.GetPrefix();
 		}
 		
 		string IXMLNode.GetPrefix()
@@ -277,8 +260,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal bool GetReadOnly()
 		{
-			bool result = base.GetReadOnly();
-			return result;
+			return base.GetReadOnly();
 		}
 		
 		bool IXMLNode.GetReadOnly()
@@ -289,8 +271,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string GetText()
 		{
-			string result = base.GetText();
-			return result;
+			return base.GetText();
 		}
 		
 		string IXMLNode.GetText()
@@ -301,8 +282,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string GetXML()
 		{
-			string result = base.GetXML();
-			return result;
+			return base.GetXML();
 		}
 		
 		string IXMLNode.GetXML()
@@ -370,8 +350,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal _di_IXMLNode AddChild([System.Runtime.InteropServices.In] string TagName, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(-1)] int Index)
 		{
-			_di_IXMLNode result = base.AddChild(TagName, Index);
-			return result;
+			return base.AddChild(TagName, Index);
 		}
 		
 		_di_IXMLNode IXMLNode.AddChild(string TagName, int Index)
@@ -382,15 +361,13 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		_di_IXMLNode IXMLNode.AddChild([System.Runtime.InteropServices.In] string TagName, [System.Runtime.InteropServices.In] string NamespaceURI, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(false)] bool GenPrefix, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(-1)] int Index)
 		{
-			_di_IXMLNode result = AddChild(TagName, NamespaceURI, GenPrefix, Index);
-			return result;
+			return AddChild(TagName, NamespaceURI, GenPrefix, Index);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal _di_IXMLNode CloneNode(bool Deep)
 		{
-			_di_IXMLNode result = base.CloneNode(Deep);
-			return result;
+			return base.CloneNode(Deep);
 		}
 		
 		_di_IXMLNode IXMLNode.CloneNode(bool Deep)
@@ -412,8 +389,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal string FindNamespaceURI([System.Runtime.InteropServices.In] string TagOrPrefix)
 		{
-			string result = base.FindNamespaceURI(TagOrPrefix);
-			return result;
+			return base.FindNamespaceURI(TagOrPrefix);
 		}
 		
 		string IXMLNode.FindNamespaceURI(string TagOrPrefix)
@@ -424,8 +400,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal _di_IXMLNode FindNamespaceDecl([System.Runtime.InteropServices.In] string NamespaceURI)
 		{
-			_di_IXMLNode result = base.FindNamespaceDecl(NamespaceURI);
-			return result;
+			return base.FindNamespaceDecl(NamespaceURI);
 		}
 		
 		_di_IXMLNode IXMLNode.FindNamespaceDecl(string NamespaceURI)
@@ -437,8 +412,7 @@ namespace Borland.Vcl
 		[return: OleVariant]
 		protected internal object GetAttributeNS([System.Runtime.InteropServices.In] string AttrName, [System.Runtime.InteropServices.In] string NamespaceURI)
 		{
-			object result = base.GetAttributeNS(AttrName, NamespaceURI);
-			return result;
+			return base.GetAttributeNS(AttrName, NamespaceURI);
 		}
 		
 		object IXMLNode.GetAttributeNS(string AttrName, string NamespaceURI)
@@ -449,8 +423,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal bool HasAttribute([System.Runtime.InteropServices.In] string Name)
 		{
-			bool result = base.HasAttribute(Name);
-			return result;
+			return base.HasAttribute(Name);
 		}
 		
 		bool IXMLNode.HasAttribute(string Name)
@@ -461,15 +434,13 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		bool IXMLNode.HasAttribute([System.Runtime.InteropServices.In] string Name, [System.Runtime.InteropServices.In] string NamespaceURI)
 		{
-			bool result = HasAttribute(Name, NamespaceURI);
-			return result;
+			return HasAttribute(Name, NamespaceURI);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal _di_IXMLNode NextSibling()
 		{
-			_di_IXMLNode result = base.NextSibling();
-			return result;
+			return base.NextSibling();
 		}
 		
 		_di_IXMLNode IXMLNode.NextSibling()
@@ -491,8 +462,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal _di_IXMLNode PreviousSibling()
 		{
-			_di_IXMLNode result = base.PreviousSibling();
-			return result;
+			return base.PreviousSibling();
 		}
 		
 		_di_IXMLNode IXMLNode.PreviousSibling()

@@ -23,8 +23,7 @@ namespace Borland.Vcl
 		{
 			// The attribute name comes from the resource table by id rather than a literal.
 			// Renumbering that resource changes which attribute is read.
-			string result = Borland.Vcl.Units.Variants.VarToWideStr(GetAttribute(Strings.ResourceStrings.ResolveString(638170)));
-			return result;
+			return Borland.Vcl.Units.Variants.VarToWideStr(GetAttribute(Strings.ResourceStrings.ResolveString(638170)));
 		}
 		string IXMLSimpleTypeRestriction.GetBaseName()
 		{
@@ -104,8 +103,7 @@ namespace Borland.Vcl
 		[return: OleVariant]
 		protected internal new object GetAttribute([System.Runtime.InteropServices.In] string AttrName)
 		{
-			object result = base.GetAttribute(AttrName);
-			return result;
+			return base.GetAttribute(AttrName);
 		}
 		object IXMLNode.GetAttribute(string AttrName)
 		{
@@ -115,8 +113,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new IXMLNodeList GetAttributeNodes()
 		{
-			IXMLNodeList result = base.GetAttributeNodes();
-			return result;
+			return base.GetAttributeNodes();
 		}
 		IXMLNodeList IXMLNode.GetAttributeNodes()
 		{
@@ -126,8 +123,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new IXMLNodeList GetChildNodes()
 		{
-			IXMLNodeList result = base.GetChildNodes();
-			return result;
+			return base.GetChildNodes();
 		}
 		IXMLNodeList IXMLNode.GetChildNodes()
 		{
@@ -138,8 +134,7 @@ namespace Borland.Vcl
 		[return: OleVariant]
 		protected internal new object GetChildValue([System.Runtime.InteropServices.In] [OleVariant] object IndexOrName)
 		{
-			object result = base.GetChildValue(IndexOrName);
-			return result;
+			return base.GetChildValue(IndexOrName);
 		}
 		object IXMLNode.GetChildValue(object IndexOrName)
 		{
@@ -149,8 +144,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new IXMLNodeCollection GetCollection()
 		{
-			IXMLNodeCollection result = base.GetCollection();
-			return result;
+			return base.GetCollection();
 		}
 		IXMLNodeCollection IXMLNode.GetCollection()
 		{
@@ -160,8 +154,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new IDOMNode GetDOMNode()
 		{
-			IDOMNode result = base.GetDOMNode();
-			return result;
+			return base.GetDOMNode();
 		}
 		IDOMNode IXMLNode.GetDOMNode()
 		{
@@ -171,8 +164,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new bool GetHasChildNodes()
 		{
-			bool result = base.GetHasChildNodes();
-			return result;
+			return base.GetHasChildNodes();
 		}
 		bool IXMLNode.GetHasChildNodes()
 		{
@@ -182,8 +174,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new bool GetIsTextElement()
 		{
-			bool result = base.GetIsTextElement();
-			return result;
+			return base.GetIsTextElement();
 		}
 		bool IXMLNode.GetIsTextElement()
 		{
@@ -193,8 +184,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new string GetLocalName()
 		{
-			string result = base.GetLocalName();
-			return result;
+			return base.GetLocalName();
 		}
 		string IXMLNode.GetLocalName()
 		{
@@ -204,8 +194,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new string GetNamespaceURI()
 		{
-			string result = base.GetNamespaceURI();
-			return result;
+			return base.GetNamespaceURI();
 		}
 		string IXMLNode.GetNamespaceURI()
 		{
@@ -215,8 +204,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new string GetNodeName()
 		{
-			string result = base.GetNodeName();
-			return result;
+			return base.GetNodeName();
 		}
 		string IXMLNode.GetNodeName()
 		{
@@ -226,8 +214,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new TNodeType GetNodeType()
 		{
-			TNodeType result = base.GetNodeType();
-			return result;
+			return base.GetNodeType();
 		}
 		TNodeType IXMLNode.GetNodeType()
 		{
@@ -238,8 +225,7 @@ namespace Borland.Vcl
 		[return: OleVariant]
 		protected internal new object GetNodeValue()
 		{
-			object result = base.GetNodeValue();
-			return result;
+			return base.GetNodeValue();
 		}
 		object IXMLNode.GetNodeValue()
 		{
@@ -249,8 +235,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new IXMLDocument GetOwnerDocument()
 		{
-			IXMLDocument result = base.GetOwnerDocument();
-			return result;
+			return base.GetOwnerDocument();
 		}
 		IXMLDocument IXMLNode.GetOwnerDocument()
 		{
@@ -260,8 +245,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new IXMLNode GetParentNode()
 		{
-			IXMLNode result = base.GetParentNode();
-			return result;
+			return base.GetParentNode();
 		}
 		IXMLNode IXMLNode.GetParentNode()
 		{
@@ -271,8 +255,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new string GetPrefix()
 		{
-			string result = base.GetPrefix();
-			return result;
+			return base.GetPrefix();
 		}
 		string IXMLNode.GetPrefix()
 		{
@@ -282,8 +265,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new bool GetReadOnly()
 		{
-			bool result = base.GetReadOnly();
-			return result;
+			return base.GetReadOnly();
 		}
 		bool IXMLNode.GetReadOnly()
 		{
@@ -293,8 +275,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new string GetText()
 		{
-			string result = base.GetText();
-			return result;
+			return base.GetText();
 		}
 		string IXMLNode.GetText()
 		{
@@ -304,8 +285,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new string GetXML()
 		{
-			string result = base.GetXML();
-			return result;
+			return base.GetXML();
 		}
 		string IXMLNode.GetXML()
 		{
@@ -365,8 +345,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new IXMLNode AddChild([System.Runtime.InteropServices.In] string TagName, [System.Runtime.InteropServices.DefaultParameterValue(-1)] int Index)
 		{
-			IXMLNode result = base.AddChild(TagName, Index);
-			return result;
+			return base.AddChild(TagName, Index);
 		}
 		IXMLNode IXMLNode.AddChild(string TagName, int Index)
 		{
@@ -380,15 +359,13 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		IXMLNode IXMLNode.AddChild([System.Runtime.InteropServices.In] string TagName, [System.Runtime.InteropServices.In] string NamespaceURI, [System.Runtime.InteropServices.DefaultParameterValue(false)] bool GenPrefix, [System.Runtime.InteropServices.DefaultParameterValue(-1)] int Index)
 		{
-			IXMLNode result = AddChild(TagName, NamespaceURI, GenPrefix, Index);
-			return result;
+			return AddChild(TagName, NamespaceURI, GenPrefix, Index);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new IXMLNode CloneNode(bool Deep)
 		{
-			IXMLNode result = base.CloneNode(Deep);
-			return result;
+			return base.CloneNode(Deep);
 		}
 		IXMLNode IXMLNode.CloneNode(bool Deep)
 		{
@@ -408,8 +385,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new string FindNamespaceURI([System.Runtime.InteropServices.In] string TagOrPrefix)
 		{
-			string result = base.FindNamespaceURI(TagOrPrefix);
-			return result;
+			return base.FindNamespaceURI(TagOrPrefix);
 		}
 		string IXMLNode.FindNamespaceURI(string TagOrPrefix)
 		{
@@ -419,8 +395,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new IXMLNode FindNamespaceDecl([System.Runtime.InteropServices.In] string NamespaceURI)
 		{
-			IXMLNode result = base.FindNamespaceDecl(NamespaceURI);
-			return result;
+			return base.FindNamespaceDecl(NamespaceURI);
 		}
 		IXMLNode IXMLNode.FindNamespaceDecl(string NamespaceURI)
 		{
@@ -431,8 +406,7 @@ namespace Borland.Vcl
 		[return: OleVariant]
 		protected internal new object GetAttributeNS([System.Runtime.InteropServices.In] string AttrName, [System.Runtime.InteropServices.In] string NamespaceURI)
 		{
-			object result = base.GetAttributeNS(AttrName, NamespaceURI);
-			return result;
+			return base.GetAttributeNS(AttrName, NamespaceURI);
 		}
 		object IXMLNode.GetAttributeNS(string AttrName, string NamespaceURI)
 		{
@@ -442,8 +416,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new bool HasAttribute([System.Runtime.InteropServices.In] string Name)
 		{
-			bool result = base.HasAttribute(Name);
-			return result;
+			return base.HasAttribute(Name);
 		}
 		bool IXMLNode.HasAttribute(string Name)
 		{
@@ -457,15 +430,13 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		bool IXMLNode.HasAttribute([System.Runtime.InteropServices.In] string Name, [System.Runtime.InteropServices.In] string NamespaceURI)
 		{
-			bool result = HasAttribute(Name, NamespaceURI);
-			return result;
+			return HasAttribute(Name, NamespaceURI);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new IXMLNode NextSibling()
 		{
-			IXMLNode result = base.NextSibling();
-			return result;
+			return base.NextSibling();
 		}
 		IXMLNode IXMLNode.NextSibling()
 		{
@@ -485,8 +456,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new IXMLNode PreviousSibling()
 		{
-			IXMLNode result = base.PreviousSibling();
-			return result;
+			return base.PreviousSibling();
 		}
 		IXMLNode IXMLNode.PreviousSibling()
 		{
@@ -535,8 +505,7 @@ namespace Borland.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal new IXMLSchemaDef GetSchemaDef()
 		{
-			IXMLSchemaDef result = base.GetSchemaDef();
-			return result;
+			return base.GetSchemaDef();
 		}
 		IXMLSchemaDef IXMLSchemaNode.GetSchemaDef()
 		{

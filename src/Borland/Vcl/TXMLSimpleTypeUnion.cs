@@ -20,8 +20,7 @@ namespace Borland.Vcl
     {
       // VarToWideStr turns a Null or unassigned variant into an empty string rather than raising,
       // so callers always get a string here.
-      string Result = Variants.VarToWideStr(GetAttribute("memberTypes"));
-      return Result;
+      return Variants.VarToWideStr(GetAttribute("memberTypes"));
     }
 
     /// <summary>
@@ -38,8 +37,7 @@ namespace Borland.Vcl
     {
       // Hands out the stored collection itself, so changes made through it act on this node's
       // simpleType children.
-      IXMLSimpleTypeDefs Result = SimpleTypeDefs;
-      return Result;
+      return SimpleTypeDefs;
     }
 
     IXMLSimpleTypeDefs IXMLSimpleTypeUnion.GetSimpleTypes()
@@ -107,8 +105,7 @@ namespace Borland.Vcl
     [return: OleVariant]
     protected internal object GetAttribute([In] string AttrName)
     {
-      object Result = base.GetAttribute(AttrName);
-      return Result;
+      return base.GetAttribute(AttrName);
     }
 
     object IXMLNode.GetAttribute(string AttrName)
@@ -119,8 +116,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal IXMLNodeList GetAttributeNodes()
     {
-      IXMLNodeList Result = base.GetAttributeNodes();
-      return Result;
+      return base.GetAttributeNodes();
     }
 
     IXMLNodeList IXMLNode.GetAttributeNodes()
@@ -131,8 +127,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal IXMLNodeList GetChildNodes()
     {
-      IXMLNodeList Result = base.GetChildNodes();
-      return Result;
+      return base.GetChildNodes();
     }
 
     IXMLNodeList IXMLNode.GetChildNodes()
@@ -144,8 +139,7 @@ namespace Borland.Vcl
     [return: OleVariant]
     protected internal object GetChildValue([In, OleVariant] object IndexOrName)
     {
-      object Result = base.GetChildValue(IndexOrName);
-      return Result;
+      return base.GetChildValue(IndexOrName);
     }
 
     object IXMLNode.GetChildValue(object IndexOrName)
@@ -156,8 +150,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal IXMLNodeCollection GetCollection()
     {
-      IXMLNodeCollection Result = base.GetCollection();
-      return Result;
+      return base.GetCollection();
     }
 
     IXMLNodeCollection IXMLNode.GetCollection()
@@ -168,8 +161,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal IDOMNode GetDOMNode()
     {
-      IDOMNode Result = base.GetDOMNode();
-      return Result;
+      return base.GetDOMNode();
     }
 
     IDOMNode IXMLNode.GetDOMNode()
@@ -180,8 +172,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal bool GetHasChildNodes()
     {
-      bool Result = base.GetHasChildNodes();
-      return Result;
+      return base.GetHasChildNodes();
     }
 
     bool IXMLNode.GetHasChildNodes()
@@ -192,8 +183,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal bool GetIsTextElement()
     {
-      bool Result = base.GetIsTextElement();
-      return Result;
+      return base.GetIsTextElement();
     }
 
     bool IXMLNode.GetIsTextElement()
@@ -204,8 +194,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal string GetLocalName()
     {
-      string Result = base.GetLocalName();
-      return Result;
+      return base.GetLocalName();
     }
 
     string IXMLNode.GetLocalName()
@@ -216,8 +205,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal string GetNamespaceURI()
     {
-      string Result = base.GetNamespaceURI();
-      return Result;
+      return base.GetNamespaceURI();
     }
 
     string IXMLNode.GetNamespaceURI()
@@ -228,8 +216,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal string GetNodeName()
     {
-      string Result = base.GetNodeName();
-      return Result;
+      return base.GetNodeName();
     }
 
     string IXMLNode.GetNodeName()
@@ -240,8 +227,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal TNodeType GetNodeType()
     {
-      TNodeType Result = base.GetNodeType();
-      return Result;
+      return base.GetNodeType();
     }
 
     TNodeType IXMLNode.GetNodeType()
@@ -253,8 +239,7 @@ namespace Borland.Vcl
     [return: OleVariant]
     protected internal object GetNodeValue()
     {
-      object Result = base.GetNodeValue();
-      return Result;
+      return base.GetNodeValue();
     }
 
     object IXMLNode.GetNodeValue()
@@ -265,8 +250,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal IXMLDocument GetOwnerDocument()
     {
-      IXMLDocument Result = base.GetOwnerDocument();
-      return Result;
+      return base.GetOwnerDocument();
     }
 
     IXMLDocument IXMLNode.GetOwnerDocument()
@@ -277,8 +261,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal IXMLNode GetParentNode()
     {
-      IXMLNode Result = base.GetParentNode();
-      return Result;
+      return base.GetParentNode();
     }
 
     IXMLNode IXMLNode.GetParentNode()
@@ -289,8 +272,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal string GetPrefix()
     {
-      string Result = base.GetPrefix();
-      return Result;
+      return base.GetPrefix();
     }
 
     string IXMLNode.GetPrefix()
@@ -301,8 +283,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal bool GetReadOnly()
     {
-      bool Result = base.GetReadOnly();
-      return Result;
+      return base.GetReadOnly();
     }
 
     bool IXMLNode.GetReadOnly()
@@ -313,8 +294,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal string GetText()
     {
-      string Result = base.GetText();
-      return Result;
+      return base.GetText();
     }
 
     string IXMLNode.GetText()
@@ -325,8 +305,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal string GetXML()
     {
-      string Result = base.GetXML();
-      return Result;
+      return base.GetXML();
     }
 
     string IXMLNode.GetXML()
@@ -392,8 +371,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal IXMLNode AddChild([In] string TagName, [DefaultParameterValue(-1)] int Index)
     {
-      IXMLNode Result = base.AddChild(TagName, Index);
-      return Result;
+      return base.AddChild(TagName, Index);
     }
 
     IXMLNode IXMLNode.AddChild(string TagName, int Index)
@@ -406,15 +384,13 @@ namespace Borland.Vcl
     {
       // An unqualified call cannot bind to this explicit implementation, so it resolves to the
       // inherited four-argument AddChild rather than recursing.
-      IXMLNode Result = AddChild(TagName, NamespaceURI, GenPrefix, Index);
-      return Result;
+      return AddChild(TagName, NamespaceURI, GenPrefix, Index);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal IXMLNode CloneNode(bool Deep)
     {
-      IXMLNode Result = base.CloneNode(Deep);
-      return Result;
+      return base.CloneNode(Deep);
     }
 
     IXMLNode IXMLNode.CloneNode(bool Deep)
@@ -436,8 +412,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal string FindNamespaceURI([In] string TagOrPrefix)
     {
-      string Result = base.FindNamespaceURI(TagOrPrefix);
-      return Result;
+      return base.FindNamespaceURI(TagOrPrefix);
     }
 
     string IXMLNode.FindNamespaceURI(string TagOrPrefix)
@@ -448,8 +423,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal IXMLNode FindNamespaceDecl([In] string NamespaceURI)
     {
-      IXMLNode Result = base.FindNamespaceDecl(NamespaceURI);
-      return Result;
+      return base.FindNamespaceDecl(NamespaceURI);
     }
 
     IXMLNode IXMLNode.FindNamespaceDecl(string NamespaceURI)
@@ -461,8 +435,7 @@ namespace Borland.Vcl
     [return: OleVariant]
     protected internal object GetAttributeNS([In] string AttrName, [In] string NamespaceURI)
     {
-      object Result = base.GetAttributeNS(AttrName, NamespaceURI);
-      return Result;
+      return base.GetAttributeNS(AttrName, NamespaceURI);
     }
 
     object IXMLNode.GetAttributeNS(string AttrName, string NamespaceURI)
@@ -473,8 +446,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal bool HasAttribute([In] string Name)
     {
-      bool Result = base.HasAttribute(Name);
-      return Result;
+      return base.HasAttribute(Name);
     }
 
     bool IXMLNode.HasAttribute(string Name)
@@ -487,15 +459,13 @@ namespace Borland.Vcl
     {
       // Resolves to the inherited two-argument HasAttribute for the same reason; the one-argument
       // wrapper below does not take part.
-      bool Result = HasAttribute(Name, NamespaceURI);
-      return Result;
+      return HasAttribute(Name, NamespaceURI);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal IXMLNode NextSibling()
     {
-      IXMLNode Result = base.NextSibling();
-      return Result;
+      return base.NextSibling();
     }
 
     IXMLNode IXMLNode.NextSibling()
@@ -517,8 +487,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal IXMLNode PreviousSibling()
     {
-      IXMLNode Result = base.PreviousSibling();
-      return Result;
+      return base.PreviousSibling();
     }
 
     IXMLNode IXMLNode.PreviousSibling()
@@ -570,8 +539,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected internal IXMLSchemaDef GetSchemaDef()
     {
-      IXMLSchemaDef Result = base.GetSchemaDef();
-      return Result;
+      return base.GetSchemaDef();
     }
 
     IXMLSchemaDef IXMLSchemaNode.GetSchemaDef()

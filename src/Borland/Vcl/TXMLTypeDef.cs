@@ -435,8 +435,7 @@ namespace Borland.Vcl
         protected internal virtual bool IsComplex()
         {
             // The base answer is false. The method is virtual so that a subclass can report true.
-            bool Result = false;
-            return Result;
+            return false;
         }
         bool Borland.Vcl.IXMLTypeDef.IsComplex()
         {
@@ -1252,15 +1251,13 @@ namespace Borland.Vcl
             {
                 // Always returns null. TXMLTypeDef is abstract, so there is no instance of this
                 // exact type to build.
-                object Result = null;
-                return Result;
+                return null;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public override object CreateHostedInstance(Borland.Vcl.TXMLNode HostNode, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.DefaultParameterValue(default(Borland.Vcl.TXMLNode.ConstructionFlag))] Borland.Vcl.TXMLNode.ConstructionFlag Flag)
             {
                 // The hosted form likewise always returns null.
-                object Result = null;
-                return Result;
+                return null;
             }
         }
 

@@ -105,8 +105,7 @@ namespace Borland.Vcl
         protected internal string GetDataTypeName()
         {
             // This needs a resolved type; a null result from GetDataType fails here.
-            string name = this.GetDataType().Name;
-            return name;
+            return this.GetDataType().Name;
         }
 
         string IXMLTypedSchemaItem.GetDataTypeName()
@@ -184,8 +183,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                IXMLTypeDef dataType = this.GetDataType();
-                return dataType;
+                return this.GetDataType();
             }
         }
 

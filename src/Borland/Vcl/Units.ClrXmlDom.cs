@@ -20,16 +20,14 @@ namespace Borland.Vcl {
 		protected internal IDOMNode get_item(int index) {
 			// XmlNodeList.Item returns null for an index outside the list, and that null is passed
 			// to WrapNode as-is.
-			var result = ClrXmlDom.WrapNode(CLRNodeList.Item(index));
-			return result;
+			return ClrXmlDom.WrapNode(CLRNodeList.Item(index));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal int get_length() {
 			// The count is read from the wrapped list on every call and never cached, so it
 			// follows whatever that list reports at the time.
-			var result = CLRNodeList.Count;
-			return result;
+			return CLRNodeList.Count;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -91,20 +89,17 @@ namespace Borland.Vcl {
 		protected internal IDOMNode get_item(int index) {
 			// XmlNamedNodeMap.Item also returns null for an out-of-range index, and nothing checks
 			// it here.
-			var result = ClrXmlDom.WrapNode(CLRNamedNodeMap.Item(index));
-			return result;
+			return ClrXmlDom.WrapNode(CLRNamedNodeMap.Item(index));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal int get_length() {
-			var result = CLRNamedNodeMap.Count;
-			return result;
+			return CLRNamedNodeMap.Count;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal IDOMNode getNamedItem([System.Runtime.InteropServices.In] string name) {
-			var result = ClrXmlDom.WrapNode(CLRNamedNodeMap.GetNamedItem(name));
-			return result;
+			return ClrXmlDom.WrapNode(CLRNamedNodeMap.GetNamedItem(name));
 		}
 
 		/// <summary>
@@ -118,8 +113,7 @@ namespace Borland.Vcl {
 		protected internal IDOMNode setNamedItem([System.Runtime.InteropServices.In] IDOMNode newItem) {
 			// When a node with the same name is replaced, SetNamedItem returns the old node;
 			// otherwise it returns the added node. Whichever comes back is wrapped.
-			var result = ClrXmlDom.WrapNode(CLRNamedNodeMap.SetNamedItem(ClrXmlDom.UnwrapNode(newItem)));
-			return result;
+			return ClrXmlDom.WrapNode(CLRNamedNodeMap.SetNamedItem(ClrXmlDom.UnwrapNode(newItem)));
 		}
 
 		/// <summary>
@@ -133,8 +127,7 @@ namespace Borland.Vcl {
 		protected internal IDOMNode removeNamedItem([System.Runtime.InteropServices.In] string name) {
 			// RemoveNamedItem returns null when no node has that name, and that null is passed to
 			// WrapNode unchanged.
-			var result = ClrXmlDom.WrapNode(CLRNamedNodeMap.RemoveNamedItem(name));
-			return result;
+			return ClrXmlDom.WrapNode(CLRNamedNodeMap.RemoveNamedItem(name));
 		}
 
 		/// <summary>
@@ -149,8 +142,7 @@ namespace Borland.Vcl {
 			// The DOM signature takes namespaceURI first, but XmlNamedNodeMap.GetNamedItem takes
 			// localName first, so the arguments are swapped on purpose; keeping the DOM order here
 			// would look up the wrong name.
-			var result = ClrXmlDom.WrapNode(CLRNamedNodeMap.GetNamedItem(localName, namespaceURI));
-			return result;
+			return ClrXmlDom.WrapNode(CLRNamedNodeMap.GetNamedItem(localName, namespaceURI));
 		}
 
 		/// <summary>
@@ -164,8 +156,7 @@ namespace Borland.Vcl {
 		protected internal IDOMNode setNamedItemNS([System.Runtime.InteropServices.In] IDOMNode arg) {
 			// No separate namespace-aware setter is called, so setNamedItemNS and setNamedItem
 			// behave the same. The namespace used for matching comes from the node itself.
-			var result = ClrXmlDom.WrapNode(CLRNamedNodeMap.SetNamedItem(ClrXmlDom.UnwrapNode(arg)));
-			return result;
+			return ClrXmlDom.WrapNode(CLRNamedNodeMap.SetNamedItem(ClrXmlDom.UnwrapNode(arg)));
 		}
 
 		/// <summary>
@@ -179,8 +170,7 @@ namespace Borland.Vcl {
 		protected internal IDOMNode removeNamedItemNS([System.Runtime.InteropServices.In] string namespaceURI, [System.Runtime.InteropServices.In] string localName) {
 			// RemoveNamedItem is swapped for the same reason: System.Xml wants localName before
 			// namespaceURI.
-			var result = ClrXmlDom.WrapNode(CLRNamedNodeMap.RemoveNamedItem(localName, namespaceURI));
-			return result;
+			return ClrXmlDom.WrapNode(CLRNamedNodeMap.RemoveNamedItem(localName, namespaceURI));
 		}
 
 		/// <summary>

@@ -18,8 +18,7 @@ namespace Borland.Vcl {
 			// Indexing goes straight to the array. An index outside 0..Count()-1 throws
 			// IndexOutOfRangeException, and so does any index while nothing has been added,
 			// because the array is still null.
-			var result = VendorArray[Index];
-			return result;
+			return VendorArray[Index];
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -126,8 +125,7 @@ namespace Borland.Vcl {
 		public TDOMVendor this[int Index] {
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get {
-				var result = GetVendors(Index);
-				return result;
+				return GetVendors(Index);
 			}
 		}
 
@@ -141,30 +139,26 @@ namespace Borland.Vcl {
 		public ComponentClassType ClassType() {
 			// These members only pass this instance or the metaclass on to TObjectHelper, giving
 			// the type the usual object-level queries.
-			var result = TObjectHelper.ClassType(this);
-			return result;
+			return TObjectHelper.ClassType(this);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
 		public static string ClassName(VendorListMetaclass Self) {
-			var result = TObjectHelper.ClassName(Self);
-			return result;
+			return TObjectHelper.ClassName(Self);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
 		public static bool ClassNameIs(VendorListMetaclass Self, [System.Runtime.InteropServices.In] string Name) {
-			var result = TObjectHelper.ClassNameIs(Self, Name);
-			return result;
+			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
 		[return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
 		public static ComponentClassType ClassParent(VendorListMetaclass Self) {
-			var result = TObjectHelper.ClassParent(Self);
-			return result;
+			return TObjectHelper.ClassParent(Self);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -178,28 +172,24 @@ namespace Borland.Vcl {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
 		public static bool InheritsFrom(VendorListMetaclass Self, ComponentClassType AClass) {
-			var result = TObjectHelper.InheritsFrom(Self, AClass);
-			return result;
+			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
 		public static MemberInfo MethodAddress(VendorListMetaclass Self, [System.Runtime.InteropServices.In] string AName) {
-			var result = TObjectHelper.MethodAddress(Self, AName);
-			return result;
+			return TObjectHelper.MethodAddress(Self, AName);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
 		public static string MethodName(VendorListMetaclass Self, MemberInfo ACode) {
-			var result = TObjectHelper.MethodName(Self, ACode);
-			return result;
+			return TObjectHelper.MethodName(Self, ACode);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public object FieldAddress([System.Runtime.InteropServices.In] string AName) {
-			var result = TObjectHelper.FieldAddress(this, AName);
-			return result;
+			return TObjectHelper.FieldAddress(this, AName);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -250,30 +240,26 @@ namespace Borland.Vcl {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
 		public ComponentClassType ClassType() {
-			var result = TObjectHelper.ClassType(this);
-			return result;
+			return TObjectHelper.ClassType(this);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
 		public static string ClassName(VendorMetaclass Self) {
-			var result = TObjectHelper.ClassName(Self);
-			return result;
+			return TObjectHelper.ClassName(Self);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
 		public static bool ClassNameIs(VendorMetaclass Self, [System.Runtime.InteropServices.In] string Name) {
-			var result = TObjectHelper.ClassNameIs(Self, Name);
-			return result;
+			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
 		[return: TAliasType(typeof(Borland.Delphi.ComponentClassType))]
 		public static ComponentClassType ClassParent(VendorMetaclass Self) {
-			var result = TObjectHelper.ClassParent(Self);
-			return result;
+			return TObjectHelper.ClassParent(Self);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -287,28 +273,24 @@ namespace Borland.Vcl {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
 		public static bool InheritsFrom(VendorMetaclass Self, ComponentClassType AClass) {
-			var result = TObjectHelper.InheritsFrom(Self, AClass);
-			return result;
+			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
 		public static MemberInfo MethodAddress(VendorMetaclass Self, [System.Runtime.InteropServices.In] string AName) {
-			var result = TObjectHelper.MethodAddress(Self, AName);
-			return result;
+			return TObjectHelper.MethodAddress(Self, AName);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[TMethod(Borland.Delphi.TMethodKind.ClassMethod)]
 		public static string MethodName(VendorMetaclass Self, MemberInfo ACode) {
-			var result = TObjectHelper.MethodName(Self, ACode);
-			return result;
+			return TObjectHelper.MethodName(Self, ACode);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public object FieldAddress([System.Runtime.InteropServices.In] string AName) {
-			var result = TObjectHelper.FieldAddress(this, AName);
-			return result;
+			return TObjectHelper.FieldAddress(this, AName);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

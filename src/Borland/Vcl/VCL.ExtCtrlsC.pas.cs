@@ -269,8 +269,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        int Result = size;
-        return Result;
+        return size;
       }
 
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -288,8 +287,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        bool Result = autoAdded;
-        return Result;
+        return autoAdded;
       }
 
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -318,8 +316,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        TSizeStyle Result = sizeStyle;
-        return Result;
+        return sizeStyle;
       }
 
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -336,8 +333,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        Double Result = cellValue;
-        return Result;
+        return cellValue;
       }
 
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -503,8 +499,7 @@ namespace Borland.Vcl
     {
       // The editor asks for this many columns and calls GetAttr with indexes 0 to 2. Any other
       // index yields an empty heading.
-      int Result = 3;
-      return Result;
+      return 3;
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -557,8 +552,7 @@ namespace Borland.Vcl
     {
       // The "as" cast yields null, not an exception, for an item that is not a TCellItem. Being
       // "new", this hides the base method only for calls made through a TCellCollection reference.
-      TCellItem Result = base.GetItem(Index) as TCellItem;
-      return Result;
+      return base.GetItem(Index) as TCellItem;
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -592,8 +586,7 @@ namespace Borland.Vcl
     {
       // The explicit cast throws InvalidCastException when the owner is a persistent of another
       // type. A null owner passes through as null.
-      TCustomGridPanel Result = (TCustomGridPanel)GetOwner();
-      return Result;
+      return (TCustomGridPanel)GetOwner();
     }
 
     [System.Runtime.CompilerServices.IndexerName("Items")]
@@ -603,8 +596,7 @@ namespace Borland.Vcl
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       get
       {
-        TCellItem Result = GetItem(Index);
-        return Result;
+        return GetItem(Index);
       }
 
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

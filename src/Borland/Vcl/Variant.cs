@@ -15,8 +15,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static System.Type GetImplType()
 		{
-			System.Type result = typeof(object);
-			return result;
+			return typeof(object);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

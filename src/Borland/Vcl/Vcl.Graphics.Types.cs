@@ -80,8 +80,7 @@ namespace Borland.Vcl {
 					this.@canvas.set_OnChanging(new TNotifyEvent(@ResetImage));
 				}
 			}
-			TCanvas @Result = this.@canvas;
-			return @Result;
+			return this.@canvas;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal virtual nint @GetHandle() {
@@ -90,8 +89,7 @@ namespace Borland.Vcl {
 			@ReleaseCanvas();
 			HandleNeeded();
 			@ResetImage(this);
-			nint @Result = this.@image.@FHandle;
-			return @Result;
+			return this.@image.@FHandle;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal TBitmapHandleType @DetermineHandleType() {
@@ -118,13 +116,11 @@ namespace Borland.Vcl {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal virtual nint @GetMaskHandle() {
 			MaskHandleNeeded();
-			nint @Result = this.@image.@FMaskHandle;
-			return @Result;
+			return this.@image.@FMaskHandle;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal bool @IsMonochrome() {
-			bool @Result = (this.@image.@FBitmapInfo.@dsBm.@bmPlanes == 1) && (this.@image.@FBitmapInfo.@dsBm.@bmBitsPixel == 1);
-			return @Result;
+			return (this.@image.@FBitmapInfo.@dsBm.@bmPlanes == 1) && (this.@image.@FBitmapInfo.@dsBm.@bmBitsPixel == 1);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal TColor @GetTransparentColor() {
@@ -310,8 +306,7 @@ namespace Borland.Vcl {
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal bool @IsTransparentFixed() {
-			bool @Result = this.@transparentMode == TTransparentMode.@tmFixed;
-			return @Result;
+			return this.@transparentMode == TTransparentMode.@tmFixed;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void @SaveDIB(TStream AStream, bool AWriteSize) {
@@ -353,8 +348,7 @@ namespace Borland.Vcl {
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal ImageFormat @GetImageFormat() {
-			ImageFormat @Result = this.@image.@FImageFormat;
-			return @Result;
+			return this.@image.@FImageFormat;
 		}
 		/// <summary>
 		/// Vcl.Graphics.TBitmap.ScanLine (Borland.Vcl.Graphics.TBitmap.ScanLine)
@@ -490,19 +484,16 @@ namespace Borland.Vcl {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override int @GetHeight() {
 			// Top-down DIBs report a negative height.
-			int @Result = System.Math.Abs(this.@image.@FBitmapInfo.@dsBm.@bmHeight);
-			return @Result;
+			return System.Math.Abs(this.@image.@FBitmapInfo.@dsBm.@bmHeight);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override nint @GetPalette() {
 			PaletteNeeded();
-			nint @Result = this.@image.@FPalette;
-			return @Result;
+			return this.@image.@FPalette;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override int @GetWidth() {
-			int @Result = this.@image.@FBitmapInfo.@dsBm.@bmWidth;
-			return @Result;
+			return this.@image.@FBitmapInfo.@dsBm.@bmWidth;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal void @HandleNeeded() {
@@ -733,8 +724,7 @@ namespace Borland.Vcl {
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool HandleAllocated() {
-			bool @Result = (this.@image != null) && (this.@image.@FHandle != System.IntPtr.Zero);
-			return @Result;
+			return (this.@image != null) && (this.@image.@FHandle != System.IntPtr.Zero);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[UIPermission(SecurityAction.LinkDemand, Clipboard = UIPermissionClipboard.AllClipboard)]
@@ -928,16 +918,14 @@ namespace Borland.Vcl {
 		public TCanvas Canvas {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				TCanvas @Result = @GetCanvas();
-				return @Result;
+				return @GetCanvas();
 			}
 		}
 		[Browsable(false)]
 		public nint Handle {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				nint @Result = @GetHandle();
-				return @Result;
+				return @GetHandle();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -948,8 +936,7 @@ namespace Borland.Vcl {
 		public TBitmapHandleType HandleType {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				TBitmapHandleType @Result = @DetermineHandleType();
-				return @Result;
+				return @DetermineHandleType();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -963,8 +950,7 @@ namespace Borland.Vcl {
 		public bool IgnorePalette {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				bool @Result = this.@ignorePalette;
-				return @Result;
+				return this.@ignorePalette;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -975,8 +961,7 @@ namespace Borland.Vcl {
 		public nint MaskHandle {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				nint @Result = GetMaskHandle();
-				return @Result;
+				return GetMaskHandle();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -987,8 +972,7 @@ namespace Borland.Vcl {
 		public bool Monochrome {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				bool @Result = @IsMonochrome();
-				return @Result;
+				return @IsMonochrome();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -999,8 +983,7 @@ namespace Borland.Vcl {
 		public TPixelFormat PixelFormat {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				TPixelFormat @Result = @GetPixelFormat();
-				return @Result;
+				return @GetPixelFormat();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -1011,8 +994,7 @@ namespace Borland.Vcl {
 		public TColor TransparentColor {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				TColor @Result = @GetTransparentColor();
-				return @Result;
+				return @GetTransparentColor();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -1021,15 +1003,13 @@ namespace Borland.Vcl {
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool stored_TransparentColor() {
-			bool @Result = @IsTransparentFixed();
-			return @Result;
+			return @IsTransparentFixed();
 		}
 		[Browsable(false)]
 		public TTransparentMode TransparentMode {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				TTransparentMode @Result = this.@transparentMode;
-				return @Result;
+				return this.@transparentMode;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {
@@ -1041,16 +1021,14 @@ namespace Borland.Vcl {
 		public nint this[int Row] {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				nint @Result = @GetScanLine(Row);
-				return @Result;
+				return @GetScanLine(Row);
 			}
 		}
 		[Browsable(false)]
 		public ImageFormat ImageFormat {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {
-				ImageFormat @Result = @GetImageFormat();
-				return @Result;
+				return @GetImageFormat();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set {

@@ -18,8 +18,7 @@ namespace Borland.Vcl
 			{
 				// Only the low 16 bits of WParam are read, so a length above 65535 is cut to its
 				// low 16 bits.
-				ushort result = this.GetWParamLo();
-				return result;
+				return this.GetWParamLo();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -39,8 +38,7 @@ namespace Borland.Vcl
 			{
 				// Reads the string out of the buffer that LParam points at. LParam must point at
 				// valid memory.
-				string result = this.GetLParamLPSTR();
-				return result;
+				return this.GetLParamLPSTR();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -250,8 +248,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				IntPtr result = this.GetLogFont();
-				return result;
+				return this.GetLogFont();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -407,8 +404,7 @@ namespace Borland.Vcl
 			// Reads a copy of the structure that LParam points at; changing fields on the returned
 			// value does not alter the message until the setter writes it back. LParam must point
 			// at a valid COPYDATASTRUCT, or the read fails or returns garbage.
-			tagCOPYDATASTRUCT result = (tagCOPYDATASTRUCT)(System.Runtime.InteropServices.Marshal.PtrToStructure(this.LParam,typeof(tagCOPYDATASTRUCT)));
-			return result;
+			return (tagCOPYDATASTRUCT)(System.Runtime.InteropServices.Marshal.PtrToStructure(this.LParam,typeof(tagCOPYDATASTRUCT)));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -448,8 +444,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				tagCOPYDATASTRUCT result = this.GetCopyDataStruct();
-				return result;
+				return this.GetCopyDataStruct();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -523,8 +518,7 @@ namespace Borland.Vcl
 		{
 			// Returns a copy of the CREATESTRUCT that LParam points at. Edits to the copy reach
 			// the message only through the setter, and a zero LParam cannot be read.
-			tagCREATESTRUCT result = (tagCREATESTRUCT)(System.Runtime.InteropServices.Marshal.PtrToStructure(this.LParam,typeof(tagCREATESTRUCT)));
-			return result;
+			return (tagCREATESTRUCT)(System.Runtime.InteropServices.Marshal.PtrToStructure(this.LParam,typeof(tagCREATESTRUCT)));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -541,8 +535,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				tagCREATESTRUCT result = this.GetCreateStruct();
-				return result;
+				return this.GetCreateStruct();
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -121,8 +121,7 @@ namespace Borland.Vcl
 		protected internal override int GetDataSize()
 		{
 			// Stored in 4 bytes, matching the Int32 buffer used for unmanaged reads and writes.
-			int result = 4;
-			return result;
+			return 4;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override void GetText(ref string Text, bool DisplayText)
@@ -262,8 +261,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = GetAsInteger();
-				return result;
+				return GetAsInteger();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -277,8 +275,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = MaxOverride;
-				return result;
+				return MaxOverride;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -292,8 +289,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				int result = MinOverride;
-				return result;
+				return MinOverride;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -349,8 +345,7 @@ namespace Borland.Vcl
 		protected internal override int GetDataSize()
 		{
 			// Word values take 2 bytes in the record buffer.
-			int result = 2;
-			return result;
+			return 2;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override void SetAsInteger(int Value)
@@ -624,8 +619,7 @@ namespace Borland.Vcl
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override int GetDataSize()
 		{
-			int result = 2;
-			return result;
+			return 2;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected internal override int GetDefaultWidth()
@@ -757,8 +751,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				bool result = GetAsBoolean();
-				return result;
+				return GetAsBoolean();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
@@ -772,8 +765,7 @@ namespace Borland.Vcl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				string result = DisplayValuesText;
-				return result;
+				return DisplayValuesText;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			[param: System.Runtime.InteropServices.In()]

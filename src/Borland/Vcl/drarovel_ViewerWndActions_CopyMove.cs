@@ -69,8 +69,7 @@ namespace Borland.Vcl
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
       get {
-        string Result = this.ReadReplaceText();
-        return Result;
+        return this.ReadReplaceText();
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       [param: System.Runtime.InteropServices.In]
@@ -81,8 +80,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnReplace()
     {
-      TNotifyEvent Result = this.GetReplaceHandler();
-      return Result;
+      return this.GetReplaceHandler();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -261,8 +259,7 @@ namespace Borland.Vcl
     internal TReplaceDialog GetReplaceDialog () { 
       // The as cast yields null when FDialog holds anything other than a TReplaceDialog, so Dialog
       // and the handler code depend on GetDialogClass below.
-      TReplaceDialog Result = this.FDialog as Borland.Vcl.TReplaceDialog;
-      return Result;
+      return this.FDialog as Borland.Vcl.TReplaceDialog;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -284,8 +281,7 @@ namespace Borland.Vcl
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
       get {
-        string Result = base.Caption;
-        return Result;
+        return base.Caption;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       [param: System.Runtime.InteropServices.In]
@@ -301,8 +297,7 @@ namespace Borland.Vcl
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
       get {
-        TReplaceDialog Result = this.GetReplaceDialog();
-        return Result;
+        return this.GetReplaceDialog();
       }
     }
     [System.ComponentModel.Browsable ( true )]
@@ -311,8 +306,7 @@ namespace Borland.Vcl
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
       get {
-        bool Result = base.Enabled;
-        return Result;
+        return base.Enabled;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set {
@@ -325,8 +319,7 @@ namespace Borland.Vcl
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
       get {
-        THelpContext Result = base.HelpContext;
-        return Result;
+        return base.HelpContext;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set {
@@ -338,8 +331,7 @@ namespace Borland.Vcl
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
       get {
-        string Result = base.HelpKeyword;
-        return Result;
+        return base.HelpKeyword;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       [param: System.Runtime.InteropServices.In]
@@ -353,8 +345,7 @@ namespace Borland.Vcl
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
       get {
-        THelpType Result = base.HelpType;
-        return Result;
+        return base.HelpType;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set {
@@ -366,8 +357,7 @@ namespace Borland.Vcl
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
       get {
-        string Result = base.Hint;
-        return Result;
+        return base.Hint;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       [param: System.Runtime.InteropServices.In]
@@ -383,8 +373,7 @@ namespace Borland.Vcl
       [MethodImpl(MethodImplOptions.NoInlining)]
       [return: TImageIndex]
       get {
-        int Result = base.ImageIndex;
-        return Result;
+        return base.ImageIndex;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       [param: TImageIndex]
@@ -398,8 +387,7 @@ namespace Borland.Vcl
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
       get {
-        TShortCut Result = base.ShortCut;
-        return Result;
+        return base.ShortCut;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set {
@@ -411,8 +399,7 @@ namespace Borland.Vcl
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
       get {
-        TShortCutList Result = base.SecondaryShortCuts;
-        return Result;
+        return base.SecondaryShortCuts;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       [param: System.Runtime.InteropServices.In]
@@ -423,8 +410,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining)]
     public bool stored_SecondaryShortCuts () 
     {
-      bool Result = base.stored_SecondaryShortCuts();
-      return Result;
+      return base.stored_SecondaryShortCuts();
     }
 
     [System.ComponentModel.Browsable ( true )]
@@ -433,8 +419,7 @@ namespace Borland.Vcl
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
       get {
-        bool Result = base.Visible;
-        return Result;
+        return base.Visible;
       }
       [MethodImpl(MethodImplOptions.NoInlining)]
       set {
@@ -444,8 +429,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TNotifyEvent get_BeforeExecute()
     {
-      TNotifyEvent Result = base.get_BeforeExecute();
-      return Result;
+      return base.get_BeforeExecute();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -470,8 +454,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnAccept()
     {
-      TNotifyEvent Result = base.get_OnAccept();
-      return Result;
+      return base.get_OnAccept();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -496,8 +479,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnCancel()
     {
-      TNotifyEvent Result = base.get_OnCancel();
-      return Result;
+      return base.get_OnCancel();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -522,8 +504,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public THintEvent get_OnHint()
     {
-      THintEvent Result = base.get_OnHint();
-      return Result;
+      return base.get_OnHint();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
@@ -548,8 +529,7 @@ namespace Borland.Vcl
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
     public TNotifyEvent get_OnUpdate()
     {
-      TNotifyEvent Result = base.get_OnUpdate();
-      return Result;
+      return base.get_OnUpdate();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]

@@ -31,15 +31,13 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool operator ==(TImageListHandle Left, [THandle] System.IntPtr Right)
         {
-            bool result = Left.Handle == Right;
-            return result;
+            return Left.Handle == Right;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool operator !=(TImageListHandle Left, [THandle] System.IntPtr Right)
         {
-            bool result = Left.Handle != Right;
-            return result;
+            return Left.Handle != Right;
         }
 
         [System.ComponentModel.Browsable(false)]
@@ -48,8 +46,7 @@ namespace Borland.Vcl
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                bool result = ShareImagesFlag;
-                return result;
+                return ShareImagesFlag;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set

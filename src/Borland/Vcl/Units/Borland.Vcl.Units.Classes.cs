@@ -505,20 +505,17 @@ public static bool InitInheritedComponent(Component Instance, ComponentClassType
 }
 
 public static bool InitComponentRes(String ResName, Component Instance) {
-  bool result = InitComponentRes(ResName, ResourceStrings.ResolveString(659194), Instance);
-  return result;
+  return InitComponentRes(ResName, ResourceStrings.ResolveString(659194), Instance);
 }
 
 public static bool InitComponentRes(String ResName, String BaseName, Component Instance) {
   // This returns false when no resource is found, whereas ReadComponentRes raises EResNotFound.
-  bool result = TryLoadComponentResource(ResName, BaseName, TObjectHelper.ClassInfo(DelphiSystem.GetObjectClassInfo(Instance)).Assembly, ref Instance);
-  return result;
+  return TryLoadComponentResource(ResName, BaseName, TObjectHelper.ClassInfo(DelphiSystem.GetObjectClassInfo(Instance)).Assembly, ref Instance);
 }
 
 
 public static Component ReadComponentRes(String ResName, Component Instance) {
-  Component result = ReadComponentRes(ResName, ResourceStrings.ResolveString(659216), Instance);
-  return result;
+  return ReadComponentRes(ResName, ResourceStrings.ResolveString(659216), Instance);
 }
 
 public static Component ReadComponentRes(String ResName, String BaseName, Component Instance) {
@@ -610,8 +607,7 @@ public static int LineStart(byte[] Buffer, int BufPos) {
 }
   if ((Buffer[BufPos]) == (10))
     ++BufPos;
-  int result = BufPos;
-  return result;
+  return BufPos;
 }
 
 public static IDesignerNotify FindRootDesigner(MarshalByRefObject Obj) {
@@ -638,8 +634,7 @@ public static int CountGenerations(ComponentClassType Ancestor, ComponentClassTy
 }
 
 public static bool DelegatesEqual(Delegate A, Delegate B) {
-  bool result = A.Equals(B);
-  return result;
+  return A.Equals(B);
 }
 [ThreadStatic] internal static bool DesigningCreation;
 [ThreadStatic] internal static bool InlineCreation;
@@ -672,8 +667,7 @@ public static MarshalByRefObject GetUltimateOwner(TCollection ACollection) {
 }
 
 public static MarshalByRefObject GetUltimateOwner(MarshalByRefObject APersistent) {
-  MarshalByRefObject result = (DelphiSystem.ObjectAsHelper(APersistent, typeof(TPersistentHelper)) as IPersistentComponent).GetOwner();
-  return result;
+  return (DelphiSystem.ObjectAsHelper(APersistent, typeof(TPersistentHelper)) as IPersistentComponent).GetOwner();
 }
 internal static int CompareStringItems(TStringList list, int index1, int index2) {
 	int result;

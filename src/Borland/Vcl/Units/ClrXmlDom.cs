@@ -75,8 +75,7 @@ namespace Borland.Vcl.Units
 			if (a == null) throw new DOMException(sysu.LoadResStringForType(typeof(XmlConst), Strings.ResourceStrings.ResolveString(793010)));
 			// Assumes the node is one of this vendor's wrappers; nodes from another vendor will
 			// fail this cast.
-			System.Xml.XmlNode result = ((XmlNodeRef) (object) a).GetXMLDOMNode();
-			return result;
+			return ((XmlNodeRef) (object) a).GetXMLDOMNode();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)] public static void Finalization()

@@ -204,8 +204,7 @@ namespace Borland.Vcl.Units
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		public static object CreateComObject([In] Guid ClassID)
 		{
-			var result = Activator.CreateInstance(Type.GetTypeFromCLSID(ClassID));
-			return result;
+			return Activator.CreateInstance(Type.GetTypeFromCLSID(ClassID));
 		}
 
 		/// <summary>

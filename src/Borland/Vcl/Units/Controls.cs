@@ -465,8 +465,7 @@ namespace Borland.Vcl.Units
       [MethodImpl(MethodImplOptions.NoInlining)]
       public static bool IsVCLControl([THandle] nint Handle)
       {
-         bool a = FindControl(Handle) != null;
-         return a;
+         return FindControl(Handle) != null;
       }
 
       /// <summary>
@@ -545,15 +544,13 @@ namespace Borland.Vcl.Units
       [MethodImpl(MethodImplOptions.NoInlining)]
       public static bool CursorToIdent(int Cursor, ref string Ident)
       {
-         bool a = Classes.IntToIdent(Cursor, ref Ident, CursorIdentMap);
-         return a;
+         return Classes.IntToIdent(Cursor, ref Ident, CursorIdentMap);
       }
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       public static bool IdentToCursor([In] string Ident, ref int Cursor)
       {
-         bool a = Classes.IdentToInt(Ident, ref Cursor, CursorIdentMap);
-         return a;
+         return Classes.IdentToInt(Ident, ref Cursor, CursorIdentMap);
       }
 
       /// <summary>
@@ -1638,8 +1635,7 @@ namespace Borland.Vcl.Units
          Wrappers.WindowProc  b;
 
          b = new Wrappers.WindowProc(a);
-         TFNWndProc  c = new TFNWndProc(b.CallWindowProc);
-         return c;
+         return new TFNWndProc(b.CallWindowProc);
       }
 
       /// <summary>
@@ -1733,8 +1729,7 @@ namespace Borland.Vcl.Units
          {
             c = 1;
          }
-         bool            b = c != 0;
-         return b;
+         return c != 0;
       }
 
       /// <summary>

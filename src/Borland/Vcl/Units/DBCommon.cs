@@ -397,8 +397,7 @@ namespace Borland.Vcl.Units
     public static TSQLToken NextSQLToken([In] string SQL, ref int p, out string Token, TSQLToken CurSection)
     {
        // idMixCase leaves table and field names in the case they were written.
-       TSQLToken result = NextSQLTokenEx(SQL, ref p, out Token, CurSection, IDENTIFIEROption.idMixCase);
-       return result;
+       return NextSQLTokenEx(SQL, ref p, out Token, CurSection, IDENTIFIEROption.idMixCase);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]  
@@ -542,8 +541,7 @@ namespace Borland.Vcl.Units
     [MethodImpl(MethodImplOptions.NoInlining)]  
     public static string GetTableNameFromSQL([In] string SQL)
     {
-       string result = GetTableNameFromSQLEx(SQL, IDENTIFIEROption.idMixCase);
-       return result;
+       return GetTableNameFromSQLEx(SQL, IDENTIFIEROption.idMixCase);
     }
     
     /// <summary>
@@ -966,10 +964,9 @@ namespace Borland.Vcl.Units
     [MethodImpl(MethodImplOptions.NoInlining)]  
     internal static bool IsNumericFieldType(TFieldType fieldType)
     {
-       bool result = (fieldType == TFieldType.ftSmallint) || (fieldType == TFieldType.ftInteger) || (fieldType == TFieldType.ftWord) ||
+       return (fieldType == TFieldType.ftSmallint) || (fieldType == TFieldType.ftInteger) || (fieldType == TFieldType.ftWord) ||
                      (fieldType == TFieldType.ftFloat) || (fieldType == TFieldType.ftCurrency) || (fieldType == TFieldType.ftBCD) ||
                      (fieldType == TFieldType.ftAutoInc) || (fieldType == TFieldType.ftLargeint) || (fieldType == TFieldType.ftFMTBcd);
-       return result;
     }
     
     [MethodImpl(MethodImplOptions.NoInlining)]  

@@ -117,8 +117,7 @@ namespace Borland.Vcl.Units
         public static TDateTime DateOf(TDateTime AValue)
         {
             // The whole part of a TDateTime is the day, so truncation gives that day's midnight.
-            TDateTime result = (TDateTime)TDateTime.op_Trunc(AValue);
-            return result;
+            return (TDateTime)TDateTime.op_Trunc(AValue);
         }
         
         /// <summary>
@@ -136,8 +135,7 @@ namespace Borland.Vcl.Units
         public static TDateTime TimeOf(TDateTime AValue)
         {
             // The fractional part is the time of day. The result is a time on day zero.
-            TDateTime result = (TDateTime)Borland.Delphi.Units.System.Frac((double)AValue);
-            return result;
+            return (TDateTime)Borland.Delphi.Units.System.Frac((double)AValue);
         }
         
         /// <summary>
@@ -160,8 +158,7 @@ namespace Borland.Vcl.Units
         {
             ushort year       = YearOf(AValue);
             bool   tempResult = TDateTime.IsLeapYear(year);
-            bool   result     = tempResult;
-            return result;
+            return tempResult;
         }
         
         /// <summary>
@@ -183,8 +180,7 @@ namespace Borland.Vcl.Units
         public static bool IsPM(TDateTime AValue)
         {
             // PM starts at 12:00:00.000 inclusive.
-            bool result = HourOf(AValue) >= 12;
-            return result;
+            return HourOf(AValue) >= 12;
         }
         
         /// <summary>
@@ -225,8 +221,7 @@ namespace Borland.Vcl.Units
             {
                 temp = 1;
             }
-            bool result = temp != 0;
-            return result;
+            return temp != 0;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -242,8 +237,7 @@ namespace Borland.Vcl.Units
             {
                 temp = 1;
             }
-            bool result = temp != 0;
-            return result;
+            return temp != 0;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -257,8 +251,7 @@ namespace Borland.Vcl.Units
             {
                 temp = 1;
             }
-            bool result = temp != 0;
-            return result;
+            return temp != 0;
         }
         
         /// <summary>
@@ -304,8 +297,7 @@ namespace Borland.Vcl.Units
             {
                 temp = 1;
             }
-            bool result = temp != 0;
-            return result;
+            return temp != 0;
         }
         
         /// <summary>
@@ -340,8 +332,7 @@ namespace Borland.Vcl.Units
             {
                 temp = 1;
             }
-            bool result = temp != 0;
-            return result;
+            return temp != 0;
         }
         
         /// <summary>
@@ -382,23 +373,20 @@ namespace Borland.Vcl.Units
             {
                 temp = 1;
             }
-            bool result = temp != 0;
-            return result;
+            return temp != 0;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static ushort DaysInYear(TDateTime AValue)
         {
-            ushort result = DaysInAYear(YearOf(AValue));
-            return result;
+            return DaysInAYear(YearOf(AValue));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static ushort DaysInAYear(ushort AYear)
         {
             // Index 0 holds the common-year length and index 1 the leap-year length.
-            ushort result = DaysPerYear[TDateTime.IsLeapYear(AYear) ? 1 : 0];
-            return result;
+            return DaysPerYear[TDateTime.IsLeapYear(AYear) ? 1 : 0];
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -425,15 +413,13 @@ namespace Borland.Vcl.Units
                 tempCond = false;
             }
             // Precondition: AMonth is 1..12. Only February of a leap year reads the second row.
-            ushort result = SysUtils.MonthDays[tempCond ? 1 : 0][AMonth - 1];
-            return result;
+            return SysUtils.MonthDays[tempCond ? 1 : 0][AMonth - 1];
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static ushort WeeksInYear(TDateTime AValue)
         {
-            ushort result = WeeksInAYear(YearOf(AValue));
-            return result;
+            return WeeksInAYear(YearOf(AValue));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -508,8 +494,7 @@ namespace Borland.Vcl.Units
             {
                 temp = 1;
             }
-            bool result = temp != 0;
-            return result;
+            return temp != 0;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -535,8 +520,7 @@ namespace Borland.Vcl.Units
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static ushort WeekOf(TDateTime AValue)
         {
-            ushort result = WeekOfTheYear(AValue);
-            return result;
+            return WeekOfTheYear(AValue);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -596,15 +580,13 @@ namespace Borland.Vcl.Units
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static TDateTime StartOfTheYear(TDateTime AValue)
         {
-            TDateTime result = SysUtils.EncodeDate(YearOf(AValue), 1, 1);
-            return result;
+            return SysUtils.EncodeDate(YearOf(AValue), 1, 1);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static TDateTime EndOfTheYear(TDateTime AValue)
         {
-            TDateTime result = EndOfTheDay(SysUtils.EncodeDate(YearOf(AValue), 12, 31));
-            return result;
+            return EndOfTheDay(SysUtils.EncodeDate(YearOf(AValue), 12, 31));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -636,23 +618,20 @@ namespace Borland.Vcl.Units
         {
             // Steps back DayOfTheWeek - 1 whole days from the date part, so the result is day 1 of
             // the week at 00:00.
-            TDateTime result = (TDateTime)(TDateTime.op_Trunc(AValue) - (DayOfTheWeek(AValue) - 1));
-            return result;
+            return (TDateTime)(TDateTime.op_Trunc(AValue) - (DayOfTheWeek(AValue) - 1));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static TDateTime EndOfTheWeek(TDateTime AValue)
         {
             // The result is day 7 of the same week at its last millisecond.
-            TDateTime result = EndOfTheDay(StartOfTheWeek(AValue) + 6);
-            return result;
+            return EndOfTheDay(StartOfTheWeek(AValue) + 6);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static TDateTime StartOfTheDay(TDateTime AValue)
         {
-            TDateTime result = (TDateTime)TDateTime.op_Trunc(AValue);
-            return result;
+            return (TDateTime)TDateTime.op_Trunc(AValue);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -660,64 +639,55 @@ namespace Borland.Vcl.Units
         {
             // 23:59:59.999 is the last millisecond a field encoding can express. The date part is
             // kept.
-            TDateTime result = RecodeTime(AValue, 23, 59, 59, 999);
-            return result;
+            return RecodeTime(AValue, 23, 59, 59, 999);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static TDateTime StartOfAYear(ushort AYear)
         {
-            TDateTime result = SysUtils.EncodeDate(AYear, 1, 1);
-            return result;
+            return SysUtils.EncodeDate(AYear, 1, 1);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static TDateTime EndOfAYear(ushort AYear)
         {
-            TDateTime result = EndOfTheDay(SysUtils.EncodeDate(AYear, 12, 31));
-            return result;
+            return EndOfTheDay(SysUtils.EncodeDate(AYear, 12, 31));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static TDateTime StartOfAMonth(ushort AYear, ushort AMonth)
         {
-            TDateTime result = SysUtils.EncodeDate(AYear, AMonth, 1);
-            return result;
+            return SysUtils.EncodeDate(AYear, AMonth, 1);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static TDateTime EndOfAMonth(ushort AYear, ushort AMonth)
         {
-            TDateTime result = EndOfTheDay(SysUtils.EncodeDate(AYear, AMonth, DaysInAMonth(AYear, AMonth)));
-            return result;
+            return EndOfTheDay(SysUtils.EncodeDate(AYear, AMonth, DaysInAMonth(AYear, AMonth)));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static TDateTime StartOfAWeek(ushort AYear, ushort AWeekOfYear, ushort ADayOfWeek = 1)
         {
-            TDateTime result = EncodeDateWeek(AYear, AWeekOfYear, ADayOfWeek);
-            return result;
+            return EncodeDateWeek(AYear, AWeekOfYear, ADayOfWeek);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static TDateTime EndOfAWeek(ushort AYear, ushort AWeekOfYear, ushort ADayOfWeek = 7)
         {
-            TDateTime result = EndOfTheDay(EncodeDateWeek(AYear, AWeekOfYear, ADayOfWeek));
-            return result;
+            return EndOfTheDay(EncodeDateWeek(AYear, AWeekOfYear, ADayOfWeek));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static TDateTime StartOfADay(ushort AYear, ushort ADayOfYear)
         {
-            TDateTime result = EncodeDateDay(AYear, ADayOfYear);
-            return result;
+            return EncodeDateDay(AYear, ADayOfYear);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static TDateTime EndOfADay(ushort AYear, ushort ADayOfYear)
         {
-            TDateTime result = EndOfTheDay(EncodeDateDay(AYear, ADayOfYear));
-            return result;
+            return EndOfTheDay(EncodeDateDay(AYear, ADayOfYear));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -725,22 +695,19 @@ namespace Borland.Vcl.Units
         {
             // ADay is added as an offset to a validated first of month, with no check against the
             // month's length. StartOfADay(2021, 2, 30) gives 2 March 2021.
-            TDateTime result = StartOfAMonth(AYear, AMonth) + ADay - 1;
-            return result;
+            return StartOfAMonth(AYear, AMonth) + ADay - 1;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static TDateTime EndOfADay(ushort AYear, ushort AMonth, ushort ADay)
         {
-            TDateTime result = EndOfTheDay(SysUtils.EncodeDate(AYear, AMonth, ADay));
-            return result;
+            return EndOfTheDay(SysUtils.EncodeDate(AYear, AMonth, ADay));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static ushort MonthOfTheYear(TDateTime AValue)
         {
-            ushort result = MonthOf(AValue);
-            return result;
+            return MonthOf(AValue);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -766,23 +733,20 @@ namespace Borland.Vcl.Units
         public static ushort HourOfTheYear(TDateTime AValue)
         {
             // The maximum is 365 * 24 + 23 = 8783, which fits in a ushort.
-            ushort result = (ushort)(HourOf(AValue) + (DayOfTheYear(AValue) - 1) * 24);
-            return result;
+            return (ushort)(HourOf(AValue) + (DayOfTheYear(AValue) - 1) * 24);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static uint MinuteOfTheYear(TDateTime AValue)
         {
             // The maximum is 8783 * 60 + 59 = 527039.
-            uint result = MinuteOf(AValue) + HourOfTheYear(AValue) * 60u;
-            return result;
+            return MinuteOf(AValue) + HourOfTheYear(AValue) * 60u;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static uint SecondOfTheYear(TDateTime AValue)
         {
-            uint result = SecondOf(AValue) + MinuteOfTheYear(AValue) * 60;
-            return result;
+            return SecondOf(AValue) + MinuteOfTheYear(AValue) * 60;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -790,8 +754,7 @@ namespace Borland.Vcl.Units
         {
             // A leap year has up to 31,622,399,999 milliseconds, more than uint holds. That is why
             // the result is a long and the value is widened before multiplying.
-            long result = MilliSecondOf(AValue) + (long)SecondOfTheYear(AValue) * 1000;
-            return result;
+            return MilliSecondOf(AValue) + (long)SecondOfTheYear(AValue) * 1000;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -817,38 +780,33 @@ namespace Borland.Vcl.Units
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static ushort DayOfTheMonth(TDateTime AValue)
         {
-            ushort result = DayOf(AValue);
-            return result;
+            return DayOf(AValue);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static ushort HourOfTheMonth(TDateTime AValue)
         {
-            ushort result = (ushort)(HourOf(AValue) + (DayOfTheMonth(AValue) - 1) * 24);
-            return result;
+            return (ushort)(HourOf(AValue) + (DayOfTheMonth(AValue) - 1) * 24);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static ushort MinuteOfTheMonth(TDateTime AValue)
         {
             // The maximum is (30 * 24 + 23) * 60 + 59 = 44639, which fits in a ushort.
-            ushort result = (ushort)(MinuteOf(AValue) + HourOfTheMonth(AValue) * 60);
-            return result;
+            return (ushort)(MinuteOf(AValue) + HourOfTheMonth(AValue) * 60);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static uint SecondOfTheMonth(TDateTime AValue)
         {
-            uint result = SecondOf(AValue) + MinuteOfTheMonth(AValue) * 60u;
-            return result;
+            return SecondOf(AValue) + MinuteOfTheMonth(AValue) * 60u;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static uint MilliSecondOfTheMonth(TDateTime AValue)
         {
             // The maximum is 31 * 86400000 - 1 = 2,678,399,999, which fits in a uint.
-            uint result = MilliSecondOf(AValue) + SecondOfTheMonth(AValue) * 1000;
-            return result;
+            return MilliSecondOf(AValue) + SecondOfTheMonth(AValue) * 1000;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -856,46 +814,40 @@ namespace Borland.Vcl.Units
         {
             // Yields 1..7 in a fixed seven-day cycle over the timestamp day count. The rest of
             // this class reads the value as DayMonday..DaySunday.
-            ushort result = (ushort)(((SysUtils.DateTimeToTimeStamp(AValue).Date - 1) % 7) + 1);
-            return result;
+            return (ushort)(((SysUtils.DateTimeToTimeStamp(AValue).Date - 1) % 7) + 1);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static ushort HourOfTheWeek(TDateTime AValue)
         {
             // Day 1 of the week at 00:xx gives 0. Day 7 at 23:xx gives 167.
-            ushort result = (ushort)(HourOf(AValue) + (DayOfTheWeek(AValue) - 1) * 24);
-            return result;
+            return (ushort)(HourOf(AValue) + (DayOfTheWeek(AValue) - 1) * 24);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static ushort MinuteOfTheWeek(TDateTime AValue)
         {
             // The maximum is 167 * 60 + 59 = 10079.
-            ushort result = (ushort)(MinuteOf(AValue) + HourOfTheWeek(AValue) * 60);
-            return result;
+            return (ushort)(MinuteOf(AValue) + HourOfTheWeek(AValue) * 60);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static uint SecondOfTheWeek(TDateTime AValue)
         {
-            uint result = SecondOf(AValue) + MinuteOfTheWeek(AValue) * 60u;
-            return result;
+            return SecondOf(AValue) + MinuteOfTheWeek(AValue) * 60u;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static uint MilliSecondOfTheWeek(TDateTime AValue)
         {
             // The maximum is 604,799,999.
-            uint result = MilliSecondOf(AValue) + SecondOfTheWeek(AValue) * 1000;
-            return result;
+            return MilliSecondOf(AValue) + SecondOfTheWeek(AValue) * 1000;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static ushort HourOfTheDay(TDateTime AValue)
         {
-            ushort result = HourOf(AValue);
-            return result;
+            return HourOf(AValue);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -941,8 +893,7 @@ namespace Borland.Vcl.Units
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static ushort MinuteOfTheHour(TDateTime AValue)
         {
-            ushort result = MinuteOf(AValue);
-            return result;
+            return MinuteOf(AValue);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -974,8 +925,7 @@ namespace Borland.Vcl.Units
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static ushort SecondOfTheMinute(TDateTime AValue)
         {
-            ushort result = SecondOf(AValue);
-            return result;
+            return SecondOf(AValue);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -994,122 +944,105 @@ namespace Borland.Vcl.Units
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static ushort MilliSecondOfTheSecond(TDateTime AValue)
         {
-            ushort result = MilliSecondOf(AValue);
-            return result;
+            return MilliSecondOf(AValue);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool WithinPastYears(TDateTime ANow, TDateTime AThen, int AYears)
         {
             // The limit is inclusive: a span equal to AYears still counts as within.
-            bool result = YearsBetween(ANow, AThen) <= AYears;
-            return result;
+            return YearsBetween(ANow, AThen) <= AYears;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool WithinPastMonths(TDateTime ANow, TDateTime AThen, int AMonths)
         {
-            bool result = MonthsBetween(ANow, AThen) <= AMonths;
-            return result;
+            return MonthsBetween(ANow, AThen) <= AMonths;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool WithinPastWeeks(TDateTime ANow, TDateTime AThen, int AWeeks)
         {
-            bool result = WeeksBetween(ANow, AThen) <= AWeeks;
-            return result;
+            return WeeksBetween(ANow, AThen) <= AWeeks;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool WithinPastDays(TDateTime ANow, TDateTime AThen, int ADays)
         {
-            bool result = DaysBetween(ANow, AThen) <= ADays;
-            return result;
+            return DaysBetween(ANow, AThen) <= ADays;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool WithinPastHours(TDateTime ANow, TDateTime AThen, long AHours)
         {
-            bool result = HoursBetween(ANow, AThen) <= AHours;
-            return result;
+            return HoursBetween(ANow, AThen) <= AHours;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool WithinPastMinutes(TDateTime ANow, TDateTime AThen, long AMinutes)
         {
-            bool result = MinutesBetween(ANow, AThen) <= AMinutes;
-            return result;
+            return MinutesBetween(ANow, AThen) <= AMinutes;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool WithinPastSeconds(TDateTime ANow, TDateTime AThen, long ASeconds)
         {
-            bool result = SecondsBetween(ANow, AThen) <= ASeconds;
-            return result;
+            return SecondsBetween(ANow, AThen) <= ASeconds;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool WithinPastMilliSeconds(TDateTime ANow, TDateTime AThen, long AMilliSeconds)
         {
-            bool result = MilliSecondsBetween(ANow, AThen) <= AMilliSeconds;
-            return result;
+            return MilliSecondsBetween(ANow, AThen) <= AMilliSeconds;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static int YearsBetween(TDateTime ANow, TDateTime AThen)
         {
             // The fraction is dropped: a span of 1.99 years gives 1.
-            int result = (int)Borland.Delphi.Units.System.TruncToInt64(YearSpan(ANow, AThen));
-            return result;
+            return (int)Borland.Delphi.Units.System.TruncToInt64(YearSpan(ANow, AThen));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static int MonthsBetween(TDateTime ANow, TDateTime AThen)
         {
-            int result = (int)Borland.Delphi.Units.System.TruncToInt64(MonthSpan(ANow, AThen));
-            return result;
+            return (int)Borland.Delphi.Units.System.TruncToInt64(MonthSpan(ANow, AThen));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static int WeeksBetween(TDateTime ANow, TDateTime AThen)
         {
-            int result = (int)Borland.Delphi.Units.System.TruncToInt64(WeekSpan(ANow, AThen));
-            return result;
+            return (int)Borland.Delphi.Units.System.TruncToInt64(WeekSpan(ANow, AThen));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static int DaysBetween(TDateTime ANow, TDateTime AThen)
         {
-            int result = (int)Borland.Delphi.Units.System.TruncToInt64(DaySpan(ANow, AThen));
-            return result;
+            return (int)Borland.Delphi.Units.System.TruncToInt64(DaySpan(ANow, AThen));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static long HoursBetween(TDateTime ANow, TDateTime AThen)
         {
-            long result = Borland.Delphi.Units.System.TruncToInt64(HourSpan(ANow, AThen));
-            return result;
+            return Borland.Delphi.Units.System.TruncToInt64(HourSpan(ANow, AThen));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static long MinutesBetween(TDateTime ANow, TDateTime AThen)
         {
-            long result = Borland.Delphi.Units.System.TruncToInt64(MinuteSpan(ANow, AThen));
-            return result;
+            return Borland.Delphi.Units.System.TruncToInt64(MinuteSpan(ANow, AThen));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static long SecondsBetween(TDateTime ANow, TDateTime AThen)
         {
-            long result = Borland.Delphi.Units.System.TruncToInt64(SecondSpan(ANow, AThen));
-            return result;
+            return Borland.Delphi.Units.System.TruncToInt64(SecondSpan(ANow, AThen));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static long MilliSecondsBetween(TDateTime ANow, TDateTime AThen)
         {
-            long result = Borland.Delphi.Units.System.TruncToInt64(MilliSecondSpan(ANow, AThen));
-            return result;
+            return Borland.Delphi.Units.System.TruncToInt64(MilliSecondSpan(ANow, AThen));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1143,8 +1076,7 @@ namespace Borland.Vcl.Units
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static double DaySpan(TDateTime ANow, TDateTime AThen)
         {
-            double result = DaySpanBetween(ANow, AThen);
-            return result;
+            return DaySpanBetween(ANow, AThen);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1184,23 +1116,20 @@ namespace Borland.Vcl.Units
         {
             // Years are applied as 12 months each through SysUtils.IncMonth, so month-end handling
             // follows that routine.
-            TDateTime result = SysUtils.IncMonth(AValue, ANumberOfYears * 12);
-            return result;
+            return SysUtils.IncMonth(AValue, ANumberOfYears * 12);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static TDateTime IncWeek(TDateTime AValue, int ANumberOfWeeks = 1)
         {
             // Adds whole days directly, so the time of day is unchanged.
-            TDateTime result = AValue + ANumberOfWeeks * 7;
-            return result;
+            return AValue + ANumberOfWeeks * 7;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static TDateTime IncDay(TDateTime AValue, int ANumberOfDays = 1)
         {
-            TDateTime result = AValue + ANumberOfDays;
-            return result;
+            return AValue + ANumberOfDays;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1379,8 +1308,7 @@ namespace Borland.Vcl.Units
         public static bool TryEncodeDateTime(ushort AYear, ushort AMonth, ushort ADay, ushort AHour, ushort AMinute, ushort ASecond, ushort AMilliSecond, out TDateTime AValue)
         {
             // Delegates so that validation and encoding follow TDateTime's own rules.
-            bool result = TDateTime.TryEncodeDateTime(AYear, AMonth, ADay, AHour, AMinute, ASecond, AMilliSecond, out AValue);
-            return result;
+            return TDateTime.TryEncodeDateTime(AYear, AMonth, ADay, AHour, AMinute, ASecond, AMilliSecond, out AValue);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1458,64 +1386,55 @@ namespace Borland.Vcl.Units
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static TDateTime RecodeYear(TDateTime AValue, ushort AYear)
         {
-            TDateTime result = RecodeDateTime(AValue, AYear, 65535, 65535, 65535, 65535, 65535, 65535);
-            return result;
+            return RecodeDateTime(AValue, AYear, 65535, 65535, 65535, 65535, 65535, 65535);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static TDateTime RecodeMonth(TDateTime AValue, ushort AMonth)
         {
-            TDateTime result = RecodeDateTime(AValue, 65535, AMonth, 65535, 65535, 65535, 65535, 65535);
-            return result;
+            return RecodeDateTime(AValue, 65535, AMonth, 65535, 65535, 65535, 65535, 65535);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static TDateTime RecodeDay(TDateTime AValue, ushort ADay)
         {
-            TDateTime result = RecodeDateTime(AValue, 65535, 65535, ADay, 65535, 65535, 65535, 65535);
-            return result;
+            return RecodeDateTime(AValue, 65535, 65535, ADay, 65535, 65535, 65535, 65535);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static TDateTime RecodeHour(TDateTime AValue, ushort AHour)
         {
-            TDateTime result = RecodeDateTime(AValue, 65535, 65535, 65535, AHour, 65535, 65535, 65535);
-            return result;
+            return RecodeDateTime(AValue, 65535, 65535, 65535, AHour, 65535, 65535, 65535);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static TDateTime RecodeMinute(TDateTime AValue, ushort AMinute)
         {
-            TDateTime result = RecodeDateTime(AValue, 65535, 65535, 65535, 65535, AMinute, 65535, 65535);
-            return result;
+            return RecodeDateTime(AValue, 65535, 65535, 65535, 65535, AMinute, 65535, 65535);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static TDateTime RecodeSecond(TDateTime AValue, ushort ASecond)
         {
-            TDateTime result = RecodeDateTime(AValue, 65535, 65535, 65535, 65535, 65535, ASecond, 65535);
-            return result;
+            return RecodeDateTime(AValue, 65535, 65535, 65535, 65535, 65535, ASecond, 65535);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static TDateTime RecodeMilliSecond(TDateTime AValue, ushort AMilliSecond)
         {
-            TDateTime result = RecodeDateTime(AValue, 65535, 65535, 65535, 65535, 65535, 65535, AMilliSecond);
-            return result;
+            return RecodeDateTime(AValue, 65535, 65535, 65535, 65535, 65535, 65535, AMilliSecond);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static TDateTime RecodeDate(TDateTime AValue, ushort AYear, ushort AMonth, ushort ADay)
         {
-            TDateTime result = RecodeDateTime(AValue, AYear, AMonth, ADay, 65535, 65535, 65535, 65535);
-            return result;
+            return RecodeDateTime(AValue, AYear, AMonth, ADay, 65535, 65535, 65535, 65535);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static TDateTime RecodeTime(TDateTime AValue, ushort AHour, ushort AMinute, ushort ASecond, ushort AMilliSecond)
         {
-            TDateTime result = RecodeDateTime(AValue, 65535, 65535, 65535, AHour, AMinute, ASecond, AMilliSecond);
-            return result;
+            return RecodeDateTime(AValue, 65535, 65535, 65535, AHour, AMinute, ASecond, AMilliSecond);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1599,8 +1518,7 @@ namespace Borland.Vcl.Units
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool SameDate(TDateTime A, TDateTime B)
         {
-            bool result = TDateTime.op_Trunc(A) == TDateTime.op_Trunc(B);
-            return result;
+            return TDateTime.op_Trunc(A) == TDateTime.op_Trunc(B);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1635,8 +1553,7 @@ namespace Borland.Vcl.Units
         public static ushort NthDayOfWeek(TDateTime AValue)
         {
             // Days 1..7 give 1, days 8..14 give 2, and days 29..31 give 5.
-            ushort result = (ushort)(((DayOfTheMonth(AValue) - 1) / 7) + 1);
-            return result;
+            return (ushort)(((DayOfTheMonth(AValue) - 1) / 7) + 1);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1678,8 +1595,7 @@ namespace Borland.Vcl.Units
             {
                 DayToUse = (ushort)(7 - FirstOfMonthDayOfWeek + 1 + ADayOfWeek + 7 * (ANthDayOfWeek - 1));
             }
-            bool result = SysUtils.TryEncodeDate(AYear, AMonth, DayToUse, out AValue);
-            return result;
+            return SysUtils.TryEncodeDate(AYear, AMonth, DayToUse, out AValue);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1747,8 +1663,7 @@ namespace Borland.Vcl.Units
         {
             // The modified Julian date is the Julian date minus 2400000.5. 2000-01-01 00:00 gives
             // 51544.
-            double result = (double)(DateTimeToJulianDate(AValue) - ModifiedJulianEpoch);
-            return result;
+            return (double)(DateTimeToJulianDate(AValue) - ModifiedJulianEpoch);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1756,15 +1671,13 @@ namespace Borland.Vcl.Units
         {
             // Adds the epoch back before the Julian conversion, so out-of-range input raises the
             // same EConvertError as JulianDateToDateTime.
-            TDateTime result = JulianDateToDateTime((double)(AValue + ModifiedJulianEpoch));
-            return result;
+            return JulianDateToDateTime((double)(AValue + ModifiedJulianEpoch));
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool TryModifiedJulianDateToDateTime(double AValue, out TDateTime ADateTime)
         {
-            bool result = TryJulianDateToDateTime((double)(AValue + ModifiedJulianEpoch), out ADateTime);
-            return result;
+            return TryJulianDateToDateTime((double)(AValue + ModifiedJulianEpoch), out ADateTime);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -1774,8 +1687,7 @@ namespace Borland.Vcl.Units
             // The day count is shifted by 25569, scaled to milliseconds and rounded, then scaled
             // to seconds and truncated, so fractions of a second are dropped. Example: 25570.5
             // gives 1.5 * 86400 = 129600.
-            long result    = Borland.Delphi.Units.System.TruncToInt64(System.Math.Round((Seconds - 25569) * 86400000d) / 1000d);
-            return result;
+            return Borland.Delphi.Units.System.TruncToInt64(System.Math.Round((Seconds - 25569) * 86400000d) / 1000d);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -80,8 +80,7 @@ namespace Borland.Vcl.Units
 			{
 				Db.SharedBufferList = new TDBBufferList();
 			}
-			TDBBufferList result = Db.SharedBufferList;
-			return result;
+			return Db.SharedBufferList;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -396,8 +395,7 @@ namespace Borland.Vcl.Units
 		{
 			// The subtraction is unsigned, so characters below 8 wrap to large values and fail the
 			// range test. Only codes 8 to 71 are looked up in the mask.
-			bool result = 64u > ch - 8u && (2251877139873828uL & 1uL << (ch - 8)) != 0;
-			return result;
+			return 64u > ch - 8u && (2251877139873828uL & 1uL << (ch - 8)) != 0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

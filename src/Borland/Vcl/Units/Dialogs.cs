@@ -398,8 +398,7 @@ namespace Borland.Vcl.Units {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static IntPtr AllocUnicodeString([In()] String a) {
 
-			var R=Marshal.StringToCoTaskMemUni(a);
-			return R;
+			return Marshal.StringToCoTaskMemUni(a);
 		}
 
 		/// <summary>
@@ -596,72 +595,63 @@ namespace Borland.Vcl.Units {
 				}
 				else
 					TMsgDlgBtn_OK=TMsgDlgBtn.mbRetry;
-			var Result=Dialogs.CreateMessageDialog(Msg,DlgType,Buttons,TMsgDlgBtn_OK);
-			return Result;
+			return Dialogs.CreateMessageDialog(Msg,DlgType,Buttons,TMsgDlgBtn_OK);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[UIPermission(SecurityAction.LinkDemand,Window=UIPermissionWindow.SafeSubWindows)]
 		public static int MessageDlg([In()] String Msg,TMsgDlgType DlgType,TMsgDlgButtons Buttons,int HelpCtx) {
 
-			var Result=Dialogs.MessageDlgPosHelp(Msg,DlgType,Buttons,HelpCtx,-1,-1,"");
-			return Result;
+			return Dialogs.MessageDlgPosHelp(Msg,DlgType,Buttons,HelpCtx,-1,-1,"");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[UIPermission(SecurityAction.LinkDemand,Window=UIPermissionWindow.SafeSubWindows)]
 		public static int MessageDlg([In()] String Msg,TMsgDlgType DlgType,TMsgDlgButtons Buttons,int HelpCtx,TMsgDlgBtn DefaultButton) {
 
-			var Result=Dialogs.MessageDlgPosHelp(Msg,DlgType,Buttons,HelpCtx,-1,-1,"",DefaultButton);
-			return Result;
+			return Dialogs.MessageDlgPosHelp(Msg,DlgType,Buttons,HelpCtx,-1,-1,"",DefaultButton);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[UIPermission(SecurityAction.LinkDemand,Window=UIPermissionWindow.SafeSubWindows)]
 		public static int TaskMessageDlg([In()] String Title,[In()] String Msg,TMsgDlgType DlgType,TMsgDlgButtons Buttons,int HelpCtx) {
 
-			var Result=Dialogs.TaskMessageDlgPosHelp(Title,Msg,DlgType,Buttons,HelpCtx,-1,-1,"");
-			return Result;
+			return Dialogs.TaskMessageDlgPosHelp(Title,Msg,DlgType,Buttons,HelpCtx,-1,-1,"");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[UIPermission(SecurityAction.LinkDemand,Window=UIPermissionWindow.SafeSubWindows)]
 		public static int TaskMessageDlg([In()] String Title,[In()] String Msg,TMsgDlgType DlgType,TMsgDlgButtons Buttons,int HelpCtx,TMsgDlgBtn DefaultButton) {
 
-			var Result=Dialogs.TaskMessageDlgPosHelp(Title,Msg,DlgType,Buttons,HelpCtx,-1,-1,"",DefaultButton);
-			return Result;
+			return Dialogs.TaskMessageDlgPosHelp(Title,Msg,DlgType,Buttons,HelpCtx,-1,-1,"",DefaultButton);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[UIPermission(SecurityAction.LinkDemand,Window=UIPermissionWindow.SafeSubWindows)]
 		public static int MessageDlgPos([In()] String Msg,TMsgDlgType DlgType,TMsgDlgButtons Buttons,int HelpCtx,int X,int Y) {
 
-			var Result=Dialogs.MessageDlgPosHelp(Msg,DlgType,Buttons,HelpCtx,X,Y,"");
-			return Result;
+			return Dialogs.MessageDlgPosHelp(Msg,DlgType,Buttons,HelpCtx,X,Y,"");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[UIPermission(SecurityAction.LinkDemand,Window=UIPermissionWindow.SafeSubWindows)]
 		public static int MessageDlgPos([In()] String Msg,TMsgDlgType DlgType,TMsgDlgButtons Buttons,int HelpCtx,int X,int Y,TMsgDlgBtn DefaultButton) {
 
-			var Result=Dialogs.MessageDlgPosHelp(Msg,DlgType,Buttons,HelpCtx,X,Y,"",DefaultButton);
-			return Result;
+			return Dialogs.MessageDlgPosHelp(Msg,DlgType,Buttons,HelpCtx,X,Y,"",DefaultButton);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[UIPermission(SecurityAction.LinkDemand,Window=UIPermissionWindow.SafeSubWindows)]
 		public static int TaskMessageDlgPos([In()] String Title,[In()] String Msg,TMsgDlgType DlgType,TMsgDlgButtons Buttons,int HelpCtx,int X,int Y) {
 
-			var Result=Dialogs.TaskMessageDlgPosHelp(Title,Msg,DlgType,Buttons,HelpCtx,X,Y,"");
-			return Result;
+			return Dialogs.TaskMessageDlgPosHelp(Title,Msg,DlgType,Buttons,HelpCtx,X,Y,"");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[UIPermission(SecurityAction.LinkDemand,Window=UIPermissionWindow.SafeSubWindows)]
 		public static int TaskMessageDlgPos([In()] String Title,[In()] String Msg,TMsgDlgType DlgType,TMsgDlgButtons Buttons,int HelpCtx,int X,int Y,TMsgDlgBtn DefaultButton) {
 
-			var Result=Dialogs.TaskMessageDlgPosHelp(Title,Msg,DlgType,Buttons,HelpCtx,X,Y,"",DefaultButton);
-			return Result;
+			return Dialogs.TaskMessageDlgPosHelp(Title,Msg,DlgType,Buttons,HelpCtx,X,Y,"",DefaultButton);
 		}
 
 		/// <summary>
@@ -828,8 +818,7 @@ namespace Borland.Vcl.Units {
 				}
 				else
 					TMsgDlgBtn_OK=TMsgDlgBtn.mbRetry;
-			var Result=Dialogs.ExecuteTaskDialog(a,b,c,e,f,h,i,l,TMsgDlgBtn_OK);
-			return Result;
+			return Dialogs.ExecuteTaskDialog(a,b,c,e,f,h,i,l,TMsgDlgBtn_OK);
 		}
 
 		/// <summary>

@@ -82,8 +82,7 @@ namespace Borland.Vcl.Units
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static Byte[] BcdToBytes([In] TBcd Value)
 	{
-		Byte[] result = TBcd.ToBytes( Value);
-		return result;
+		return TBcd.ToBytes( Value);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]

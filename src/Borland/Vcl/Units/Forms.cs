@@ -124,8 +124,7 @@ internal static Borland.Delphi.LongBool GetWindowEnabled([System.Runtime.Interop
 [return: TFocusState]
 public static int SaveFocusState()
 {
-	int result = FocusState;
-	return result;
+	return FocusState;
 }
 
 [MethodImpl(MethodImplOptions.NoInlining)]
@@ -255,8 +254,7 @@ internal static Borland.Delphi.LongBool DisableWindowCallback([THandle] System.I
 		global::Interop.NativeMethods.EnableWindow(Window, (Borland.Delphi.LongBool)0);
 	}
 	// A nonzero return tells EnumThreadWindows to keep enumerating.
-	Borland.Delphi.LongBool result = (Borland.Delphi.LongBool)(-1);
-	return result;
+	return (Borland.Delphi.LongBool)(-1);
 }
 
 [MethodImpl(MethodImplOptions.NoInlining)]
@@ -342,8 +340,7 @@ internal static Borland.Delphi.LongBool FindTaskWindowCallback([THandle] System.
 			SecondaryCandidate = Window;
 		}
 	}
-	Borland.Delphi.LongBool result = (Borland.Delphi.LongBool)(-1);
-	return result;
+	return (Borland.Delphi.LongBool)(-1);
 }
 
 [MethodImpl(MethodImplOptions.NoInlining)]
@@ -366,8 +363,7 @@ internal static bool SendFocusMessage([THandle] nint Window, ushort message)
 	global::Interop.NativeMethods.SendMessage(Window, message, System.IntPtr.Zero, System.IntPtr.Zero);
 	// True only if nothing changed FocusState while the message was handled synchronously. A
 	// change means focus handling ran again inside the send.
-	bool result = FocusState == savedState;
-	return result;
+	return FocusState == savedState;
 }
 
 [MethodImpl(MethodImplOptions.NoInlining)]
@@ -378,15 +374,13 @@ internal static bool CheckForegroundTaskWindows(bool reserved)
 	finder.Found = false;
 	TFNWndEnumProc callback = new TFNWndEnumProc(finder.TestWindowHandle);
 	global::Interop.NativeMethods.EnumThreadWindows(global::Interop.NativeMethods.GetCurrentThreadId(), callback, System.IntPtr.Zero);
-	bool found = finder.Found;
-	return found;
+	return finder.Found;
 }
 
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static bool ForegroundTask()
 {
-	bool result = CheckForegroundTaskWindows(false);
-	return result;
+	return CheckForegroundTaskWindows(false);
 }
 
 [MethodImpl(MethodImplOptions.NoInlining)]
@@ -524,16 +518,14 @@ public static TShiftState KeyboardStateToShiftState()
 	// GetKeyboardState fills 256 bytes.
 	byte[] keyState = new byte[256];
 	global::Interop.NativeMethods.GetKeyboardState(keyState);
-	TShiftState result = KeyboardStateToShiftState(keyState);
-	return result;
+	return KeyboardStateToShiftState(keyState);
 }
 
 [MethodImpl(MethodImplOptions.NoInlining)]
 public static bool IsAccel(ushort VK, [System.Runtime.InteropServices.In] string Str)
 {
 	// Compares case-insensitively. A VK that is a letter matches that letter in either case.
-	bool result = SysUtils.CompareText(global::Borland.Delphi.Units.System.CharToString((char)VK), Menus.GetHotkey(Str)) == 0;
-	return result;
+	return SysUtils.CompareText(global::Borland.Delphi.Units.System.CharToString((char)VK), Menus.GetHotkey(Str)) == 0;
 }
 
 [MethodImpl(MethodImplOptions.NoInlining)]
@@ -566,8 +558,7 @@ public static TCustomForm GetParentForm(TControl Control, [System.Runtime.Intero
 	{
 		TopForm = false;
 	}
-	TCustomForm result = FindParentForm(Control, TopForm);
-	return result;
+	return FindParentForm(Control, TopForm);
 }
 
 [MethodImpl(MethodImplOptions.NoInlining)]
@@ -627,8 +618,7 @@ public static bool GetNonClientMetrics(ref tagNONCLIENTMETRICS NCM)
 {
 	// cbSize must be set before the call, or SystemParametersInfo rejects the structure.
 	NCM.cbSize = (uint)System.Runtime.InteropServices.Marshal.SizeOf(typeof(tagNONCLIENTMETRICS));
-	bool result = (uint)(int)global::Interop.NativeMethods.SystemParametersInfo(41u, 0u, ref NCM, 0u) != 0;
-	return result;
+	return (uint)(int)global::Interop.NativeMethods.SystemParametersInfo(41u, 0u, ref NCM, 0u) != 0;
 }
 
 [MethodImpl(MethodImplOptions.NoInlining)]

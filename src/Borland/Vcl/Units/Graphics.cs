@@ -660,13 +660,11 @@ namespace Borland.Vcl.Units {
 				}
 				
 				public static bool ColorToIdent(int Color, ref string Ident) {
-					bool Result = Classes.IntToIdent(Color, ref Ident, ColorIdentMap);
-					return Result;
+					return Classes.IntToIdent(Color, ref Ident, ColorIdentMap);
 				}
 				
 				public static bool IdentToColor(string Ident, ref int Color) {
-					bool Result = Classes.IdentToInt(Ident, ref Color, ColorIdentMap);
-					return Result;
+					return Classes.IdentToInt(Ident, ref Color, ColorIdentMap);
 				}
 				
 				/// <summary>
@@ -681,13 +679,11 @@ namespace Borland.Vcl.Units {
 				}
 				
 				public static bool CharsetToIdent(int Charset, ref string Ident) {
-					bool Result = Classes.IntToIdent(Charset, ref Ident, CharsetIdentMap);
-					return Result;
+					return Classes.IntToIdent(Charset, ref Ident, CharsetIdentMap);
 				}
 				
 				public static bool IdentToCharset(string Ident, ref int Charset) {
-					bool Result = Classes.IdentToInt(Ident, ref Charset, CharsetIdentMap);
-					return Result;
+					return Classes.IdentToInt(Ident, ref Charset, CharsetIdentMap);
 				}
 				
 				/// <summary>
@@ -699,8 +695,7 @@ namespace Borland.Vcl.Units {
 						Same = 0;
 					else
 						Same = 1;
-					bool Result = Same != 0;
-					return Result;
+					return Same != 0;
 				}
 				
 				internal static TPenData CreateDefaultPenData() {
@@ -859,8 +854,7 @@ namespace Borland.Vcl.Units {
 				internal static int CheckGdiResult(int Value) {
 					if (Value == 0)
 						RaiseLastWin32Error();
-					int Result = Value;
-					return Result;
+					return Value;
 				}
 				
 				/// <summary>
@@ -1252,8 +1246,7 @@ namespace Borland.Vcl.Units {
 				}
 				
 				public static bool GetDIB(nint Bitmap, nint Palette, nint BitmapInfo, ref byte[] Bits) {
-					bool Result = ReadDibBits(Bitmap, Palette, BitmapInfo, ref Bits, 0);
-					return Result;
+					return ReadDibBits(Bitmap, Palette, BitmapInfo, ref Bits, 0);
 				}
 				
 				/// <summary>
@@ -1277,15 +1270,13 @@ namespace Borland.Vcl.Units {
 				internal static Borland.Vcl.GraphicRegistration.GraphicRegistry GetGraphicFormats() {
 					if (GraphicFormats == null)
 						GraphicFormats = new Borland.Vcl.GraphicRegistration.GraphicRegistry();
-					Borland.Vcl.GraphicRegistration.GraphicRegistry Result = GraphicFormats;
-					return Result;
+					return GraphicFormats;
 				}
 				
 				internal static GraphicsRegistry.ClassRegistry GetStockObjectCache() {
 					if (StockObjectCacheInstance == null)
 						StockObjectCacheInstance = new GraphicsRegistry.ClassRegistry();
-					GraphicsRegistry.ClassRegistry Result = StockObjectCacheInstance;
-					return Result;
+					return StockObjectCacheInstance;
 				}
 				
 				/// <summary>

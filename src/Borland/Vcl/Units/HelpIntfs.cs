@@ -31,8 +31,7 @@ namespace Borland.Vcl.Units {
 			// This is a hard cast, so a manager lacking the registry interface throws
 			// InvalidCastException. The result is always 0.
 			Manager = ((HelpModels.IHelpViewerRegistry)(object)HelpManager).RegisterViewer(newViewer);
-			int result = 0;
-			return result;
+			return 0;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -41,16 +40,14 @@ namespace Borland.Vcl.Units {
 			// The hard cast throws rather than yielding null. False comes back only if HelpManager
 			// is null at this point.
 			System = (IHelpSystem) (object) HelpManager;
-			bool result = System!=null;
-			return result;
+			return System!=null;
 		}
 
 		[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool GetHelpSystem(out IHelpSystem2 System) {
 			EnsureHelpManager();
 			System = (IHelpSystem2) (object) HelpManager;
-			bool result = System!=null;
-			return result;
+			return System!=null;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

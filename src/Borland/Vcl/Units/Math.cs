@@ -1985,8 +1985,7 @@ namespace Borland.Vcl.Units
          double num3 = CompoundFactor(Rate, periods, paymentTime, ref num2);
          IntPmt = CheckFinite((FutureValue * (num - 1.0) - PresentValue * (num2 - num)) / num3);
 
-         double num4 = CheckFinite((-FutureValue - PresentValue) * num / num3);
-         return num4;
+         return CheckFinite((-FutureValue - PresentValue) * num / num3);
       }
 
       /// <summary>
@@ -2009,8 +2008,7 @@ namespace Borland.Vcl.Units
          {
             RaiseInvalidArgument(global::Strings.ResourceStrings.ResolveString(653292));
          }
-         double result = CheckFinite(-Payment * num2 - PresentValue * num);
-         return result;
+         return CheckFinite(-Payment * num2 - PresentValue * num);
       }
 
       /// <summary>
@@ -2030,8 +2028,7 @@ namespace Borland.Vcl.Units
 
          double num2 = 0.0;
          double num3 = CompoundFactor(Rate, NPeriods, PaymentTime, ref num2);
-         double num4 = CheckFinite((FutureValue * (num - 1.0) - PresentValue * (num2 - num)) / num3);
-         return num4;
+         return CheckFinite((FutureValue * (num - 1.0) - PresentValue * (num2 - num)) / num3);
       }
 
       /// <summary>

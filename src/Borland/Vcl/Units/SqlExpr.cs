@@ -262,14 +262,12 @@ namespace Borland.Vcl.Units {
 		public static string GetDriverRegistryFile(
 			[DefaultParameterValue(false)]
 			bool DesignMode) {
-			string fileName = ReadRegistryOrDefault("DriverFile", "dbxdrivers.ini", DesignMode);
-			return fileName;
+			return ReadRegistryOrDefault("DriverFile", "dbxdrivers.ini", DesignMode);
 		}
 		public static string GetConnectionRegistryFile(
 			[DefaultParameterValue(false)]
 			bool DesignMode) {
-			string fileName = ReadRegistryOrDefault("ConnectionFile", "dbxconnections.ini", DesignMode);
-			return fileName;
+			return ReadRegistryOrDefault("ConnectionFile", "dbxconnections.ini", DesignMode);
 		}
 		/// <summary>
 		/// fieldNo is 1-based, and the reader is 0-based. With MaxBlobSize 0 the method returns 0
@@ -744,8 +742,7 @@ namespace Borland.Vcl.Units {
 			out string token,
 			TSQLToken currentToken,
 			IDENTIFIEROption option) {
-			TSQLToken result = DBCommon.NextSQLTokenEx(sql, ref position, out token, currentToken, option);
-			return result;
+			return DBCommon.NextSQLTokenEx(sql, ref position, out token, currentToken, option);
 		}
 		/// <summary>
 		/// Mixed case is kept unless the metadata is the DBXCommon_6.5_5 kind. Then a driver

@@ -49,8 +49,7 @@ namespace Borland.Vcl.Units {
         }
 
         public static bool ContainsStr([In] string AText, [In] string ASubText) {
-            bool result = ( Borland.Delphi.Units.System.Pos(ASubText, AText) > 0 );
-            return result;
+            return ( Borland.Delphi.Units.System.Pos(ASubText, AText) > 0 );
         }
 
         public static bool StartsText([In] string ASubText, [In] string AText) {
@@ -64,8 +63,7 @@ namespace Borland.Vcl.Units {
         public static bool StartsStr([In] string ASubText, [In] string AText) {
             // AText that CompareStrings equates with null is rejected before StartsWith is called.
             // string.StartsWith(string) compares using the current culture.
-            bool result = ( ( ( Borland.Delphi.Units.System.CompareStrings(AText, null) != 0 ) && AText.StartsWith(ASubText) ) != false );
-            return result;
+            return ( ( ( Borland.Delphi.Units.System.CompareStrings(AText, null) != 0 ) && AText.StartsWith(ASubText) ) != false );
         }
 
         public static bool EndsText([In] string ASubText, [In] string AText) {
@@ -78,28 +76,23 @@ namespace Borland.Vcl.Units {
 
         public static bool EndsStr([In] string ASubText, [In] string AText) {
             // Same guard and culture-sensitive comparison as StartsStr.
-            bool result = ( ( ( Borland.Delphi.Units.System.CompareStrings(AText, null) != 0 ) && AText.EndsWith(ASubText) ) != false );
-            return result;
+            return ( ( ( Borland.Delphi.Units.System.CompareStrings(AText, null) != 0 ) && AText.EndsWith(ASubText) ) != false );
         }
 
         public static string ReplaceText([In] string AText, [In] string AFromText, [In] string AToText) {
-            string result = SysUtils.StringReplace(AText, AFromText, AToText, TReplaceFlags.rfReplaceAll | TReplaceFlags.rfIgnoreCase);
-            return result;
+            return SysUtils.StringReplace(AText, AFromText, AToText, TReplaceFlags.rfReplaceAll | TReplaceFlags.rfIgnoreCase);
         }
 
         public static string ReplaceStr([In] string AText, [In] string AFromText, [In] string AToText) {
-            string result = SysUtils.StringReplace(AText, AFromText, AToText, TReplaceFlags.rfReplaceAll);
-            return result;
+            return SysUtils.StringReplace(AText, AFromText, AToText, TReplaceFlags.rfReplaceAll);
         }
 
         public static bool MatchText([In] string AText, [In] params string[] AValues) {
-            bool result = ( !( IndexText(AText, AValues) == -1 ) != false );
-            return result;
+            return ( !( IndexText(AText, AValues) == -1 ) != false );
         }
 
         public static bool MatchStr([In] string AText, [In] params string[] AValues) {
-            bool result = ( !( IndexStr(AText, AValues) == -1 ) != false );
-            return result;
+            return ( !( IndexStr(AText, AValues) == -1 ) != false );
         }
 
         /// <summary>
@@ -150,8 +143,7 @@ namespace Borland.Vcl.Units {
         }
 
         public static bool AnsiResemblesText([In] AnsiString AText, [In] AnsiString AOther) {
-            bool result = AnsiResemblesText(Borland.Delphi.Units.System.BytesToString(AText.Data), Borland.Delphi.Units.System.BytesToString(AOther.Data));
-            return result;
+            return AnsiResemblesText(Borland.Delphi.Units.System.BytesToString(AText.Data), Borland.Delphi.Units.System.BytesToString(AOther.Data));
         }
 
         public static bool AnsiResemblesText([In] string AText, [In] string AOther) {
@@ -163,33 +155,27 @@ namespace Borland.Vcl.Units {
         }
 
         public static bool AnsiContainsText([In] AnsiString AText, [In] AnsiString ASubText) {
-            bool result = ContainsText(Borland.Delphi.Units.System.BytesToString(AText.Data), Borland.Delphi.Units.System.BytesToString(ASubText.Data));
-            return result;
+            return ContainsText(Borland.Delphi.Units.System.BytesToString(AText.Data), Borland.Delphi.Units.System.BytesToString(ASubText.Data));
         }
 
         public static bool AnsiContainsText([In] string AText, [In] string ASubText) {
-            bool result = ContainsText(AText, ASubText);
-            return result;
+            return ContainsText(AText, ASubText);
         }
 
         public static bool AnsiStartsText([In] AnsiString ASubText, [In] AnsiString AText) {
-            bool result = StartsText(Borland.Delphi.Units.System.BytesToString(ASubText.Data), Borland.Delphi.Units.System.BytesToString(AText.Data));
-            return result;
+            return StartsText(Borland.Delphi.Units.System.BytesToString(ASubText.Data), Borland.Delphi.Units.System.BytesToString(AText.Data));
         }
 
         public static bool AnsiStartsText([In] string ASubText, [In] string AText) {
-            bool result = StartsText(ASubText, AText);
-            return result;
+            return StartsText(ASubText, AText);
         }
 
         public static bool AnsiEndsText([In] AnsiString ASubText, [In] AnsiString AText) {
-            bool result = EndsText(Borland.Delphi.Units.System.BytesToString(ASubText.Data), Borland.Delphi.Units.System.BytesToString(AText.Data));
-            return result;
+            return EndsText(Borland.Delphi.Units.System.BytesToString(ASubText.Data), Borland.Delphi.Units.System.BytesToString(AText.Data));
         }
 
         public static bool AnsiEndsText([In] string ASubText, [In] string AText) {
-            bool result = EndsText(ASubText, AText);
-            return result;
+            return EndsText(ASubText, AText);
         }
 
         public static AnsiString AnsiReplaceStr([In] AnsiString AText, [In] AnsiString AFromText, [In] AnsiString AToText) {
@@ -199,8 +185,7 @@ namespace Borland.Vcl.Units {
         }
 
         public static string AnsiReplaceStr([In] string AText, [In] string AFromText, [In] string AToText) {
-            string result = ReplaceStr(AText, AFromText, AToText);
-            return result;
+            return ReplaceStr(AText, AFromText, AToText);
         }
 
         public static AnsiString AnsiReplaceText([In] AnsiString AText, [In] AnsiString AFromText, [In] AnsiString AToText) {
@@ -210,78 +195,63 @@ namespace Borland.Vcl.Units {
         }
 
         public static string AnsiReplaceText([In] string AText, [In] string AFromText, [In] string AToText) {
-            string result = ReplaceText(AText, AFromText, AToText);
-            return result;
+            return ReplaceText(AText, AFromText, AToText);
         }
 
         public static bool AnsiMatchText([In] AnsiString AText, [In] params string[] AValues) {
-            bool result = MatchText(Borland.Delphi.Units.System.BytesToString(AText.Data), AValues);
-            return result;
+            return MatchText(Borland.Delphi.Units.System.BytesToString(AText.Data), AValues);
         }
 
         public static bool AnsiMatchText([In] string AText, [In] params string[] AValues) {
-            bool result = MatchText(AText, AValues);
-            return result;
+            return MatchText(AText, AValues);
         }
 
         public static int AnsiIndexText([In] AnsiString AText, [In] params string[] AValues) {
-            int result = IndexText(Borland.Delphi.Units.System.BytesToString(AText.Data), AValues);
-            return result;
+            return IndexText(Borland.Delphi.Units.System.BytesToString(AText.Data), AValues);
         }
 
         public static int AnsiIndexText([In] string AText, [In] params string[] AValues) {
-            int result = IndexText(AText, AValues);
-            return result;
+            return IndexText(AText, AValues);
         }
 
         public static bool AnsiContainsStr([In] AnsiString AText, [In] AnsiString ASubText) {
-            bool result = ContainsStr(Borland.Delphi.Units.System.BytesToString(AText.Data), Borland.Delphi.Units.System.BytesToString(ASubText.Data));
-            return result;
+            return ContainsStr(Borland.Delphi.Units.System.BytesToString(AText.Data), Borland.Delphi.Units.System.BytesToString(ASubText.Data));
         }
 
         public static bool AnsiContainsStr([In] string AText, [In] string ASubText) {
-            bool result = ContainsStr(AText, ASubText);
-            return result;
+            return ContainsStr(AText, ASubText);
         }
 
         public static bool AnsiStartsStr([In] AnsiString ASubText, [In] AnsiString AText) {
-            bool result = StartsStr(Borland.Delphi.Units.System.BytesToString(ASubText.Data), Borland.Delphi.Units.System.BytesToString(AText.Data));
-            return result;
+            return StartsStr(Borland.Delphi.Units.System.BytesToString(ASubText.Data), Borland.Delphi.Units.System.BytesToString(AText.Data));
         }
 
         public static bool AnsiStartsStr([In] string ASubText, [In] string AText) {
-            bool result = StartsStr(ASubText, AText);
-            return result;
+            return StartsStr(ASubText, AText);
         }
 
         public static bool AnsiEndsStr([In] AnsiString ASubText, [In] AnsiString AText) {
-            bool result = EndsStr(Borland.Delphi.Units.System.BytesToString(ASubText.Data), Borland.Delphi.Units.System.BytesToString(AText.Data));
-            return result;
+            return EndsStr(Borland.Delphi.Units.System.BytesToString(ASubText.Data), Borland.Delphi.Units.System.BytesToString(AText.Data));
         }
 
         public static bool AnsiEndsStr([In] string ASubText, [In] string AText) {
-            bool result = EndsStr(ASubText, AText);
-            return result;
+            return EndsStr(ASubText, AText);
         }
 
         public static bool AnsiMatchStr([In] AnsiString AText, [In] params string[] AValues) {
-            bool result = MatchStr(Borland.Delphi.Units.System.BytesToString(AText.Data), AValues);
-            return result;
+            return MatchStr(Borland.Delphi.Units.System.BytesToString(AText.Data), AValues);
         }
 
         public static bool AnsiMatchStr([In] string AText, [In] params string[] AValues) {
-            bool result = MatchStr(AText, AValues);
-            return result;
+            return MatchStr(AText, AValues);
         }
 
         public static int AnsiIndexStr([In] AnsiString AText, [In] params string[] AValues) {
-            int result = IndexStr(Borland.Delphi.Units.System.BytesToString(AText.Data), AValues);
-            return result;
+            return IndexStr(Borland.Delphi.Units.System.BytesToString(AText.Data), AValues);
         }
 
         public static int AnsiIndexStr([In] string AText, [In] params string[] AValues) {
-            int result = IndexStr(AText, AValues);
-            return result;
+            return IndexStr(AText, AValues);
         }
 
         /// <summary>
@@ -296,8 +266,7 @@ namespace Borland.Vcl.Units {
                     ACount --;
                 } while ( ACount > 0 );
             }
-            string result = builder.ToString();
-            return result;
+            return builder.ToString();
         }
 
         public static string ReverseString([In] string AText) {
@@ -312,13 +281,11 @@ namespace Borland.Vcl.Units {
                     index --;
                 } while ( index != 0 );
             }
-            string result = builder.ToString();
-            return result;
+            return builder.ToString();
         }
 
         public static string AnsiReverseString([In] string AText) {
-            string result = ReverseString(AText);
-            return result;
+            return ReverseString(AText);
         }
 
         /// <summary>
@@ -326,14 +293,12 @@ namespace Borland.Vcl.Units {
         /// Example: "abcdef", 2, 3, "X" gives "a" + "X" + "ef" = "aXef".
         /// </summary>
         public static string StuffString([In] string AText, uint AStart, uint ALength, [In] string ASubText) {
-            string result = Borland.Delphi.Units.System.CopyStringPart(AText, 1, (int) ( AStart -1 )) + ASubText + Borland.Delphi.Units.System.CopyStringPart(AText, (int) ( AStart + ALength ), Int32.MaxValue);
-            return result;
+            return Borland.Delphi.Units.System.CopyStringPart(AText, 1, (int) ( AStart -1 )) + ASubText + Borland.Delphi.Units.System.CopyStringPart(AText, (int) ( AStart + ALength ), Int32.MaxValue);
         }
 
         public static string RandomFrom([In] params string[] AValues) {
             // AValues must hold at least one entry; the index drawn runs from 0 to Length-1.
-            string result = AValues[( Borland.Delphi.Units.System.Random(( AValues != null ? AValues.Length : 0 ) -1 + 1) ) + 0];
-            return result;
+            return AValues[( Borland.Delphi.Units.System.Random(( AValues != null ? AValues.Length : 0 ) -1 + 1) ) + 0];
         }
 
         public static string IfThen(bool AValue, [In] string ATrue, string AFalse = "") {
@@ -347,53 +312,44 @@ namespace Borland.Vcl.Units {
         }
 
         public static string LeftStr([In] string AText, int ACount) {
-            string result = Borland.Delphi.Units.System.CopyStringPart(AText, 1, ACount);
-            return result;
+            return Borland.Delphi.Units.System.CopyStringPart(AText, 1, ACount);
         }
 
         public static string RightStr([In] string AText, int ACount) {
             // Starts ACount characters before the end. Example: "abcdef" with ACount 2 starts at
             // 7-2 = 5 and gives "ef".
-            string result = Borland.Delphi.Units.System.CopyStringPart(AText, ( ( AText != null ? AText.Length : 0 ) + 1 ) - ACount, ACount);
-            return result;
+            return Borland.Delphi.Units.System.CopyStringPart(AText, ( ( AText != null ? AText.Length : 0 ) + 1 ) - ACount, ACount);
         }
 
         public static string MidStr([In] string AText, int AStart, int ACount) {
-            string result = Borland.Delphi.Units.System.CopyStringPart(AText, AStart, ACount);
-            return result;
+            return Borland.Delphi.Units.System.CopyStringPart(AText, AStart, ACount);
         }
 
         /// <summary>
         /// Counts are in characters here, the same as LeftStr.
         /// </summary>
         public static string LeftBStr([In] string AText, int AByteCount) {
-            string result = Borland.Delphi.Units.System.CopyStringPart(AText, 1, AByteCount);
-            return result;
+            return Borland.Delphi.Units.System.CopyStringPart(AText, 1, AByteCount);
         }
 
         public static string RightBStr([In] string AText, int AByteCount) {
-            string result = Borland.Delphi.Units.System.CopyStringPart(AText, ( ( AText != null ? AText.Length : 0 ) + 1 ) - AByteCount, AByteCount);
-            return result;
+            return Borland.Delphi.Units.System.CopyStringPart(AText, ( ( AText != null ? AText.Length : 0 ) + 1 ) - AByteCount, AByteCount);
         }
 
         public static string MidBStr([In] string AText, int AByteStart, int AByteCount) {
-            string result = Borland.Delphi.Units.System.CopyStringPart(AText, AByteStart, AByteCount);
-            return result;
+            return Borland.Delphi.Units.System.CopyStringPart(AText, AByteStart, AByteCount);
         }
 
         public static string AnsiLeftStr([In] string AText, int ACount) {
-            string result = LeftStr(AText, ACount);
-            return result;
+            return LeftStr(AText, ACount);
         }
 
         public static string AnsiRightStr([In] string AText, int ACount) {
-            string result = RightStr(AText, ACount);
-            return result;
+            return RightStr(AText, ACount);
         }
 
         public static string AnsiMidStr([In] string AText, int AStart, int ACount) {
-            string result = MidStr(AText, AStart, ACount);
-            return result;
+            return MidStr(AText, AStart, ACount);
         }
 
         /// <summary>
@@ -407,8 +363,7 @@ namespace Borland.Vcl.Units {
             } else {
                 kind = 1;
             }
-            bool result = ( kind == 0 );
-            return result;
+            return ( kind == 0 );
         }
 
         /// <summary>
@@ -735,8 +690,7 @@ namespace Borland.Vcl.Units {
         }
 
         public static bool SoundexSimilar([In] string AText, [In] string AOther, TSoundexLength ALength = TSoundexLength.slLong) {
-            bool result = Borland.Delphi.Units.System.CompareStrings(Soundex(AText, ALength), Soundex(AOther, ALength)) == 0;
-            return result;
+            return Borland.Delphi.Units.System.CompareStrings(Soundex(AText, ALength), Soundex(AOther, ALength)) == 0;
         }
 
         /// <summary>
@@ -744,13 +698,11 @@ namespace Borland.Vcl.Units {
         /// equality.
         /// </summary>
         public static int SoundexCompare([In] string AText, [In] string AOther, TSoundexLength ALength = TSoundexLength.slLong) {
-            int result = SysUtils.AnsiCompareStr(Soundex(AText, ALength), Soundex(AOther, ALength));
-            return result;
+            return SysUtils.AnsiCompareStr(Soundex(AText, ALength), Soundex(AOther, ALength));
         }
 
         public static bool SoundexProc([In] string AText, [In] string AOther) {
-            bool result = SoundexSimilar(AText, AOther, TSoundexLength.slLong);
-            return result;
+            return SoundexSimilar(AText, AOther, TSoundexLength.slLong);
         }
 
         /// <summary>
@@ -768,8 +720,7 @@ namespace Borland.Vcl.Units {
         }
 
         public static int FindDelimiter([In] string Delimiters, [In] string S) {
-            int result = FindDelimiter(Delimiters, S, 1);
-            return result;
+            return FindDelimiter(Delimiters, S, 1);
         }
 
         /// <summary>

@@ -145,22 +145,19 @@ namespace Borland.Vcl.Units
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string CurrToStr(Borland.Delphi.Currency Value)
 		{
-			string result = CurrToStrF(Value, TFloatFormat.ffGeneral, 0);
-			return result;
+			return CurrToStrF(Value, TFloatFormat.ffGeneral, 0);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string CurrToStr(Borland.Delphi.Currency Value, [In]TFormatSettings FormatSettings)
 		{
-			string result = CurrToStrF(Value, TFloatFormat.ffGeneral, 0, FormatSettings);
-			return result;
+			return CurrToStrF(Value, TFloatFormat.ffGeneral, 0, FormatSettings);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public static string CurrToStr(Borland.Delphi.Currency Value, System.IFormatProvider Provider)
 		{
-			string result = CurrToStrF(Value, TFloatFormat.ffGeneral, 0, Provider);
-			return result;
+			return CurrToStrF(Value, TFloatFormat.ffGeneral, 0, Provider);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -171,8 +168,7 @@ namespace Borland.Vcl.Units
 			// writable private copy and not the shared culture object.
 			System.Globalization.NumberFormatInfo nfi = (System.Globalization.NumberFormatInfo)System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.Clone();
             ApplyGlobalFormatSettings(nfi, true);
-            string result = CurrToStrF(Value, Format, Digits, nfi);
-			return result;
+            return CurrToStrF(Value, Format, Digits, nfi);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -181,8 +177,7 @@ namespace Borland.Vcl.Units
 		{
 			System.Globalization.NumberFormatInfo nfi = (System.Globalization.NumberFormatInfo)System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.Clone();
 			ApplyFormatSettings(nfi, true, FormatSettings);
-            string result = CurrToStrF(Value, Format, Digits, nfi);
-			return result;
+            return CurrToStrF(Value, Format, Digits, nfi);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -248,15 +243,13 @@ namespace Borland.Vcl.Units
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Borland.Delphi.Currency MinCurrency()
 		{
-			Borland.Delphi.Currency result = Borland.Delphi.Currency.MinValue();
-			return result;
+			return Borland.Delphi.Currency.MinValue();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Borland.Delphi.Currency MaxCurrency()
 		{
-			Borland.Delphi.Currency result = Borland.Delphi.Currency.MaxValue();
-			return result;
+			return Borland.Delphi.Currency.MaxValue();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -357,22 +350,19 @@ namespace Borland.Vcl.Units
 			ValidateTimeStamp(ATimeStamp);
 			// The (long) operand makes the multiplication 64-bit, so large Date values do not
 			// overflow int.
-			long result = ATimeStamp.Date * (long)86400000 + ATimeStamp.Time;
-			return result;
+			return ATimeStamp.Date * (long)86400000 + ATimeStamp.Time;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool TryEncodeTime(ushort Hour, ushort Min, ushort Sec, ushort MSec, out Borland.Delphi.TDateTime Time)
 		{
-			bool result = Borland.Delphi.TDateTime.TryEncodeTime(Hour, Min, Sec, MSec, out Time);
-			return result;
+			return Borland.Delphi.TDateTime.TryEncodeTime(Hour, Min, Sec, MSec, out Time);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Borland.Delphi.TDateTime EncodeTime(ushort Hour, ushort Min, ushort Sec, ushort MSec)
 		{
-			Borland.Delphi.TDateTime result = Borland.Delphi.TDateTime.EncodeTime(Hour, Min, Sec, MSec);
-			return result;
+			return Borland.Delphi.TDateTime.EncodeTime(Hour, Min, Sec, MSec);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -384,29 +374,25 @@ namespace Borland.Vcl.Units
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool IsLeapYear(ushort Year)
 		{
-			bool result = Borland.Delphi.TDateTime.IsLeapYear(Year);
-			return result;
+			return Borland.Delphi.TDateTime.IsLeapYear(Year);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool TryEncodeDate(ushort Year, ushort Month, ushort Day, out Borland.Delphi.TDateTime Date)
 		{
-			bool result = Borland.Delphi.TDateTime.TryEncodeDate(Year, Month, Day, out Date);
-			return result;
+			return Borland.Delphi.TDateTime.TryEncodeDate(Year, Month, Day, out Date);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Borland.Delphi.TDateTime EncodeDate(ushort Year, ushort Month, ushort Day)
 		{
-			Borland.Delphi.TDateTime result = Borland.Delphi.TDateTime.EncodeDate(Year, Month, Day);
-			return result;
+			return Borland.Delphi.TDateTime.EncodeDate(Year, Month, Day);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool DecodeDateFully([In] Borland.Delphi.TDateTime ADateTime, ref ushort Year, ref ushort Month, ref ushort Day, ref ushort DOW)
 		{
-            bool result = Borland.Delphi.TDateTime.DecodeDate(ADateTime, out Year, out Month, out Day, out DOW);
-			return result;
+            return Borland.Delphi.TDateTime.DecodeDate(ADateTime, out Year, out Month, out Day, out DOW);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -428,8 +414,7 @@ namespace Borland.Vcl.Units
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static ushort DayOfWeek([In] Borland.Delphi.TDateTime ADateTime)
 		{
-            ushort result = (ushort)ADateTime.DayOfWeek();
-			return result;
+            return (ushort)ADateTime.DayOfWeek();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -463,8 +448,7 @@ namespace Borland.Vcl.Units
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static Borland.Delphi.TDateTime IncMonth([In] Borland.Delphi.TDateTime ADateTime, [DefaultParameterValue(1)] int NumberOfMonths)
 		{
-			Borland.Delphi.TDateTime result = ADateTime.AddMonth(NumberOfMonths);
-			return result;
+			return ADateTime.AddMonth(NumberOfMonths);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -488,8 +472,7 @@ namespace Borland.Vcl.Units
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static ushort CurrentYear()
 		{
-			ushort result = Borland.Delphi.TDateTime.TheYear();
-			return result;
+			return Borland.Delphi.TDateTime.TheYear();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -563,8 +563,7 @@ namespace Borland.Vcl.Units
         internal static int AppendAndAdvance(StringBuilder Buffer, int Pos, string Ch)
         {
             Buffer.Append(Ch);
-            int Result = Pos + 1;
-            return Result;
+            return Pos + 1;
         }
 
         /// <summary>

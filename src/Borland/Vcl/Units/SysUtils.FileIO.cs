@@ -84,15 +84,13 @@ namespace Borland.Vcl.Units
 		public static System.IO.FileStream FileCreate([In] string FileName)
 		{
 			// FileMode.Create truncates an existing file to zero length.
-			System.IO.FileStream result = System.IO.File.Open(FileName, System.IO.FileMode.Create);
-			return result;
+			return System.IO.File.Open(FileName, System.IO.FileMode.Create);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static System.IO.FileStream FileCreate([In] string FileName, int Rights)
 		{
-			System.IO.FileStream result = System.IO.File.Open(FileName, System.IO.FileMode.Create);
-			return result;
+			return System.IO.File.Open(FileName, System.IO.FileMode.Create);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -651,8 +649,7 @@ namespace Borland.Vcl.Units
 		public static int FileSeek(System.IO.FileStream Handle, int Offset, int Origin)
 		{
 			// The 64-bit position is truncated to int, so positions past 2^31 - 1 wrap.
-			int result = (int)SysUtils.FileSeek(Handle, (long)Offset, Origin);
-			return result;
+			return (int)SysUtils.FileSeek(Handle, (long)Offset, Origin);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -660,8 +657,7 @@ namespace Borland.Vcl.Units
 		{
 			// Origin is an index into SeekOrigins. A value outside that table throws instead of
 			// returning an error.
-			long result = Handle.Seek(Offset, SysUtils.SeekOrigins[Origin]);
-			return result;
+			return Handle.Seek(Offset, SysUtils.SeekOrigins[Origin]);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -750,8 +746,7 @@ namespace Borland.Vcl.Units
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static int FileSetDate([In] string FileName, int Age)
 		{
-			int result = SysUtils.FileSetDate(FileName, SysUtils.FileDateToDateTime(Age));
-			return result;
+			return SysUtils.FileSetDate(FileName, SysUtils.FileDateToDateTime(Age));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -856,8 +851,7 @@ namespace Borland.Vcl.Units
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool FileExists([In] string FileName)
 		{
-			bool result = System.IO.File.Exists(FileName);
-			return result;
+			return System.IO.File.Exists(FileName);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -938,8 +932,7 @@ namespace Borland.Vcl.Units
 		public static int FileGetAttr([In] string FileName)
 		{
 			System.IO.FileInfo fileInfo = new System.IO.FileInfo(FileName);
-			int result = (int)fileInfo.Attributes;
-			return result;
+			return (int)fileInfo.Attributes;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -968,8 +961,7 @@ namespace Borland.Vcl.Units
 			System.IO.FileInfo fileInfo = new System.IO.FileInfo(FileName);
 			int num = (int)fileInfo.Attributes;
 			// Bit 1 is the read-only attribute.
-			bool result = (num & 1) != 0;
-			return result;
+			return (num & 1) != 0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -188,9 +188,7 @@ namespace Borland.Vcl.Units
     {
       // The native call takes the free count before the total, the reverse of this method's out
       // parameters. Callers must bind the outputs by name, not by position.
-      LongBool lResult = Interop.NativeMethods.GetDiskFreeSpaceEx(IntPtr.Zero, out freeBytes, out totalBytes, IntPtr.Zero);
-
-      return lResult;
+      return Interop.NativeMethods.GetDiskFreeSpaceEx(IntPtr.Zero, out freeBytes, out totalBytes, IntPtr.Zero);
     }
 
     /// <summary>
@@ -204,9 +202,7 @@ namespace Borland.Vcl.Units
     {
       // Only the first character is used, so "C:\" and "C" both query drive C. An empty string
       // throws IndexOutOfRangeException.
-      long lResult = Borland.Vcl.Units.SysUtils.DiskFree(Drive[0]);
-
-      return lResult;
+      return Borland.Vcl.Units.SysUtils.DiskFree(Drive[0]);
     }
 
     /// <summary>
@@ -260,9 +256,7 @@ namespace Borland.Vcl.Units
     )
     {
       // Only the first character is used. An empty string throws IndexOutOfRangeException.
-      long lResult = Borland.Vcl.Units.SysUtils.DiskSize(Drive[0]);
-
-      return lResult;
+      return Borland.Vcl.Units.SysUtils.DiskSize(Drive[0]);
     }
 
     /// <summary>
@@ -346,10 +340,8 @@ namespace Borland.Vcl.Units
       [In][TAliasType(typeof(System.RuntimeTypeHandle))] System.RuntimeTypeHandle IID
     )
     {
-      bool lResult = Type.GetTypeFromHandle(IID).IsInstanceOfType(
+      return Type.GetTypeFromHandle(IID).IsInstanceOfType(
         Instance);
-
-      return lResult;
     }
 
     /// <summary>
@@ -362,9 +354,7 @@ namespace Borland.Vcl.Units
     )
     {
       // Tests the class's instance type, so no instance is needed.
-      bool lResult = Type.GetTypeFromHandle(IID).IsAssignableFrom(AClass.InstanceType());
-
-      return lResult;
+      return Type.GetTypeFromHandle(IID).IsAssignableFrom(AClass.InstanceType());
     }
     #endregion
 
@@ -396,9 +386,7 @@ namespace Borland.Vcl.Units
     )
     {
       // Throws FormatException for malformed text and ArgumentNullException for null.
-      Guid lResult = new Guid(S);
-
-      return lResult;
+      return new Guid(S);
     }
 
     /// <summary>
@@ -410,9 +398,7 @@ namespace Borland.Vcl.Units
     )
     {
       // Produces the 36-character lowercase hyphenated form without braces.
-      string lResult = GUID.ToString();
-
-      return lResult;
+      return GUID.ToString();
     }
 
     /// <summary>
@@ -423,9 +409,7 @@ namespace Borland.Vcl.Units
       [In] Guid guid1, [In] Guid guid2
     )
     {
-      bool lResult = guid1.Equals(guid2);
-
-      return lResult;
+      return guid1.Equals(guid2);
     }
 
     #endregion
@@ -438,9 +422,7 @@ namespace Borland.Vcl.Units
       // The capacity of 1024 is passed as the buffer size limit.
       System.Text.StringBuilder Buffer = new System.Text.StringBuilder(1024);
       Interop.NativeMethods.GetLocaleInfo(locale, lcType, Buffer, Buffer.Capacity);
-      string lResult = Buffer.ToString();
-
-      return lResult;
+      return Buffer.ToString();
     }
 
     /// <summary>

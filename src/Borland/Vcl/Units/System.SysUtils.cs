@@ -313,8 +313,7 @@ namespace Borland.Vcl.Units
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static int CompareStr([System.Runtime.InteropServices.In] string S1, [System.Runtime.InteropServices.In] string S2)
 		{
-			int result = string.Compare(S1, S2, false);
-			return result;
+			return string.Compare(S1, S2, false);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -335,15 +334,13 @@ namespace Borland.Vcl.Units
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool SameStr([System.Runtime.InteropServices.In] string S1, [System.Runtime.InteropServices.In] string S2)
 		{
-			bool result = string.Compare(S1, S2, false) == 0;
-			return result;
+			return string.Compare(S1, S2, false) == 0;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool SameStr([System.Runtime.InteropServices.In] string S1, [System.Runtime.InteropServices.In] string S2, TLocaleOptions LocaleOptions)
 		{
-			bool result = global::Borland.Vcl.Units.SysUtils.CompareStr(S1, S2, LocaleOptions) == 0;
-			return result;
+			return global::Borland.Vcl.Units.SysUtils.CompareStr(S1, S2, LocaleOptions) == 0;
 		}
 
 		/// <summary>
@@ -377,8 +374,7 @@ namespace Borland.Vcl.Units
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static int CompareText([System.Runtime.InteropServices.In] string S1, [System.Runtime.InteropServices.In] string S2)
 		{
-			int result = global::Borland.Vcl.Units.SysUtils.CompareTextWithCulture(S1, S2, System.Globalization.CultureInfo.CurrentCulture);
-			return result;
+			return global::Borland.Vcl.Units.SysUtils.CompareTextWithCulture(S1, S2, System.Globalization.CultureInfo.CurrentCulture);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -399,15 +395,13 @@ namespace Borland.Vcl.Units
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool SameText([System.Runtime.InteropServices.In] string S1, [System.Runtime.InteropServices.In] string S2)
 		{
-			bool result = global::Borland.Vcl.Units.SysUtils.CompareText(S1, S2) == 0;
-			return result;
+			return global::Borland.Vcl.Units.SysUtils.CompareText(S1, S2) == 0;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool SameText([System.Runtime.InteropServices.In] string S1, [System.Runtime.InteropServices.In] string S2, TLocaleOptions LocaleOptions)
 		{
-			bool result = global::Borland.Vcl.Units.SysUtils.CompareText(S1, S2, LocaleOptions) == 0;
-			return result;
+			return global::Borland.Vcl.Units.SysUtils.CompareText(S1, S2, LocaleOptions) == 0;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -423,8 +417,7 @@ namespace Borland.Vcl.Units
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static string AnsiUpperCase([System.Runtime.InteropServices.In] string S)
 		{
-			string result = global::Borland.Vcl.Units.SysUtils.WideUpperCase(S);
-			return result;
+			return global::Borland.Vcl.Units.SysUtils.WideUpperCase(S);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -438,64 +431,55 @@ namespace Borland.Vcl.Units
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static string AnsiLowerCase([System.Runtime.InteropServices.In] string S)
 		{
-			string result = global::Borland.Vcl.Units.SysUtils.WideLowerCase(S);
-			return result;
+			return global::Borland.Vcl.Units.SysUtils.WideLowerCase(S);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static int AnsiCompareStr([System.Runtime.InteropServices.In] AnsiString S1, [System.Runtime.InteropServices.In] AnsiString S2)
 		{
-			int result = global::Borland.Vcl.Units.SysUtils.WideCompareStr(global::Borland.Delphi.Units.System.BytesToString(S1.Data), global::Borland.Delphi.Units.System.BytesToString(S2.Data));
-			return result;
+			return global::Borland.Vcl.Units.SysUtils.WideCompareStr(global::Borland.Delphi.Units.System.BytesToString(S1.Data), global::Borland.Delphi.Units.System.BytesToString(S2.Data));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static int AnsiCompareStr([System.Runtime.InteropServices.In] string S1, [System.Runtime.InteropServices.In] string S2)
 		{
-			int result = global::Borland.Vcl.Units.SysUtils.WideCompareStr(S1, S2);
-			return result;
+			return global::Borland.Vcl.Units.SysUtils.WideCompareStr(S1, S2);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool AnsiSameStr([System.Runtime.InteropServices.In] AnsiString S1, [System.Runtime.InteropServices.In] AnsiString S2)
 		{
-			bool result = global::Borland.Vcl.Units.SysUtils.WideCompareStr(global::Borland.Delphi.Units.System.BytesToString(S1.Data), global::Borland.Delphi.Units.System.BytesToString(S2.Data)) == 0;
-			return result;
+			return global::Borland.Vcl.Units.SysUtils.WideCompareStr(global::Borland.Delphi.Units.System.BytesToString(S1.Data), global::Borland.Delphi.Units.System.BytesToString(S2.Data)) == 0;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool AnsiSameStr([System.Runtime.InteropServices.In] string S1, [System.Runtime.InteropServices.In] string S2)
 		{
-			bool result = global::Borland.Vcl.Units.SysUtils.WideCompareStr(S1, S2) == 0;
-			return result;
+			return global::Borland.Vcl.Units.SysUtils.WideCompareStr(S1, S2) == 0;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static int AnsiCompareText([System.Runtime.InteropServices.In] AnsiString S1, [System.Runtime.InteropServices.In] AnsiString S2)
 		{
-			int result = global::Borland.Vcl.Units.SysUtils.WideCompareText(global::Borland.Delphi.Units.System.BytesToString(S1.Data), global::Borland.Delphi.Units.System.BytesToString(S2.Data));
-			return result;
+			return global::Borland.Vcl.Units.SysUtils.WideCompareText(global::Borland.Delphi.Units.System.BytesToString(S1.Data), global::Borland.Delphi.Units.System.BytesToString(S2.Data));
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static int AnsiCompareText([System.Runtime.InteropServices.In] string S1, [System.Runtime.InteropServices.In] string S2)
 		{
-			int result = global::Borland.Vcl.Units.SysUtils.WideCompareText(S1, S2);
-			return result;
+			return global::Borland.Vcl.Units.SysUtils.WideCompareText(S1, S2);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool AnsiSameText([System.Runtime.InteropServices.In] AnsiString S1, [System.Runtime.InteropServices.In] AnsiString S2)
 		{
-			bool result = global::Borland.Vcl.Units.SysUtils.WideCompareText(global::Borland.Delphi.Units.System.BytesToString(S1.Data), global::Borland.Delphi.Units.System.BytesToString(S2.Data)) == 0;
-			return result;
+			return global::Borland.Vcl.Units.SysUtils.WideCompareText(global::Borland.Delphi.Units.System.BytesToString(S1.Data), global::Borland.Delphi.Units.System.BytesToString(S2.Data)) == 0;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool AnsiSameText([System.Runtime.InteropServices.In] string S1, [System.Runtime.InteropServices.In] string S2)
 		{
-			bool result = global::Borland.Vcl.Units.SysUtils.WideCompareText(S1, S2) == 0;
-			return result;
+			return global::Borland.Vcl.Units.SysUtils.WideCompareText(S1, S2) == 0;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -531,15 +515,13 @@ namespace Borland.Vcl.Units
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static int WideCompareStr([System.Runtime.InteropServices.In] string S1, [System.Runtime.InteropServices.In] string S2)
 		{
-			int result = string.Compare(S1, S2, false);
-			return result;
+			return string.Compare(S1, S2, false);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool WideSameStr([System.Runtime.InteropServices.In] string S1, [System.Runtime.InteropServices.In] string S2)
 		{
-			bool result = string.Compare(S1, S2, false) == 0;
-			return result;
+			return string.Compare(S1, S2, false) == 0;
 		}
 
 		/// <summary>
@@ -549,15 +531,13 @@ namespace Borland.Vcl.Units
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static int WideCompareText([System.Runtime.InteropServices.In] string S1, [System.Runtime.InteropServices.In] string S2)
 		{
-			int result = string.Compare(S1, S2, true);
-			return result;
+			return string.Compare(S1, S2, true);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool WideSameText([System.Runtime.InteropServices.In] string S1, [System.Runtime.InteropServices.In] string S2)
 		{
-			bool result = string.Compare(S1, S2, true) == 0;
-			return result;
+			return string.Compare(S1, S2, true) == 0;
 		}
 
 		/// <summary>
@@ -697,15 +677,13 @@ namespace Borland.Vcl.Units
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static int AnsiPos([System.Runtime.InteropServices.In] string Substr, [System.Runtime.InteropServices.In] string S)
 		{
-			int result = global::Borland.Delphi.Units.System.Pos(Substr, S);
-			return result;
+			return global::Borland.Delphi.Units.System.Pos(Substr, S);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static string QuotedStr([System.Runtime.InteropServices.In] string S)
 		{
-			string result = global::Borland.Vcl.Units.SysUtils.QuotedStr(S, '\'');
-			return result;
+			return global::Borland.Vcl.Units.SysUtils.QuotedStr(S, '\'');
 		}
 
 		/// <summary>
@@ -733,8 +711,7 @@ namespace Borland.Vcl.Units
 			}
 			builder.Insert(0, QuoteChar);
 			builder.Append(QuoteChar);
-			string result = builder.ToString();
-			return result;
+			return builder.ToString();
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -748,15 +725,13 @@ namespace Borland.Vcl.Units
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static string AnsiQuotedStr([System.Runtime.InteropServices.In] string S, char Quote)
 		{
-			string result = global::Borland.Vcl.Units.SysUtils.QuotedStr(S, Quote);
-			return result;
+			return global::Borland.Vcl.Units.SysUtils.QuotedStr(S, Quote);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static string DequotedStr([System.Runtime.InteropServices.In] string S)
 		{
-			string result = global::Borland.Vcl.Units.SysUtils.DequotedStr(S, '\'');
-			return result;
+			return global::Borland.Vcl.Units.SysUtils.DequotedStr(S, '\'');
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

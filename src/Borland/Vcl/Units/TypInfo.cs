@@ -372,9 +372,7 @@ namespace Borland.Vcl.Units
                 throw EPropertyError.CreateFmt(EMethodNotFoundError.EMethodNotFoundErrorMeta.EMethodNotFoundErrorInstance, Borland.Delphi.Units.System.LoadResStringForType(typeof(RTLConsts), "920"), new object[] { AMethodName });
             }
 
-            TMethod result = new TMethod(AInstance, AMethod);
-
-            return result;
+            return new TMethod(AInstance, AMethod);
         }
 
         //-------------------------------------------------------------------------
@@ -486,25 +484,19 @@ namespace Borland.Vcl.Units
         //-------------------------------------------------------------------------
         public static TTypeData GetTypeData(Type ATypeInfo)
         {
-            TTypeData result = TTypeInfoHelper.TypeData(ATypeInfo);
-
-            return result;
+            return TTypeInfoHelper.TypeData(ATypeInfo);
         }
 
         //-------------------------------------------------------------------------
         public static string GetEnumName(Type ATypeInfo, int Value)
         {
-            string result = GetEnumObject(ATypeInfo, Value).ToString();
-
-            return result;
+            return GetEnumObject(ATypeInfo, Value).ToString();
         }
 
         //-------------------------------------------------------------------------
         public static int GetEnumValue(Type ATypeInfo, string AName)
         {
-            int result = Convert.ToInt32(GetEnumObject(ATypeInfo, AName));
-
-            return result;
+            return Convert.ToInt32(GetEnumObject(ATypeInfo, AName));
         }
 
         //-------------------------------------------------------------------------
@@ -615,26 +607,20 @@ namespace Borland.Vcl.Units
         //-------------------------------------------------------------------------
         public static int GetSetValue(Type ATypeInfo, string Names)
         {
-            int result = Convert.ToInt32(ParseSetNames(ATypeInfo, Names));
-
-            return result;
+            return Convert.ToInt32(ParseSetNames(ATypeInfo, Names));
         }
 
         //-------------------------------------------------------------------------
         public static TTypeKind KindOf(MemberInfo APropInfo)
         {
-            TTypeKind result = TTypeInfoHelper.TypeKind(TPropInfoHelper.TypeInfo(APropInfo));
-
-            return result;
+            return TTypeInfoHelper.TypeKind(TPropInfoHelper.TypeInfo(APropInfo));
         }
 
         //-------------------------------------------------------------------------
         internal static bool HasFlagsAttribute(Type ATypeInfo)
         {
             Attribute AAttribute;
-            bool result = FindAttribute(ATypeInfo, typeof(FlagsAttribute), out AAttribute);
-
-            return result;
+            return FindAttribute(ATypeInfo, typeof(FlagsAttribute), out AAttribute);
         }
 
         //-------------------------------------------------------------------------
@@ -870,15 +856,13 @@ namespace Borland.Vcl.Units
         //-------------------------------------------------------------------------
         public static MemberInfo GetPropInfo(object AInstance, string APropName, [DefaultParameterValue((TTypeKinds)0u)] TTypeKinds AKinds)
         {
-            MemberInfo result = GetPropInfo(AInstance.GetType(), APropName, AKinds);
-            return result;
+            return GetPropInfo(AInstance.GetType(), APropName, AKinds);
         }
 
         //-------------------------------------------------------------------------
         public static MemberInfo GetPropInfo([TAliasType(typeof(ComponentClassType))] ComponentClassType AClass, string APropName, [DefaultParameterValue((TTypeKinds)0u)] TTypeKinds AKinds)
         {
-            MemberInfo result = GetPropInfo(TObjectHelper.ClassInfo(AClass), APropName, AKinds);
-            return result;
+            return GetPropInfo(TObjectHelper.ClassInfo(AClass), APropName, AKinds);
         }
 
         //-------------------------------------------------------------------------
@@ -903,9 +887,7 @@ namespace Borland.Vcl.Units
                 }
             }
 
-            bool result = AAttribute != null;
-
-            return result;
+            return AAttribute != null;
         }
 
         //-------------------------------------------------------------------------
@@ -928,9 +910,7 @@ namespace Borland.Vcl.Units
                 }
             }
 
-            bool result = AAttribute != null;
-
-            return result;
+            return AAttribute != null;
         }
 
         //-------------------------------------------------------------------------
@@ -955,9 +935,7 @@ namespace Borland.Vcl.Units
                 }
             }
 
-            bool result = AAttribute != null;
-
-            return result;
+            return AAttribute != null;
         }
 
         //-------------------------------------------------------------------------
@@ -980,9 +958,7 @@ namespace Borland.Vcl.Units
                 }
             }
             
-            bool result = AAttribute != null;
-
-            return result;
+            return AAttribute != null;
         }
 
         //-------------------------------------------------------------------------
@@ -1176,9 +1152,7 @@ namespace Borland.Vcl.Units
         //-------------------------------------------------------------------------
         public static MemberInfo[] GetPropInfos(Type ATypeInfo)
         {
-            MemberInfo[] result = ToMemberInfoArray(CollectPublicProps(ATypeInfo));
-
-            return result;
+            return ToMemberInfoArray(CollectPublicProps(ATypeInfo));
         }
 
         //-------------------------------------------------------------------------
@@ -1231,17 +1205,13 @@ namespace Borland.Vcl.Units
         //-------------------------------------------------------------------------
         public static MemberInfo[] GetPropList(Type ATypeInfo)
         {
-            MemberInfo[] result = GetPropInfos(ATypeInfo);
-
-            return result;
+            return GetPropInfos(ATypeInfo);
         }
 
         //-------------------------------------------------------------------------
         public static MemberInfo[] GetPropList(object AObject)
         {
-            MemberInfo[] result = GetPropInfos(AObject.GetType());
-
-            return result;
+            return GetPropInfos(AObject.GetType());
         }
 
         //-------------------------------------------------------------------------
@@ -1710,9 +1680,7 @@ namespace Borland.Vcl.Units
         [return: TAliasType(typeof(ComponentClassType))]
         public static ComponentClassType GetObjectPropClass(object AInstance, MemberInfo APropInfo)
         {
-            ComponentClassType result = GetObjectPropClass(APropInfo);
-            
-            return result;
+            return GetObjectPropClass(APropInfo);
         }
 
         //-------------------------------------------------------------------------
@@ -2034,9 +2002,7 @@ namespace Borland.Vcl.Units
         [return: Variant]
         public static object GetVariantProp(object AInstance, MemberInfo APropInfo)
         {
-            object result = GetObjectProp(AInstance, APropInfo, null);
-
-            return result;
+            return GetObjectProp(AInstance, APropInfo, null);
         }
 
         //-------------------------------------------------------------------------
@@ -2274,9 +2240,7 @@ namespace Borland.Vcl.Units
         [return: IInterface]
         public static object GetInterfaceProp(object AInstance, MemberInfo APropInfo)
         {
-            object result = GetObjectProp(AInstance, APropInfo, null);
-            
-            return result;
+            return GetObjectProp(AInstance, APropInfo, null);
         }
 
         //-------------------------------------------------------------------------

@@ -34,8 +34,7 @@ namespace Borland.Vcl.Units
         }
         public static bool EqualRect([System.Runtime.InteropServices.In] TRect R1,[System.Runtime.InteropServices.In] TRect R2)
         {
-            var result = R1.Equals(R2);
-            return result;
+            return R1.Equals(R2);
         }
         public static TRect Rect(int ALeft, int ATop, int ARight, int ABottom)
         {
@@ -51,18 +50,15 @@ namespace Borland.Vcl.Units
         }
         public static bool PtInRect([System.Runtime.InteropServices.In] TRect ARect,[System.Runtime.InteropServices.In] TPoint P)
         {
-            var result = ARect.Contains(P);
-            return result;
+            return ARect.Contains(P);
         }
         public static bool PtInRect([System.Runtime.InteropServices.In] TRect ARect, int ALeft, int ATop)
         {
-            var result = ARect.Contains(ALeft, ATop);
-            return result;
+            return ARect.Contains(ALeft, ATop);
         }
         public static bool RectInRect([System.Runtime.InteropServices.In] TRect R1,[System.Runtime.InteropServices.In] TRect R2)
         {
-            var result = R1.Contains(R2);
-            return result;
+            return R1.Contains(R2);
         }
         /// <summary>
         /// ARect is only assigned through GetIntersect, and the result is whatever GetIntersect
@@ -70,18 +66,15 @@ namespace Borland.Vcl.Units
         /// </summary>
         public static bool IntersectRect(out TRect ARect,[System.Runtime.InteropServices.In] TRect R1,[System.Runtime.InteropServices.In] TRect R2)
         {
-            var result = R1.GetIntersect(R2, out ARect);
-            return result;
+            return R1.GetIntersect(R2, out ARect);
         }
         public static bool UnionRect(out TRect ARect,[System.Runtime.InteropServices.In] TRect R1,[System.Runtime.InteropServices.In] TRect R2)
         {
-            var result = R1.GetUnion(R2, out ARect);
-            return result;
+            return R1.GetUnion(R2, out ARect);
         }
         public static bool IsRectEmpty([System.Runtime.InteropServices.In] TRect ARect)
         {
-            var result = ARect.IsEmpty();
-            return result;
+            return ARect.IsEmpty();
         }
         /// <summary>
         /// Replaces ARect with the shifted copy that GetOffset returns; the result is always true,
@@ -90,8 +83,7 @@ namespace Borland.Vcl.Units
         public static bool OffsetRect(ref TRect ARect, int DX, int DY)
         {
             ARect = ARect.GetOffset(DX, DY);
-            var result = true;
-            return result;
+            return true;
         }
         public static TRect Bounds(int ALeft, int ATop, int AWidth, int AHeight)
         {
@@ -101,8 +93,7 @@ namespace Borland.Vcl.Units
         }
         public static TPoint CenterPoint([System.Runtime.InteropServices.In] TRect ARect)
         {
-            TPoint Result = ARect.GetCenterPoint();
-            return Result;
+            return ARect.GetCenterPoint();
         }
         public static TPoint Point(int AX, int AY)
         {
@@ -124,30 +115,25 @@ namespace Borland.Vcl.Units
         }
         public static bool PointsEqual([System.Runtime.InteropServices.In] TPoint P1,[System.Runtime.InteropServices.In] TPoint P2)
         {
-            var result = P1.Equals(P2);
-            return result;
+            return P1.Equals(P2);
         }
         public static bool PointsEqual([System.Runtime.InteropServices.In] TSmallPoint P1,[System.Runtime.InteropServices.In] TSmallPoint P2)
         {
-            var result = P1.Equals(P2);
-            return result;
+            return P1.Equals(P2);
         }
         public static bool InvalidPoint(int X, int Y)
         {
             // Builds a temporary TPoint so the integer overload uses the same invalid-point rule
             // as the TPoint overload.
-            var result = TPoint.Create(X, Y).IsInvalid();
-            return result;
+            return TPoint.Create(X, Y).IsInvalid();
         }
         public static bool InvalidPoint([System.Runtime.InteropServices.In] TPoint At)
         {
-            var result = At.IsInvalid();
-            return result;
+            return At.IsInvalid();
         }
         public static bool InvalidPoint([System.Runtime.InteropServices.In] TSmallPoint At)
         {
-            var result = At.IsInvalid();
-            return result;
+            return At.IsInvalid();
         }
         /// <summary>
         /// Empty hook, called last from the static constructor.

@@ -166,8 +166,7 @@ namespace Borland.Vcl.Units {
 		{
 			// The helper's result is cast to int so it compares directly with the byte and ushort
 			// constants.
-			var result = VariantHelper.VarType(AValue);
-            return result;
+			return VariantHelper.VarType(AValue);
 		} // VarType
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -175,8 +174,7 @@ namespace Borland.Vcl.Units {
 		{
 			// Compares the full code exactly, so a code carrying the varArray flag matches only an
 			// AVarType with the same flag.
-			var result = VarType(AValue) == AVarType;
-		    return result;
+			return VarType(AValue) == AVarType;
 		} // VarIsType
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -207,22 +205,19 @@ namespace Borland.Vcl.Units {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static string VarTypeAsText([In][Variant] object AValue)
 		{
-			var result = VariantHelper.VarTypeAsText(AValue);
-            return result;
+			return VariantHelper.VarTypeAsText(AValue);
 		} // VarTypeAsText
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static string VarTypeAsText([In] int AVarType)
 		{
-			var result = VariantHelper.VarTypeAsText(AVarType);
-            return result;
+			return VariantHelper.VarTypeAsText(AVarType);
 		} // VarTypeAsText
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool VarIsEmpty([In][Variant] object AValue)
 		{
-			var result = VariantHelper.IsEmpty(AValue);
-            return result;
+			return VariantHelper.IsEmpty(AValue);
 		} // VarIsEmpty
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -235,15 +230,13 @@ namespace Borland.Vcl.Units {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool VarIsNull([In][Variant] object AValue)
 		{
-			var result = VariantHelper.IsNull(AValue);
-            return result;
+			return VariantHelper.IsNull(AValue);
 		} // VarIsNull
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool VarIsClear([In][Variant] object AValue)
 		{
-			var result = VariantHelper.IsClear(AValue);
-            return result;
+			return VariantHelper.IsClear(AValue);
 		} // VarIsClear
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -294,89 +287,77 @@ namespace Borland.Vcl.Units {
 		[return: Variant]
 		public static object VarAsType([In][Variant] object AValue, [In] int AVarType)
 		{
-			var result = VariantHelper.CopyAsVarType(AValue, AVarType);
-            return result;
+			return VariantHelper.CopyAsVarType(AValue, AVarType);
 		} // VarAsType
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[return: Variant]
 		public static object VarAsType([In][Variant] object AValue, [In] System.Type ASystemType)
 		{
-			var result = VariantHelper.CopyAsSystemType(AValue, ASystemType, true);
-            return result;
+			return VariantHelper.CopyAsSystemType(AValue, ASystemType, true);
 		} // VarAsType
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static string VarToStr([In][Variant] object AValue)
 		{
-			var result = VariantHelper.ToStr(AValue, VariantHelper.NullAsStringValue);
-            return result;
+			return VariantHelper.ToStr(AValue, VariantHelper.NullAsStringValue);
 		} // VarToStr
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static string VarToStrDef([In][Variant] object AValue, [In] string ANullString)
 		{
 			// Differs from VarToStr only in the fallback string passed to ToStr.
-			var result = VariantHelper.ToStr(AValue, ANullString);
-            return result;
+			return VariantHelper.ToStr(AValue, ANullString);
 		} // VarToStrDef
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static string VarToWideStr([In][Variant] object AValue)
 		{
 			// Makes the same call as VarToStr; both produce a .NET string.
-			var result = VariantHelper.ToStr(AValue, VariantHelper.NullAsStringValue);
-            return result;
+			return VariantHelper.ToStr(AValue, VariantHelper.NullAsStringValue);
 		} // VarToWideStr
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static string VarToWideStrDef([In][Variant] object AValue, [In] string ANullString)
 		{
-			var result = VariantHelper.ToStr(AValue, ANullString);
-            return result;
+			return VariantHelper.ToStr(AValue, ANullString);
 		} // VarToWideStrDef
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool VarInRange([In][Variant] object AValue, [In][Variant] object AMin, [In][Variant] object AMax)
 		{
-			var result = VariantHelper.InRange(AValue, AMin, AMax);
-            return result;
+			return VariantHelper.InRange(AValue, AMin, AMax);
 		} // VarInRange
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[return: Variant]
 		public static object VarEnsureRange([In][Variant] object AValue, [In][Variant] object AMin, [In][Variant] object AMax)
 		{
-			var result = VariantHelper.EnsureRange(AValue, AMin, AMax);
-            return result;
+			return VariantHelper.EnsureRange(AValue, AMin, AMax);
 		} // VarEnsureRange
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool VarSameValue([In][Variant] object ALeft, [In][Variant] object ARight)
 		{
-		    var result = VariantHelper.SameValue(ALeft, ARight);
-            return result;
+		    return VariantHelper.SameValue(ALeft, ARight);
 		} // VarSameValue
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static TVariantRelationship VarCompareValue([In][Variant] object ALeft, [In][Variant] object ARight)
 		{
-		    var result = VariantHelper.CompareValue(ALeft, ARight);
-            return result;
+		    return VariantHelper.CompareValue(ALeft, ARight);
 		} // VarCompareValue
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool VarIsArray([In][Variant] object AValue)
 		{
-			var result = VariantHelper.IsArray(AValue);
-            return result;
+			return VariantHelper.IsArray(AValue);
 		} // VarIsArray
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static int VarArrayElementsType([In][Variant] object AValue)
 		{
-			var result = VariantHelper.ArrayElementsType(AValue);
-		    return result;
+			return VariantHelper.ArrayElementsType(AValue);
 		} // VarArrayElementsType
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -385,8 +366,7 @@ namespace Borland.Vcl.Units {
 			int LType;
 		    // The element type is compared only when the helper reports success; otherwise the
 		    // result is false.
-		    var result = VariantHelper.ArrayElementsType(AValue, out LType) && (LType == AVarType);
-		    return result;
+		    return VariantHelper.ArrayElementsType(AValue, out LType) && (LType == AVarType);
 
 		} // VarArrayElementsIsType
 		
@@ -420,53 +400,46 @@ namespace Borland.Vcl.Units {
 		[return: Variant]
 		public static object VarArrayCreate([In] int[] ABounds, int AVarType)
 		{
-			var result = VariantHelper.ArrayCreate(ABounds, AVarType);
-            return result;
+			return VariantHelper.ArrayCreate(ABounds, AVarType);
 		} // VarArrayCreate
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[return: Variant]
 		public static object VarArrayCreate([In] int[] ABounds, System.Type ASystemType)
 		{
-			var result = VariantHelper.ArrayCreate(ABounds, ASystemType);
-            return result;
+			return VariantHelper.ArrayCreate(ABounds, ASystemType);
 		} // VarArrayCreate
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[return: Variant]
 		public static object VarArrayOf([In] params object[] AValues)
 		{
-			var result = VariantHelper.ArrayOf(AValues);
-            return result;
+			return VariantHelper.ArrayOf(AValues);
 		} // VarArrayOf
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static int VarArrayDimCount([In][Variant] object AValue)
 		{
-			var result = VariantHelper.ArrayDimCount(AValue);
-            return result;
+			return VariantHelper.ArrayDimCount(AValue);
 		} // VarArrayDimCount
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static int VarArrayLowBound([In][Variant] object AValue, int ADim)
 		{
-			var result = VariantHelper.ArrayLowBound(AValue, ADim);
-            return result;
+			return VariantHelper.ArrayLowBound(AValue, ADim);
 		} // VarArrayLowBound
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static int VarArrayHighBound([In][Variant] object AValue, int ADim)
 		{
-			var result = VariantHelper.ArrayHighBound(AValue, ADim);
-            return result;
+			return VariantHelper.ArrayHighBound(AValue, ADim);
 		} // VarArrayHighBound
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[return: Variant]
 		public static object VarArrayGet([In][Variant] object AValue, [In] params int[] AIndices)
 		{
-			var result = VariantHelper.ArrayGetElement(AValue, AIndices);
-            return result;
+			return VariantHelper.ArrayGetElement(AValue, AIndices);
 		} // VarArrayGet
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -480,45 +453,39 @@ namespace Borland.Vcl.Units {
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool VarIsError([In][Variant] object AValue)
 		{
-			var result = VariantHelper.IsError(AValue);
-            return result;
+			return VariantHelper.IsError(AValue);
 		} // VarIsError
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool VarIsError([In][Variant] object AValue, [Out] out int AResult)
 		{
-			var result = VariantHelper.IsError(AValue, out AResult);
-            return result;
+			return VariantHelper.IsError(AValue, out AResult);
 		} // VarIsError
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool VarIsError([In][Variant] object AValue, [Out] out Exception AException)
 		{
-			var result = VariantHelper.IsError(AValue, out AException);
-            return result;
+			return VariantHelper.IsError(AValue, out AException);
 		} // VarIsError
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[return: Variant]
 		public static object VarFromErrorCode([In] int AResult)
 		{
-			var result = VariantHelper.FromErrorCode(AResult);
-            return result;
+			return VariantHelper.FromErrorCode(AResult);
 		} // VarFromErrorCode
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[return: Variant]
 		public static object VarFromException([In] Exception AException)
 		{
-			var result = VariantHelper.FromException(AException);
-            return result;
+			return VariantHelper.FromException(AException);
 		} // VarFromException
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static Exception VarToException([In][Variant] object AValue)
 		{
-			var result = VariantHelper.ToException(AValue);
-            return result;
+			return VariantHelper.ToException(AValue);
 		} // VarToException
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -526,24 +493,21 @@ namespace Borland.Vcl.Units {
 		public static object VarAsError([In] int AResult)
 		{
 			// Alias of VarFromErrorCode.
-			var result = VarFromErrorCode(AResult);
-            return result;
+			return VarFromErrorCode(AResult);
 		} // VarAsError
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[return: Variant]
 		public static object Unassigned()
 		{
-			var result = VariantHelper.Unassigned();
-		    return result;
+			return VariantHelper.Unassigned();
 		} // Unassigned
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		[return: Variant]
 		public static object Null()
 		{
-			var result = VariantHelper.Null();
-            return result;
+			return VariantHelper.Null();
 		} // Null
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -556,8 +520,7 @@ namespace Borland.Vcl.Units {
 		[return: Variant]
 		public static object VarCopy([In][Variant] object AValue)
 		{
-			var result = VariantHelper.Copy(AValue);
-            return result;
+			return VariantHelper.Copy(AValue);
 		} // VarCopy
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -573,22 +536,19 @@ namespace Borland.Vcl.Units {
 		{
 			// Registers the class through its TObjectHelper.ClassInfo result rather than through
 			// the class reference itself.
-			var result = VariantHelper.RegisterCustomVariantType(TObjectHelper.ClassInfo(AClass));
-            return result;
+			return VariantHelper.RegisterCustomVariantType(TObjectHelper.ClassInfo(AClass));
 		} // RegisterCustomVariantType
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static int RegisterCustomVariantType([In] System.Type ASystemType)
 		{
-			var result = VariantHelper.RegisterCustomVariantType(ASystemType);
-            return result;
+			return VariantHelper.RegisterCustomVariantType(ASystemType);
 		} // RegisterCustomVariantType
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static bool FindCustomVariantType([In] string AClassName, [Variant][Out] out object ACustomVariant)
 		{
-			var result = VariantHelper.FindCustomVariantType(AClassName, out ACustomVariant);
-            return result;
+			return VariantHelper.FindCustomVariantType(AClassName, out ACustomVariant);
 		} // FindCustomVariantType
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -341,8 +341,7 @@ public sealed class XmlDoc
 		buffer.Stream.Seek(offset, TSeekOrigin.soBeginning);
 		// The return value is the count actually read. Callers treat anything under 4 as running
 		// past the end; a full window is 4 bytes.
-		int result = buffer.Stream.Read(ref buffer.Buffer, 4);
-		return result;
+		return buffer.Stream.Read(ref buffer.Buffer, 4);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]

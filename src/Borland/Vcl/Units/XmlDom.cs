@@ -146,8 +146,7 @@ namespace Borland.Vcl.Units
 		
 		[MethodImpl(MethodImplOptions.NoInlining)] public static bool SameNamespace([In] string URI1,[In] string URI2)
 		{
-			bool result = SysUtils.CompareText(URI1, URI2) == 0;
-			return result;
+			return SysUtils.CompareText(URI1, URI2) == 0;
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)] public static bool NodeMatches([In] IDOMNode Node,[In] string TagName,[In] string NamespaceURI)
@@ -215,8 +214,7 @@ namespace Borland.Vcl.Units
 		
 		[MethodImpl(MethodImplOptions.NoInlining)] public static IDOMImplementation GetDOM([In] [DefaultParameterValue("")] string VendorDesc)
 		{
-			IDOMImplementation result = GetDOMVendor(VendorDesc).DOMImplementation();
-			return result;
+			return GetDOMVendor(VendorDesc).DOMImplementation();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)] public static void DOMVendorNotSupported([In] string PropOrMethod,[In] string VendorName)
