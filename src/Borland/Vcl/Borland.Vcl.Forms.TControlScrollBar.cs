@@ -52,7 +52,7 @@ namespace Borland.Vcl
 			smoothDelay = 10;
 			fineSteps = 4;
 			coarseSteps = 12;
-			color = (Borland.Vcl.Units.Graphics.clBtnHighlight);
+			color = Borland.Vcl.Units.Graphics.clBtnHighlight;
 			parentColor = true;
 			needsUpdate = true;
 		}
@@ -356,7 +356,7 @@ namespace Borland.Vcl
 				parentColor = Value;
 				if (Value)
 				{
-					Color = (Borland.Vcl.Units.Graphics.clBtnHighlight);
+					Color = Borland.Vcl.Units.Graphics.clBtnHighlight;
 				}
 			}
 		}

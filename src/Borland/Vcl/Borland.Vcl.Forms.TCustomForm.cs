@@ -151,10 +151,10 @@ namespace Borland.Vcl
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal TColor GetBackgroundColor()
         {
-            TColor result = (TColor.clWindow);
+            TColor result = TColor.clWindow;
             if ( this.FormStyle == TFormStyle.fsMDIForm )
             {
-                result = (Borland.Vcl.Units.Graphics.clAppWorkSpace);
+                result = Borland.Vcl.Units.Graphics.clAppWorkSpace;
             }
             return result;
         }
