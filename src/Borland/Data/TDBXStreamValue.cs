@@ -84,10 +84,21 @@ namespace Borland.Data {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual Borland.Vcl.TStream GetStream() {
             Borland.Vcl.TStream Result = null;
-            // A pending value comes back from the look-ahead reader as a memory stream rewound to
-            // the start. Otherwise the row supplies the stream and updates NullState.
+            // A pending stream comes back from the look-ahead reader as a memory stream rewound to
+            // the start, and pending bytes as a new memory stream holding a copy of them. Otherwise
+            // the row supplies the stream and updates NullState.
             if (this.HasPendingValue) {
-                Result = this.LookAheadReader.ConvertToMemoryStream();
+                if (this.LookAheadReader!=null) {
+                    Result = this.LookAheadReader.ConvertToMemoryStream();
+                } else {
+                    Result = new TMemoryStream();
+                    if (this.ByteReader!=null) {
+                        Result.Write(this.ByteReader.FBytes, this.ByteReader.FOffset, this.ByteReader.FCount);
+                    } else {
+                        Result.Write(this.Bytes, ((int)(((uint)(this.BufferOffset)))), ((int)(((uint)(this.ByteLength)))));
+                    }
+                    Result.Seek(0, TSeekOrigin.soBeginning);
+                }
             } else {
                 (this.Row as TDBXRowEx).GetStream(this, ref Result, ref NullState);
             }

@@ -1,0 +1,27 @@
+using Borland.Data;
+using Borland.Vcl;
+using Xunit;
+
+namespace LorlaRel.Tests
+{
+	public class DbxValueAndScopeTests
+	{
+		[Fact]
+		public void StreamValueGivesBackPendingBytesAsAStream()
+		{
+			TDBXContext context = new TDBXContext();
+			TDBXValueType type = new TDBXValueType(context);
+			type.DataType = TDBXDataTypes.BlobType;
+			// Flag 64 asks for extended types, so the bytes are held by a byte reader.
+			type.ValueTypeFlags = 64;
+			type.Freeze();
+			TDBXStreamValue value = new TDBXStreamValue(type);
+			value.SetDynamicBytes(0, new byte[] { 9, 1, 2, 3 }, 1, 3);
+
+			TStream stream = value.GetStream();
+			byte[] read = new byte[4];
+			Assert.Equal(3, stream.Read(ref read, 0, 4));
+			Assert.Equal(new byte[] { 1, 2, 3, 0 }, read);
+		}
+	}
+}
