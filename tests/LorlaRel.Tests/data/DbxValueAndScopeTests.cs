@@ -23,5 +23,13 @@ namespace LorlaRel.Tests
 			Assert.Equal(3, stream.Read(ref read, 0, 4));
 			Assert.Equal(new byte[] { 1, 2, 3, 0 }, read);
 		}
+
+		[Fact]
+		public void TableScopesUseTheSystemTableAndSynonymCodes()
+		{
+			// System tables are code 4 and synonyms code 8, as eSQLSystemTable and eSQLSynonym.
+			Assert.EndsWith(" = 4", Borland.Vcl.Units.SqlExpr.ScopesToString(TTableScopes.tsTable | TTableScopes.tsSysTable));
+			Assert.EndsWith(" = 8", Borland.Vcl.Units.SqlExpr.ScopesToString(TTableScopes.tsTable | TTableScopes.tsSynonym));
+		}
 	}
 }

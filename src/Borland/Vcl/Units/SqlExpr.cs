@@ -229,11 +229,11 @@ namespace Borland.Vcl.Units {
 			}
 			if ((scopes & TTableScopes.tsSysTable) != 0) {
 				result += " or ";
-				result += "1 = 8";
+				result += "1 = 4";
 			}
 			if ((scopes & TTableScopes.tsSynonym) != 0) {
 				result += " or ";
-				result += "1 = 4";
+				result += "1 = 8";
 			}
 			return result;
 		}
