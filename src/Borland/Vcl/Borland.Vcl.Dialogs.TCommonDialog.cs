@@ -209,6 +209,9 @@ namespace Borland.Vcl
 				wndProcThunk = Borland.Vcl.Units.WinUtils.MakeObjectInstance(new TWndMethod(RunWndProcSafely));
 				try
 				{
+					// The dialog sends its help message to its owner, the application window, so
+					// MessageHook is hooked into that window while the dialog runs.
+					Borland.Vcl.Units.Forms.Application.HookMainWindow(new TWindowHook(MessageHook));
 					try
 					{
 					    TaskModalDialog_Result = LaunchDialog(DialogData);
@@ -218,6 +221,7 @@ namespace Borland.Vcl
 					    // Cleared first, so DefaultHandler stops calling originalWndProc once the
 					    // dialog has returned, even on a path where WM_NCDESTROY was not seen.
 					    windowHandle = System.IntPtr.Zero;
+					    Borland.Vcl.Units.Forms.Application.UnhookMainWindow(new TWindowHook(MessageHook));
 					}
 				}
 				finally
