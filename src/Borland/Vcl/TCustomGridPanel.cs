@@ -16,10 +16,11 @@ namespace Borland.Vcl
         [Borland.Delphi.MessageMethod(71)]
         public virtual void WMWindowPosChanged(ref Borland.Vcl.TWMWindowPosMsg Message)
         {
-            // WM_WINDOWPOSCHANGED (message 71) means the panel may have been resized. Marking the
-            // layout pending makes the next AlignControls redistribute the sizes.
-            base.WMWindowPosChanged(ref Message);
+            // WM_WINDOWPOSCHANGED (message 71) means the panel may have been resized. The layout
+            // is marked pending before the base handler, whose resize realigns the panel, so that
+            // AlignControls redistributes the sizes.
             layoutPending = true;
+            base.WMWindowPosChanged(ref Message);
         }
         
         /// <summary>
