@@ -64,6 +64,6 @@ namespace Borland.Vcl
         /// </summary>
         [PreserveSig]
         [return: HRESULT]
-        int Print(UInt32 grfFlags, ref tagDVTARGETDEVICE td, ref tagPAGESET PageSet, IntPtr stgmOptions, [In][MarshalAs(UnmanagedType.Interface)] IContinueCallback Callback, int FirstPage, out int pcPagesPrinted, out int pnLastPage);
+        int Print(UInt32 grfFlags, ref IntPtr td, ref IntPtr PageSet, IntPtr stgmOptions, [In][MarshalAs(UnmanagedType.Interface)] IContinueCallback Callback, int FirstPage, out int pcPagesPrinted, out int pnLastPage);
     }
 }
