@@ -27,49 +27,58 @@ namespace Borland.Vcl {
         [return: HRESULT()]
         int ContextSensitiveHelp(Borland.Delphi.LongBool fEnterMode);
         
-        /// <summary>
-        /// This method and the ones after it in this interface carry no PreserveSig, so the
-        /// marshaler turns a failing HRESULT into a COMException instead of returning it.
-        /// </summary>
+        [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
         int InsertMenusSB([In] [THandle()] System.IntPtr hMenuShared, [Out()] out Borland.Vcl.tagOleMenuGroupWidths MenuWidths);
         
+        [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
         int SetMenuSB([In] [THandle()] System.IntPtr hMenuShared, [In] [THandle()] System.IntPtr hOleMenuReserved, [In] [THandle()] System.IntPtr hwndActiveObject);
         
+        [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
         int RemoveMenusSB([In] [THandle()] System.IntPtr hMenuShared);
         
+        [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
         int SetStatusTextSB(System.IntPtr StatusText);
         
+        [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
         int EnableModelessSB(Borland.Delphi.LongBool Enable);
         
+        [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
         int TranslateAcceleratorSB(ref Borland.Vcl.tagMSG Msg, ushort ID);
         
         /// <summary>
         /// The pidl is only read during the call and stays owned by the caller.
         /// </summary>
+        [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
         int BrowseObject(System.IntPtr pidl, uint flags);
         
+        [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
         int GetViewStateStream(uint Mode, [Out()] out Borland.Vcl.IStream Stream);
         
+        [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
         int GetControlWindow(uint ID, [Out] [THandle()] out System.IntPtr Wnd);
         
+        [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
         int SendControlMsg(uint ID, uint Msg, [In] [THandle()] System.IntPtr wParm, [In] [THandle()] System.IntPtr lParm, [THandle()] ref System.IntPtr Rslt);
         
+        [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
         int QueryActiveShellView(ref Borland.Vcl.IShellView ShellView);
         
+        [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
         int OnViewWindowActive(ref Borland.Vcl.IShellView ShellView);
         
+        [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
         int SetToolbarItems(System.IntPtr TBButton, uint nButtons, uint uFlags);
     }
