@@ -273,7 +273,10 @@ namespace Borland.Vcl
             }
 
             if (DeviceModeBuffer != IntPtr.Zero)
+            {
+                devM = (_devicemode)Marshal.PtrToStructure(this.DeviceModeBuffer, typeof(_devicemode));
                 SetCapabilities((int)devM.dmFields);
+            }
           }
         }//SetPrinter
 
