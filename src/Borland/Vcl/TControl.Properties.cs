@@ -226,7 +226,7 @@ using Borland.Delphi;
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       set {
-        this.SetClientWidth(value);
+        this.SetClientHeight(value);
       }
     }
 
@@ -271,7 +271,7 @@ using Borland.Delphi;
       }
       [MethodImplAttribute(MethodImplOptions.NoInlining)]
       set {
-        this.SetClientHeight(value);
+        this.SetClientWidth(value);
       }
     }
 

@@ -668,7 +668,7 @@ namespace Borland.Vcl
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void SetClientWidth(int value) {
-			SetClientSize(Borland.Vcl.Units.Types.Point(ClientWidth, value));
+			SetClientSize(Borland.Vcl.Units.Types.Point(value, ClientHeight));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -681,7 +681,7 @@ namespace Borland.Vcl
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal void SetClientHeight(int value) {
-			SetClientSize(Borland.Vcl.Units.Types.Point(value, ClientHeight));
+			SetClientSize(Borland.Vcl.Units.Types.Point(ClientWidth, value));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
