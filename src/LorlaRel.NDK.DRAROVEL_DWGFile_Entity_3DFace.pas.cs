@@ -116,8 +116,8 @@ using Resources = Strings.ResourceStrings;
          shp.Lock(_LorlaRel.NDK.DRAROVEL_Lock.gisLockInternal);
          shp.Reset();
          shp.AddPart();
-         shp.AddPoint3D(Corner2);
          shp.AddPoint3D(Corner1);
+         shp.AddPoint3D(Corner2);
          shp.AddPoint3D(Corner3);
          shp.AddPoint3D(Corner4);
          shp.SetField(Resources.ResolveString(385990),

@@ -77,6 +77,21 @@ namespace LorlaRel.Tests
 			Assert.Equal(-2, arc.GetPoint(0, 0).X, 9);
 			Assert.Equal(-1, arc.GetPoint(0, arc.GetNumPoints() - 1).Y, 9);
 		}
+
+		[Fact]
+		public void FaceCornersRunInTheirOwnOrder()
+		{
+			DRAROVEL_LayerDWG layer = new DRAROVEL_LayerDWG();
+			layer.Path = Path.Combine(dir, "face.dwg");
+			File.WriteAllBytes(layer.Path, DwgBits.Drawing(                                     // 3DFACE (0,0) (10,0) (10,5) (0,5), no Z
+				DwgBits.Entity(28, 42).B(1).B(1).RD(0).RD(0).DD(10).DD(0).DD(10).DD(5).DD(0).DD(5).Tail()));
+			layer.Open();
+
+			DRAROVEL_Shape face = layer.GetShape(1);
+			Assert.Equal(0, face.GetPoint(0, 0).X);
+			Assert.Equal(10, face.GetPoint(0, 1).X);
+			Assert.Equal(5, face.GetPoint(0, 2).Y);
+		}
 	}
 
 	/// <summary>Writes a bit stream as the DWG reader reads it: most significant bit first.</summary>
