@@ -712,23 +712,23 @@ namespace LorlaRel.NDK {
 
       if ( HasRedMapZones )
         for ( i = 0 ; i <= colorsNo - 1 ; i++ ) {
-          tab[i] = Interop.NativeMethods.MakeRgbQuad( (byte)( tab[i] >> 16 ),
+          tab[i] = Interop.NativeMethods.MakeRgbQuad( (byte)tab[i],
                                                      (byte)( tab[i] >> 8 ),
                                                      ColorMapTable[(byte)( tab[i] >> 16 )].rgbtRed ) ;
         }
 
       if ( HasGreenMapZones )
         for ( i = 0 ; i <= colorsNo - 1 ; i++ ) {
-          tab[i] = Interop.NativeMethods.MakeRgbQuad( (byte)( tab[i] >> 16 & 255 ),
+          tab[i] = Interop.NativeMethods.MakeRgbQuad( (byte)tab[i],
                                                      ColorMapTable[(byte)( tab[i] >> 8 )].rgbtGreen,
                                                      (byte)( tab[i] >> 16 ) ) ;
         }
 
       if ( HasBlueMapZones )
         for ( i = 0 ; i <= colorsNo - 1 ; i++ ) {
-          tab[i] = Interop.NativeMethods.MakeRgbQuad( (byte)( tab[i] >> 16 & 255 ),
+          tab[i] = Interop.NativeMethods.MakeRgbQuad( ColorMapTable[(byte)tab[i]].rgbtBlue,
                                                      (byte)( tab[i] >> 8 ),
-                                                     ColorMapTable[(byte)( tab[i] >> 16 )].rgbtBlue ) ;
+                                                     (byte)( tab[i] >> 16 ) ) ;
         }
     }
 

@@ -321,5 +321,20 @@ namespace LorlaRel.Tests
 			Assert.Equal(4, layer.CountPixels(from, to, GisDefs.GisExtent(0, 2, 4, 3)));
 			Assert.Equal(3, layer.CountPixels(from, to, GisDefs.GisExtent(1, 0, 3, 2)));
 		}
+
+		[Fact]
+		public void BlueMapZonesMapThePaletteBlue()
+		{
+			// palette entry blue 10, green 20, red 30; the blue map sends 10 to 200
+			DRAROVEL_LayerPixel layer = new DRAROVEL_LayerPixel();
+			layer.colorsNo = 1;
+			layer.bitmapInfo.bmiColors[0] = Interop.NativeMethods.MakeRgbQuad(10, 20, 30);
+			layer.ColorMapTable[10].rgbtBlue = 200;
+			layer.HasBlueMapZones = true;
+
+			layer.mapPalette();
+
+			Assert.Equal(Interop.NativeMethods.MakeRgbQuad(200, 20, 30), layer.bitmapInfo.bmiColors[0]);
+		}
 	}
 }
