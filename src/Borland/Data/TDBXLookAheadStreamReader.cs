@@ -108,7 +108,10 @@ namespace Borland.Data {
                 // and then freed.
                 if (!(this.BaseStream is TMemoryStream)) {
                     tmp = new TMemoryStream();
-                    tmp.SetSize(Size);
+                    // Size is -1 while the length is unknown; the copy then grows as it is written.
+                    if (Size >= 0) {
+                        tmp.SetSize(Size);
+                    }
                     // The held byte was already taken from BaseStream, so it is written first to
                     // keep the data in order.
                     if (this.HasPeekedByte) {

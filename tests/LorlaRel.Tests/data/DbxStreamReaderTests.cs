@@ -31,5 +31,19 @@ namespace LorlaRel.Tests
 			Assert.True(reader.Eos());
 			reader.Dispose();
 		}
+
+		[Fact]
+		public void OtherStreamIsCopiedIntoAMemoryStreamWithThePeekedByteFirst()
+		{
+			TDBXLookAheadStreamReader reader = new TDBXLookAheadStreamReader();
+			reader.SetStream(new TCLRStreamWrapper(new System.IO.MemoryStream(Encoding.ASCII.GetBytes("abc"))));
+			Assert.False(reader.Eos());
+
+			TStream copy = reader.ConvertToMemoryStream();
+			Assert.IsType<TMemoryStream>(copy);
+			byte[] buffer = new byte[4];
+			Assert.Equal(3, copy.Read(ref buffer, 0, 4));
+			Assert.Equal("abc", Encoding.ASCII.GetString(buffer, 0, 3));
+		}
 	}
 }
