@@ -76,7 +76,7 @@ namespace Borland.Vcl {
         
         [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
-        int OnViewWindowActive(ref Borland.Vcl.IShellView ShellView);
+        int OnViewWindowActive(Borland.Vcl.IShellView ShellView);
         
         [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
