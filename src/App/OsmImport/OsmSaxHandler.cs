@@ -69,9 +69,9 @@ namespace App.OsmImport
                                         {
                                             // pointCount holds the node's id here, which becomes
                                             // the key in tempStream. Non-numeric text makes
-                                            // StrToInt raise.
+                                            // StrToInt64 raise.
                                             if (Borland.Delphi.Units.System.CompareStrings(aAttr.getLocalName(j), "id") == 0)
-                                                ownerLayer.pointCount = Borland.Vcl.Units.SysUtils.StrToInt(aAttr.getValue(j));
+                                                ownerLayer.pointCount = Borland.Vcl.Units.SysUtils.StrToInt64(aAttr.getValue(j));
                                         }
                                     }
                                 }
@@ -102,7 +102,7 @@ namespace App.OsmImport
                                         {
                                             // If "nd" has attributes but no "ref", pointCount
                                             // keeps its previous value and is passed on as is.
-                                            ownerLayer.pointCount = Borland.Vcl.Units.SysUtils.StrToInt(aAttr.getValue(j)); ;
+                                            ownerLayer.pointCount = Borland.Vcl.Units.SysUtils.StrToInt64(aAttr.getValue(j)); ;
                                             break;
                                         }
                                     }
@@ -126,7 +126,7 @@ namespace App.OsmImport
                                         {
                                             if (Borland.Delphi.Units.System.CompareStrings(aAttr.getLocalName(j), "ref") == 0)
                                             {
-                                                ownerLayer.partCount = Borland.Vcl.Units.SysUtils.StrToInt(aAttr.getValue(j));
+                                                ownerLayer.partCount = Borland.Vcl.Units.SysUtils.StrToInt64(aAttr.getValue(j));
                                                 break;
                                             }
                                         }

@@ -25,13 +25,13 @@ namespace LorlaRel.NDK
 		internal string[][] attributePairs;
 		internal DRAROVEL_Shape currentShape;
 		internal DRAROVEL_Point lastPoint;
-		internal int pointCount;
-		internal int partCount;
+		internal Int64 pointCount;
+		internal Int64 partCount;
 		internal DRAROVEL_TemporaryFileStream tempStream;
 		internal byte[] pointBuffer;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void CreateArcShape([In]int a)
+		internal void CreateArcShape([In]Int64 a)
 		{
 			// Locks the projection before Reset so the point values added later are stored as
 			// given and not reprojected on entry.
@@ -44,7 +44,7 @@ namespace LorlaRel.NDK
 			currentShape.SetField(Strings.ResourceStrings.ResolveString(331946), a);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal void CreatePolygonShape([In]int a)
+		internal void CreatePolygonShape([In]Int64 a)
 		{
 			currentShape = CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc);
 			currentShape.Lock(DRAROVEL_Lock.gisLockProjection);
