@@ -130,9 +130,8 @@ namespace Inventory
 		/// </summary> 
 		public void RemoveLast() 
 		{
-			// Never removes the only remaining item, so a list with 0 or 1 items is left
-			// unchanged.
-			if (Count > 1)
+			// An empty list is left unchanged.
+			if (Count > 0)
 			{
 				// The item is freed before Delete, while Count-1 still points at it. After Delete
 				// the same index would name the previous item.

@@ -66,5 +66,14 @@ namespace LorlaRel.Tests
 			DRAROVEL_SqlQuery query = new DRAROVEL_SqlQuery();
 			Assert.NotEqual(-1, query.Prepare("POP ? 3"));
 		}
+
+		[Fact]
+		public void RemoveLastEmptiesAListOfOneItem()
+		{
+			Inventory.ItemList list = new Inventory.ItemList();
+			list.AddRaw(SqlQueryEvaluator.CharValue.Begin);
+			list.RemoveLast();
+			Assert.True(list.IsEmpty());
+		}
 	}
 }
