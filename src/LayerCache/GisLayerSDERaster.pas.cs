@@ -206,6 +206,8 @@ namespace LayerCache
 	      co.Origin.X = prms.HitPoint.X ;
 	      co.Origin.Y = prms.HitPoint.Y ;
 	      co.Band = prms.HitPart ;
+	      // A cached entry is rewritten from the start, not appended to.
+	      co.Data.Position = 0 ;
 	      if (it.layout.IsGridRaster) 
 	       {
 	         for (int p = 0; p <= it.layout.SdeTileWidth - 1; p++) 

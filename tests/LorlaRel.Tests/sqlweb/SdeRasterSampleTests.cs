@@ -30,5 +30,23 @@ namespace LorlaRel.Tests
 			GisLayerSDERaster.UnpackBits(1, 3, ref nibbles, 4);
 			Assert.Equal(new byte[] { 0x0A, 0x0B, 0 }, nibbles);
 		}
+
+		[Fact]
+		public void RecachedTileIsReadBackWithItsNewBytes()
+		{
+			var layer = new App.SdeRaster.RasterSubLayer();
+			var band = new TileData.TileBlock();
+			layer.bandList.Add(band);
+			layer.tileBufferSize = 2;
+			var cache = (LayerCache.EntryList)layer.tileCache;
+			var tile = new Borland.Vcl.TPoint(1, 2);
+			band.RawBuffer = new byte[] { 1, 2 };
+			Assert.False(cache.FindOrAdd(0, tile, 1));
+			band.RawBuffer = new byte[] { 3, 4 };
+			Assert.True(cache.FindOrAdd(0, tile, 1));
+			band.RawBuffer = new byte[2];
+			Assert.True(cache.TryRead(0, tile, 1, 1));
+			Assert.Equal(new byte[] { 3, 4 }, band.RawBuffer);
+		}
 	}
 }
