@@ -67,9 +67,9 @@ namespace LorlaRel {
                          
                                                   ) : "";
                     string hBuf = extr;
-                    // Only this double extension yields a header path. For any other extension
+                    // Only the grid extension yields a header path. For any other extension
                     // fileName stays null.
-                    if ( 0 == Borland.Delphi.Units.System.CompareStrings( hBuf, "FLT.HDR")) {
+                    if ( 0 == Borland.Delphi.Units.System.CompareStrings( hBuf, ".FLT")) {
                         fileName = GisDefs.GetPathNoExt(
                                                      Path
                                                      ) + ".HDR";

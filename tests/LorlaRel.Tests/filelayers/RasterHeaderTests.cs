@@ -109,6 +109,21 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void FltGridReadsItsHeader()
+		{
+			File.WriteAllText(Path.Combine(dir, "g.HDR"), "NCOLS 2\nNROWS 2\nXLLCENTER 10\nYLLCENTER 20\nCELLSIZE 5\n");
+			File.WriteAllBytes(Path.Combine(dir, "g.flt"), new byte[16]);
+			DRAROVEL_LayerFLT layer = new DRAROVEL_LayerFLT();
+			layer.Path = Path.Combine(dir, "g.flt");
+			// Here setUp stops at its file-info text (the resource strings are placeholders),
+			// after the header has been read.
+			Record.Exception(() => layer.setUp());
+			layer.fileStream?.Free();
+			Assert.Equal(2, layer.FBitWidth);
+			Assert.Equal(5.0, layer.scaleX);
+		}
+
+		[Fact]
 		public void ImgTablesReverseBitsAndSwapNibbles()
 		{
 			Assert.Equal(0x80, GrayLookupTables.Table[0x01]);
