@@ -601,10 +601,10 @@ namespace LorlaRel {
                         break;
                     }
                     if ( 0 == Borland.Delphi.Units.System.CompareStrings( pa.Values[ 0], "NROWS")) {
-                        a.FBitWidth = Borland.Vcl.Units.SysUtils.StrToInt( pa.Values[ 1]) ;
+                        a.FBitHeight = Borland.Vcl.Units.SysUtils.StrToInt( pa.Values[ 1]) ;
                     }
                     else if ( 0 == Borland.Delphi.Units.System.CompareStrings( pa.Values[ 0], "NCOLS")) {
-                        a.FBitHeight = Borland.Vcl.Units.SysUtils.StrToInt( pa.Values[ 1]) ;
+                        a.FBitWidth = Borland.Vcl.Units.SysUtils.StrToInt( pa.Values[ 1]) ;
                     }
                     else if ( 0 == Borland.Delphi.Units.System.CompareStrings( pa.Values[ 0], "XLLCENTER")) {
                         s.Extent.XMin = GisDefs.DotStrToFloat( pa.Values[ 1]) ;

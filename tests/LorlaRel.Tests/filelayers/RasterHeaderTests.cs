@@ -111,15 +111,18 @@ namespace LorlaRel.Tests
 		[Fact]
 		public void FltGridReadsItsHeader()
 		{
-			File.WriteAllText(Path.Combine(dir, "g.HDR"), "NCOLS 2\nNROWS 2\nXLLCENTER 10\nYLLCENTER 20\nCELLSIZE 5\n");
-			File.WriteAllBytes(Path.Combine(dir, "g.flt"), new byte[16]);
+			File.WriteAllText(Path.Combine(dir, "g.HDR"), "NCOLS 3\nNROWS 2\nXLLCORNER 10\nYLLCORNER 20\nCELLSIZE 5\nNODATA_value -9\nBYTEORDER LSBFIRST\n");
+			byte[] data = new byte[24];
+			Buffer.BlockCopy(new float[] { 1, 2, 3, 4, -9, 6 }, 0, data, 0, 24);
+			File.WriteAllBytes(Path.Combine(dir, "g.flt"), data);
 			DRAROVEL_LayerFLT layer = new DRAROVEL_LayerFLT();
 			layer.Path = Path.Combine(dir, "g.flt");
 			// Here setUp stops at its file-info text (the resource strings are placeholders),
 			// after the header has been read.
 			Record.Exception(() => layer.setUp());
 			layer.fileStream?.Free();
-			Assert.Equal(2, layer.FBitWidth);
+			Assert.Equal(3, layer.FBitWidth);
+			Assert.Equal(2, layer.FBitHeight);
 			Assert.Equal(5.0, layer.scaleX);
 		}
 
