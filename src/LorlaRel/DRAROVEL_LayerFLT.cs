@@ -679,8 +679,8 @@ namespace LorlaRel {
                 // Corner values are applied after the loop, so they override XLLCENTER and
                 // YLLCENTER whatever order the lines come in.
                 if ( hasOrigin ) {
-                    s.Extent.XMin = originX - a.FBitWidth * a.scaleX / 2;
-                    s.Extent.YMin = originY - a.FBitHeight * a.scaleX / 2;
+                    s.Extent.XMin = originX;
+                    s.Extent.YMin = originY;
                 }
                 // The extent spans cell count times cell size on each axis. 100 cells of size 30
                 // give 3000 units.

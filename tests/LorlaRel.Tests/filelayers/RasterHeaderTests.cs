@@ -124,6 +124,8 @@ namespace LorlaRel.Tests
 			Assert.Equal(3, layer.FBitWidth);
 			Assert.Equal(2, layer.FBitHeight);
 			Assert.Equal(5.0, layer.scaleX);
+			Assert.Equal(10.0, layer.FExtent.XMin);
+			Assert.Equal(30.0, layer.FExtent.YMax);
 		}
 
 		[Fact]
