@@ -624,7 +624,8 @@ namespace LorlaRel {
                         // One cell size serves both axes.
                         a.scaleX = GisDefs.DotStrToFloat( pa.Values[ 1]) ;
                     }
-                    else if ( 0 == Borland.Delphi.Units.System.CompareStrings( pa.Values[ 0], "NODATA")) {
+                    else if ( 0 == Borland.Delphi.Units.System.CompareStrings( pa.Values[ 0], "NODATA") ||
+                             0 == Borland.Delphi.Units.System.CompareStrings( pa.Values[ 0], "NODATA_VALUE")) {
                         a.NoDataValue = (
                             float
                         )

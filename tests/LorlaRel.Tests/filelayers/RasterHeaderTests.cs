@@ -126,6 +126,7 @@ namespace LorlaRel.Tests
 			Assert.Equal(5.0, layer.scaleX);
 			Assert.Equal(10.0, layer.FExtent.XMin);
 			Assert.Equal(30.0, layer.FExtent.YMax);
+			Assert.Equal(-9f, layer.NoDataValue);
 		}
 
 		[Fact]
