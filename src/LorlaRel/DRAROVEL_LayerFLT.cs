@@ -18,8 +18,8 @@ namespace LorlaRel {
         
             #region Fields
             /// <summary>
-            /// Set only by a BYTEORDER line whose value is LSBFIRST. Any other value, or no such
-            /// line, leaves it false.
+            /// True until a BYTEORDER line says otherwise: LSBFIRST keeps it true, any other value
+            /// makes it false, and then each cell read is swapped to little-endian order.
             /// </summary>
             internal bool IsLittleEndian;
             internal float[] LineBuffer;
@@ -39,6 +39,7 @@ namespace LorlaRel {
                 FIsGridImage = true;
                 FIsNativeGridImage = true;
                 FBandsCount = 1;
+                IsLittleEndian = true;
             }
             #endregion
         
@@ -168,8 +169,8 @@ namespace LorlaRel {
             
             /// <summary>
             /// Applies SwapSingle in place to each of the first FBitWidth cells of LineBuffer.
-            /// Callers run it only when IsLittleEndian is set and only right after reading a row,
-            /// so a held row is swapped once.
+            /// Callers run it only when IsLittleEndian is not set and only right after reading a
+            /// row, so a held row is swapped once.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected internal void convertLineToLE(
@@ -233,7 +234,7 @@ namespace LorlaRel {
                                     while ( k != last + 1) ;
                                 }
                             }
-                            if (IsLittleEndian){
+                            if (!IsLittleEndian){
                                 convertLineToLE();
                             }
                             CachedLineIndex = l;
@@ -378,8 +379,8 @@ namespace LorlaRel {
             
             /// <summary>
             /// Reads the single cell at _pt straight from the file into _ar[0], swapped when
-            /// IsLittleEndian is set. Returns false when the value equals NoDataValue, and _ar[0]
-            /// holds the value in both cases. It leaves LineBuffer and CachedLineIndex untouched.
+            /// IsLittleEndian is not set. Returns false when the value equals NoDataValue, and
+            /// _ar[0] holds the value in both cases. It leaves LineBuffer and CachedLineIndex untouched.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected internal override bool ContainsPoint(
@@ -400,7 +401,7 @@ namespace LorlaRel {
                         offset = (_pt.Y * baseCellWidth * 4) + pos;
                         fileStream.Seek(offset, Borland.Vcl.TSeekOrigin.soBeginning);
                         fileStream.Read(ref val,4);
-                        if(IsLittleEndian){
+                        if(!IsLittleEndian){
                             _ar[0] = LorlaRel.NDK.Units.GisLayerPixel.SwapSingle(val);
                         }
                         else{
@@ -420,8 +421,8 @@ namespace LorlaRel {
             
             /// <summary>
             /// Copies _count raw values of row _linenr, starting at column _startIdx, into _buffer
-            /// from index 0 and returns _count. Values are byte-swapped when IsLittleEndian is set
-            /// but are not coloured, so missing cells keep NoDataValue.
+            /// from index 0 and returns _count. Values are byte-swapped when IsLittleEndian is not
+            /// set but are not coloured, so missing cells keep NoDataValue.
             /// </summary>
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected internal override int GetGridValues(
@@ -458,7 +459,7 @@ namespace LorlaRel {
                                     while ( k != cnt + 1) ;
                                 }
                             }
-                            if (IsLittleEndian){
+                            if (!IsLittleEndian){
                                 convertLineToLE();
                             }
                             CachedLineIndex = _linenr;
@@ -552,7 +553,7 @@ namespace LorlaRel {
                                             while ( j != cols + 1) ;
                                         }
                                     }
-                                    if (IsLittleEndian){
+                                    if (!IsLittleEndian){
                                         convertLineToLE();
                                     }
                                     {

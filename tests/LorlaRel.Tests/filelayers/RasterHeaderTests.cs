@@ -127,6 +127,8 @@ namespace LorlaRel.Tests
 			Assert.Equal(10.0, layer.FExtent.XMin);
 			Assert.Equal(30.0, layer.FExtent.YMax);
 			Assert.Equal(-9f, layer.NoDataValue);
+			Assert.Equal(1f, layer.FMinZ);
+			Assert.Equal(6f, layer.FMaxZ);
 		}
 
 		[Fact]
