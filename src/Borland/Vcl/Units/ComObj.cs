@@ -199,11 +199,14 @@ namespace Borland.Vcl.Units
 
 		/// <summary>
 		/// Activates in-process or locally. Failures surface as exceptions from Activator, not
-		/// through OleCheck.
+		/// through OleCheck. Where there is no COM (Mono outside Windows), activation would abort
+		/// the runtime instead of throwing, so PlatformNotSupportedException is raised first.
 		/// </summary>
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]
 		public static object CreateComObject([In] Guid ClassID)
 		{
+			if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+				throw new PlatformNotSupportedException();
 			return Activator.CreateInstance(Type.GetTypeFromCLSID(ClassID));
 		}
 
