@@ -984,7 +984,7 @@ namespace LorlaRel.NDK {
                     c = i as Rendering.RasterReprojector;
                 }
             } else {
-                getGridData(_extent, _grid);
+                b = getGridData(_extent, _grid);
             }
             return b;
         }

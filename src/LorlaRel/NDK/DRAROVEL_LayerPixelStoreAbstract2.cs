@@ -637,7 +637,7 @@ namespace LorlaRel.NDK
 			}
 			else
 			{
-				getGridData(_extent, _grid);
+				result = getGridData(_extent, _grid);
 			}
 
 			return result;

@@ -260,6 +260,19 @@ namespace LorlaRel.Tests
 			Assert.Equal(new float[] { 11, 21, 31 }, grid[1]);
 		}
 
+		[Fact]
+		public void BtGetGridOfAnExtentOffTheLayerReportsNothingFilled()
+		{
+			DRAROVEL_ViewerBmp viewer = new DRAROVEL_ViewerBmp(30, 20);
+			DRAROVEL_LayerBT layer = new DRAROVEL_LayerBT();
+			layer.Path = BtGrid();
+			layer.UseConfig = false;
+			viewer.Add(layer);
+			float[][] grid = { new float[3], new float[3] };
+
+			Assert.False(layer.GetGrid(GisDefs.GisExtent(10, 10, 13, 12), grid));
+		}
+
 		private static byte[] Ascii(string _text, int _length)
 		{
 			return Encoding.ASCII.GetBytes(_text.PadRight(_length));
