@@ -158,6 +158,25 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void EcwProjectionTableGivesTheNad83NewJerseyAndNewYorkEastZonesTheirScale()
+		{
+			// EPSG 32111 and 32115: 74 30 W, 38 50 N, false easting 150000 m, scale 0.9999. The
+			// list fills itself from the ECW tables when it is made.
+			Gis.ProjectionLists.ViewBuffer buffer = new Gis.ProjectionLists.ViewBuffer();
+
+			int found = 0;
+			for (int i = 0; i < buffer.Count(); i++)
+			{
+				DRAROVEL_CSProjParameters prm = ((Gis.ProjectionEntries.ProjectionEntry)buffer[i]).Parameters;
+				if (Math.Abs(prm.CentralMeridian + 74.5 * Math.PI / 180) > 1e-8 || Math.Abs(prm.FalseEasting - 150000) > 0.001)
+					continue;
+				Assert.Equal(0.9999, prm.ScaleFactor, 9);
+				found++;
+			}
+			Assert.Equal(4, found);
+		}
+
+		[Fact]
 		public void EcwViewStructuresHaveTheSdkLayout()
 		{
 			// NCSFileViewSetInfo: pointer, band count, band list, window, size, block counts and
