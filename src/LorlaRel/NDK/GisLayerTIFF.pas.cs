@@ -540,11 +540,6 @@ namespace LorlaRel.NDK {
 				IsInt16Grid = false ;
 				FBandsCount = 3 ;
 				if ( IsBigEndian ) {
-					{
-						ushort version = TiffVersion ;
-						byte swap = ( byte ) ( version ^ ( version >> 8 ) ) ;
-						TiffVersion = ( ushort ) ( version ^ ( swap ^ ( swap << 8 ) ) ) ;
-					}
 					FirstIfdOffset = LorlaRel.NDK.Units.GisLayerPixel.SwapLongInt ( FirstIfdOffset ) ;
 				}
 				if ( ( TiffVersion != 42 ) && ( TiffVersion != 43 ) ) {

@@ -54,6 +54,48 @@ namespace LorlaRel.Tests
 			Assert.Equal(new byte[] { 10, 20, 30, 40 }, line);
 		}
 
+		private static void WriteBE(BinaryWriter w, uint value, int bytes)
+		{
+			for (int i = bytes - 1; i >= 0; i--) w.Write((byte)(value >> (8 * i)));
+		}
+
+		/// <summary>A big-endian entry; a SHORT value sits in the first two bytes of its field.</summary>
+		private static void EntryBE(BinaryWriter w, ushort tag, ushort type, uint count, uint value)
+		{
+			WriteBE(w, tag, 2); WriteBE(w, type, 2); WriteBE(w, count, 4);
+			if (type == 3) { WriteBE(w, value, 2); w.Write((ushort)0); } else WriteBE(w, value, 4);
+		}
+
+		[Fact]
+		public void BigEndianTiffHeaderIsValidWithVersion42()
+		{
+			MemoryStream m = new MemoryStream();
+			BinaryWriter w = new BinaryWriter(m);
+			w.Write((ushort)0x4D4D); WriteBE(w, 42, 2); WriteBE(w, 8, 4);
+			WriteBE(w, 9, 2);
+			EntryBE(w, 256, 3, 1, 4);    // width
+			EntryBE(w, 257, 3, 1, 2);    // height
+			EntryBE(w, 258, 3, 1, 8);    // bits per sample
+			EntryBE(w, 259, 3, 1, 1);    // no compression
+			EntryBE(w, 262, 3, 1, 1);    // black is zero
+			EntryBE(w, 273, 4, 1, 8 + 2 + 9 * 12 + 4); // strip offset
+			EntryBE(w, 277, 3, 1, 1);    // one sample
+			EntryBE(w, 278, 3, 1, 2);    // rows per strip
+			EntryBE(w, 279, 4, 1, 8);    // strip bytes
+			w.Write(0u);                 // no next page
+			w.Write(new byte[] { 1, 2, 3, 4, 10, 20, 30, 40 });
+			string path = Path.Combine(dir, "mm.tif");
+			File.WriteAllBytes(path, m.ToArray());
+
+			DRAROVEL_LayerTIFF layer = new DRAROVEL_LayerTIFF();
+			layer.Path = path;
+			layer.Open();
+			Assert.True(layer.IsValidHeader);
+			Assert.Equal(42, layer.TiffVersion);
+			Assert.Equal(4, layer.BitWidth);
+			Assert.Equal(2, layer.BitHeight);
+		}
+
 		private static void Put(char[] hdr, int pos, int len, string text)
 		{
 			string t = text.PadLeft(len);
