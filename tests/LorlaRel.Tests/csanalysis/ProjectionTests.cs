@@ -288,6 +288,26 @@ namespace LorlaRel.Tests
 			Assert.Equal((1 + Math.Cos((50 + 28.0 / 60) * D2R)) / 2, w.X / a.X, 9);
 		}
 
+		private static int CountByCode(DRAROVEL_CSAbstractList list, int code)
+		{
+			int n = 0;
+			for (int i = 0; i < list.Count(); i++)
+				if (list[i].EPSG == code)
+					n++;
+			return n;
+		}
+
+		[Fact]
+		public void CustomDatumsAscensionIsland1958AndDos714HaveCodesOfTheirOwn()
+		{
+			// ESRI 106237 and 106238, both on International 1924.
+			DRAROVEL_CSDatumList list = GisCsBase.CSDatumList();
+			Assert.Equal(1, CountByCode(list, 906238));
+			DRAROVEL_CSDatum ascension = list.ByEPSG(906237);
+			Assert.NotNull(ascension);
+			Assert.Equal(7022, ascension.Ellipsoid.EPSG);
+		}
+
 		[Fact]
 		public void LandsatReturnsThePoint()
 		{

@@ -66,7 +66,7 @@ namespace LorlaRel.NDK.Units
 							holder.DatumList.Add(  906233, Strings.ResourceStrings.ResolveString(713060), 7022, 901128 ); 
 							holder.DatumList.Add(  906234, Strings.ResourceStrings.ResolveString(713090), 7022, 901130 ); 
 							holder.DatumList.Add(  906235, Strings.ResourceStrings.ResolveString(713136), 7022, 901145 ); 
-							holder.DatumList.Add(  906238, Strings.ResourceStrings.ResolveString(713154), 7022, 901101 ); 
+							holder.DatumList.Add(  906237, Strings.ResourceStrings.ResolveString(713154), 7022, 901101 ); 
 							holder.DatumList.Add(  906238, Strings.ResourceStrings.ResolveString(713200), 7022, 901149 ); 
 							holder.DatumList.Add(  906239, Strings.ResourceStrings.ResolveString(713220), 7008, 901104 ); 
 							holder.DatumList.Add(  906240, Strings.ResourceStrings.ResolveString(713252), 7012, 901116 ); 
