@@ -309,6 +309,16 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void BesselNamibiaIsListedUnderItsOldCode7006AndOnceUnder7046()
+		{
+			DRAROVEL_CSEllipsoidList list = GisCsBase.CSEllipsoidList();
+			Assert.Equal(1, CountByCode(list, 7046));
+			DRAROVEL_CSEllipsoid bessel = list.ByEPSG(7006);
+			Assert.NotNull(bessel);
+			Assert.Equal(6377483.865, bessel.SemiMajor, 3);
+		}
+
+		[Fact]
 		public void LandsatReturnsThePoint()
 		{
 			DRAROVEL_CSProjLandsat prj = new DRAROVEL_CSProjLandsat(0, "Landsat");

@@ -93,7 +93,7 @@ namespace LorlaRel.NDK.Units
             _holder.EllipsoidList.Add(7044 ,  ResourceStrings.ResolveString(684516) ,  6377301.243  ,  300.8017255 ) ;
             _holder.EllipsoidList.Add(7045 ,  ResourceStrings.ResolveString(684566) ,  6377299.151  ,  300.8017255 ) ;
             _holder.EllipsoidList.Add(7046 ,  ResourceStrings.ResolveString(684616) ,  6377483.865  ,  299.1528128 ) ;
-            _holder.EllipsoidList.Add(7046 ,  ResourceStrings.ResolveString(684656) ,  6377483.865  ,  299.1528128 ) ;
+            _holder.EllipsoidList.Add(7006 ,  ResourceStrings.ResolveString(684656) ,  6377483.865  ,  299.1528128 ) ;
             _holder.EllipsoidList.Add(7048 ,  ResourceStrings.ResolveString(684688) ,  6371007.0  ,  0.0 ) ;
             _holder.EllipsoidList.Add(7049 ,  ResourceStrings.ResolveString(684740) ,  6378140.0  ,  298.257 ) ;
 
