@@ -20,9 +20,13 @@ namespace LorlaRel.NDK
         fileName = _filename;
         try
         {
-          // Only gisStreamCreate makes a new file; every other mode opens the existing one.
+          // Only gisStreamCreate makes a new file; every other mode opens the existing one,
+          // gisStreamAppend for reading and writing.
           if ( _mode == DRAROVEL_StreamMode.gisStreamCreate )
             innerStream = new DRAROVEL_FileStream( fileName, 65535 );
+
+          else if ( _mode == DRAROVEL_StreamMode.gisStreamAppend )
+            innerStream = new DRAROVEL_FileStream( fileName, Borland.Vcl.Units.SysUtils.fmOpenReadWrite );
 
           else
             innerStream = new DRAROVEL_FileStream( fileName, 0 );

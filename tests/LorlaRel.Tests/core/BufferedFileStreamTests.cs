@@ -46,5 +46,24 @@ namespace LorlaRel.Tests
 
 			Assert.ThrowsAny<EStreamError>(() => new DRAROVEL_BufferedFileStream(path, DRAROVEL_StreamMode.gisStreamRead));
 		}
+
+		[Fact]
+		public void AppendModeWritesIntoTheExistingFile()
+		{
+			string path = Path.Combine(Path.GetTempPath(), "bfs-" + Guid.NewGuid().ToString("N") + ".txt");
+			try
+			{
+				File.WriteAllBytes(path, new byte[] { 1, 2, 3 });
+				DRAROVEL_BufferedFileStream a = new DRAROVEL_BufferedFileStream(path, DRAROVEL_StreamMode.gisStreamAppend);
+				a.Seek(0, TSeekOrigin.soEnd);
+				a.WriteBytes(new byte[] { 4, 5 });
+				a.Free();
+				Assert.Equal(new byte[] { 1, 2, 3, 4, 5 }, File.ReadAllBytes(path));
+			}
+			finally
+			{
+				File.Delete(path);
+			}
+		}
 	}
 }
