@@ -281,10 +281,9 @@ namespace LorlaRel.NDK
 				RasterReader.GetBlock(_pt.X, _pt.Y, ref buffer);
 				if (dataSize == 2)
 				{
-					// Two-byte cells are decoded low byte first, as an unsigned value, so here a
-					// raw 0xFFFF gives 65535, while GetRawLine reads the same bytes as a
-					// signed -1.
-					_ar[0] = (uint)(buffer[0] + (buffer[1] << 8));
+					// Two-byte cells are decoded low byte first, as a signed value, so a raw
+					// 0xFFFF gives -1, as in GetRawLine.
+					_ar[0] = (short)(buffer[0] + (buffer[1] << 8));
 				}
 				else
 				{
@@ -314,8 +313,8 @@ namespace LorlaRel.NDK
 					ptr = (_startIdx * dataSize);
 					for (int idx = _startIdx; idx <= _startIdx + _count - 1; idx++)
 					{
-						// Same unsigned low-byte-first decoding as ContainsPoint.
-						_buffer[xx] = (uint)(temp[ptr] + (temp[ptr + 1] << 8));
+						// Same signed low-byte-first decoding as ContainsPoint.
+						_buffer[xx] = (short)(temp[ptr] + (temp[ptr + 1] << 8));
 						ptr = (ptr + dataSize);
 						xx++;
 					}

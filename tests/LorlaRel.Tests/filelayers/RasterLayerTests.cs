@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Text;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Units;
@@ -312,6 +313,56 @@ namespace LorlaRel.Tests
 			// the middle column's northern post
 			Assert.True(layer.Locate(GisDefs.GisPoint(16.5125, 45.02), ref rgb, ref vals, ref transparent));
 			Assert.Equal(202, vals[0]);
+		}
+
+		/// <summary>
+		/// An ISO 8211 leader and directory for fields of the given tags and bytes, the fields
+		/// following one another.
+		/// </summary>
+		private static byte[] Iso8211Record(string _kind, string[] _tags, byte[][] _fields)
+		{
+			int baseAddr = 24 + 11 * _tags.Length + 1, pos = 0, length = baseAddr;
+			foreach (byte[] f in _fields) length += f.Length;
+			StringBuilder b = new StringBuilder();
+			b.Append(length.ToString("D5")).Append(_kind).Append(baseAddr.ToString("D5")).Append(" ! 3404");
+			for (int i = 0; i < _tags.Length; i++) {
+				b.Append(_tags[i]).Append(_fields[i].Length.ToString("D3")).Append(pos.ToString("D4"));
+				pos += _fields[i].Length;
+			}
+			b.Append('\x1e');
+			MemoryStream m = new MemoryStream();
+			m.Write(Encoding.ASCII.GetBytes(b.ToString()), 0, b.Length);
+			foreach (byte[] f in _fields) m.Write(f, 0, f.Length);
+			return m.ToArray();
+		}
+
+		[Fact]
+		public void SdtsSixteenBitCellsAreReadSigned()
+		{
+			// a raster module of one row (RAID 0) of one BI16 cell holding -5, stored big-endian
+			string[] tags = { "ESID", "SR01" };
+			byte[] ddr = Iso8211Record("2LE1 09", tags, new[] {
+				Encoding.ASCII.GetBytes("1600;&   ESID\x1fRAID\x1f(I(6))\x1e"),
+				Encoding.ASCII.GetBytes("1600;&   SR01\x1fELEV\x1f(B(16))\x1e") });
+			byte[] row = Iso8211Record(" D     ", tags, new[] {
+				Encoding.ASCII.GetBytes("     0\x1e"), new byte[] { 0xFF, 0xFB, 0x1e } });
+			string path = Path.Combine(dir, "cel0.ddf");
+			File.WriteAllBytes(path, ddr.Concat(row).ToArray());
+			DRAROVEL_SDTSRasterReader reader = new DRAROVEL_SDTSRasterReader();
+			Assert.True(reader.DdfModule.Open(path));
+			reader.ColumnCount = 1;
+			reader.PixelFormat = "BI16";
+			DRAROVEL_LayerSDTS_RPE layer = new DRAROVEL_LayerSDTS_RPE();
+			layer.RasterReader = reader;
+			layer.dataSize = 2;
+			double[] vals = new double[1];
+			float[] cells = new float[1];
+
+			layer.ContainsPoint(new Borland.Vcl.TPoint(0, 0), vals);
+			layer.GetGridValues(ref cells, 0, 0, 1);
+
+			Assert.Equal(-5, vals[0]);
+			Assert.Equal(-5f, cells[0]);
 		}
 
 		[Fact]
