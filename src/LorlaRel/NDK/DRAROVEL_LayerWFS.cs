@@ -98,13 +98,13 @@ namespace LorlaRel.NDK
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal override void setCS([System.Runtime.InteropServices.In]DRAROVEL_CSCoordinateSystem _value)
 		{
-			// A null system, or one whose EPSG code the service does not verify, is ignored and
-			// the current system and extent stay unchanged.
+			// A null system, one set before the service is read, or one whose EPSG code the
+			// service does not verify, is ignored and the current system and extent stay unchanged.
 			if(_value!=null)
 			{
 				int ehj=_value.EPSG;
 				string gsh=System.Convert.ToString(ehj);
-				if(wfsFile.VerifySRS(gsh))
+				if(wfsFile!=null&&wfsFile.VerifySRS(gsh))
 				{
 					base.setCS(_value);
 					// The extent is recomputed for the new EPSG because the service reports

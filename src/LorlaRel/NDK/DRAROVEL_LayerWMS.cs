@@ -665,8 +665,8 @@ namespace LorlaRel.NDK
 
 				#region check for server support
 				// A system the server does not list is ignored and the CS stays unchanged. A null
-				// value is ignored too.
-				if ( wmsFile.VerifySRS( "EPSG:" + _value.EPSG.ToString() ) )
+				// value, or one set before the server is read, is ignored too.
+				if ( wmsFile != null && wmsFile.VerifySRS( "EPSG:" + _value.EPSG.ToString() ) )
 				{
 					int tmpObj = _value.EPSG;
 					forcedEpsg 		= tmpObj					;

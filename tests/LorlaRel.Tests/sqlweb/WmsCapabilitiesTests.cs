@@ -21,5 +21,19 @@ namespace LorlaRel.Tests
 			// service element is found and the version falls back to its default.
 			Assert.Equal(Strings.ResourceStrings.ResolveString(583480), wms.Error);
 		}
+
+		[Fact]
+		public void CoordinateSystemSetBeforeOpenIsIgnored()
+		{
+			DRAROVEL_LayerWFS wfs = new DRAROVEL_LayerWFS();
+			DRAROVEL_LayerWMS wms = new DRAROVEL_LayerWMS();
+
+			// No service has been read yet, so there is nothing to verify the code against.
+			wfs.CS = DRAROVEL_CSFactory.ByEPSG(4326);
+			wms.CS = DRAROVEL_CSFactory.ByEPSG(4326);
+
+			Assert.NotEqual(4326, wfs.CS.EPSG);
+			Assert.NotEqual(4326, wms.CS.EPSG);
+		}
 	}
 }
