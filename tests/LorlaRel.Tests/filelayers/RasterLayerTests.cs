@@ -400,5 +400,13 @@ namespace LorlaRel.Tests
 
 			Assert.Equal(Interop.NativeMethods.MakeRgbQuad(200, 20, 30), layer.bitmapInfo.bmiColors[0]);
 		}
+
+		[Fact]
+		public void CadrgIsFoundByItsTableOfContentsAndImgFilesByTheImagineReader()
+		{
+			// a CADRG data set is opened by its table of contents, A.TOC
+			Assert.IsType<DRAROVEL_LayerCADRG>(GisRegistredLayers.GisCreateLayer("toc", Path.Combine(dir, "A.TOC")));
+			Assert.IsType<DRAROVEL_LayerIMG>(GisRegistredLayers.GisCreateLayer("img", Path.Combine(dir, "map.img")));
+		}
 	}
 }

@@ -83,9 +83,9 @@ namespace LorlaRel.NDK.Units
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void RegisterCadrgLayer()
 		{
-			// GisLayerIMG also registers the ".IMG" extension, for EHFA files. This reader is
+			// A CADRG data set is opened by its table of contents (A.TOC). This reader is
 			// registered as read-only and local.
-			GisRegistredLayers.RegisterLayer("CADRG", "CADRG", DRAROVEL_LayerCADRG.LayerCADRGClassInfo.Instance385, ".IMG", DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, true);
+			GisRegistredLayers.RegisterLayer("CADRG", "CADRG", DRAROVEL_LayerCADRG.LayerCADRGClassInfo.Instance385, ".TOC", DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, true);
 			
 		}
 	}

@@ -94,8 +94,7 @@ namespace LorlaRel.NDK.Units
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void RegisterImgLayer()
 		{
-			// Shares the ".IMG" extension with the CADRG reader and is registered as a read-only
-			// local pixel format.
+			// Registered as a read-only local pixel format.
 			GisRegistredLayers.RegisterLayer("EHFA", "ERDAS Imagine File", DRAROVEL_LayerIMG.ImageLayerFactory.Instance393, ".IMG", DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, true);
 		}
 				
