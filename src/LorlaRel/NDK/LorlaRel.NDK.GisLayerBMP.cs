@@ -20,13 +20,13 @@ namespace LorlaRel.NDK
     [Borland.Delphi.TMethodAttribute(4)]
     public static void SelfRegisterLayer(Unit_GisLayerBMP.GisLayerBmpUnitClass Self)
     {
-      // Registers the BMP factory for "*.bmp" as a pixel layer with read, write and create
+      // Registers the BMP factory for ".bmp" as a pixel layer with read, write and create
       // operations.
       LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer(
         @"BMP Image file", 
         @"Windows Bitmap files.", 
         DRAROVEL_LayerBMP.LayerBmpClass.SharedInstance, 
-        @"*.bmp", 
+        @".bmp", 
         DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypePixel, 
         DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, 
         DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate, 

@@ -402,6 +402,13 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void BmpFileIsGivenTheBmpLayer()
+		{
+			// how a program opens a file, or makes the layer to save one as
+			Assert.IsType<DRAROVEL_LayerBMP>(GisRegistredLayers.GisCreateLayer("bmp", Path.Combine(dir, "map.bmp")));
+		}
+
+		[Fact]
 		public void CadrgIsFoundByItsTableOfContentsAndImgFilesByTheImagineReader()
 		{
 			// a CADRG data set is opened by its table of contents, A.TOC
