@@ -19,13 +19,13 @@ namespace LorlaRel.NDK
     [Borland.Delphi.TMethodAttribute(4)]
     public static void SelfRegisterLayer(Unit_GisLayerJSON.GisLayerJsonUnitClass Self)
     {
-      // Registers the JSON factory for "*.json" as a vector layer with read, write and create
+      // Registers the JSON factory for ".json" as a vector layer with read, write and create
       // operations. The final flag is false here, whereas the BMP registration passes true.
       LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer(
         @"JSON text file", 
         @"JSON text file with simple features.", 
         DRAROVEL_LayerJSON.LayerJsonClass.SharedInstance, 
-        @"*.json", 
+        @".json", 
         DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, 
         DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, 
         DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeWrite | DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeCreate, 

@@ -37,6 +37,13 @@ namespace LorlaRel.Tests
 			Assert.Equal(2, layer.GetShape(3).GetNumParts());
 		}
 
+		[Fact]
+		public void JsonFileIsGivenTheJsonLayer()
+		{
+			// how a program opens a file, or makes the layer to save one as
+			Assert.IsType<DRAROVEL_LayerJSON>(LorlaRel.NDK.Units.GisRegistredLayers.GisCreateLayer("json", Path.Combine(dir, "places.json")));
+		}
+
 		private DRAROVEL_LayerJSON OpenFeatures(string features)
 		{
 			string path = Path.Combine(dir, "features.json");
