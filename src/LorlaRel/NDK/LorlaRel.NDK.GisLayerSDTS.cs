@@ -281,13 +281,14 @@ namespace LorlaRel.NDK
 				RasterReader.GetBlock(_pt.X, _pt.Y, ref buffer);
 				if (dataSize == 2)
 				{
+					// GetBlock gives the whole row, so the cell starts at X times the cell size.
 					// Two-byte cells are decoded low byte first, as a signed value, so a raw
 					// 0xFFFF gives -1, as in GetRawLine.
-					_ar[0] = (short)(buffer[0] + (buffer[1] << 8));
+					_ar[0] = (short)(buffer[_pt.X * dataSize] + (buffer[_pt.X * dataSize + 1] << 8));
 				}
 				else
 				{
-					_ar[0] = BitConverter.ToSingle(buffer, 0);
+					_ar[0] = BitConverter.ToSingle(buffer, _pt.X * dataSize);
 				}
 			}
 			catch (Exception)

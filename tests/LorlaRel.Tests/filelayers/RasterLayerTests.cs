@@ -337,32 +337,32 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
-		public void SdtsSixteenBitCellsAreReadSigned()
+		public void SdtsSixteenBitCellsAreReadSignedAtTheirColumn()
 		{
-			// a raster module of one row (RAID 0) of one BI16 cell holding -5, stored big-endian
+			// a raster module of one row (RAID 0) of two BI16 cells holding 100 and -5, stored big-endian
 			string[] tags = { "ESID", "SR01" };
 			byte[] ddr = Iso8211Record("2LE1 09", tags, new[] {
 				Encoding.ASCII.GetBytes("1600;&   ESID\x1fRAID\x1f(I(6))\x1e"),
 				Encoding.ASCII.GetBytes("1600;&   SR01\x1fELEV\x1f(B(16))\x1e") });
 			byte[] row = Iso8211Record(" D     ", tags, new[] {
-				Encoding.ASCII.GetBytes("     0\x1e"), new byte[] { 0xFF, 0xFB, 0x1e } });
+				Encoding.ASCII.GetBytes("     0\x1e"), new byte[] { 0x00, 0x64, 0xFF, 0xFB, 0x1e } });
 			string path = Path.Combine(dir, "cel0.ddf");
 			File.WriteAllBytes(path, ddr.Concat(row).ToArray());
 			DRAROVEL_SDTSRasterReader reader = new DRAROVEL_SDTSRasterReader();
 			Assert.True(reader.DdfModule.Open(path));
-			reader.ColumnCount = 1;
+			reader.ColumnCount = 2;
 			reader.PixelFormat = "BI16";
 			DRAROVEL_LayerSDTS_RPE layer = new DRAROVEL_LayerSDTS_RPE();
 			layer.RasterReader = reader;
 			layer.dataSize = 2;
 			double[] vals = new double[1];
-			float[] cells = new float[1];
+			float[] cells = new float[2];
 
-			layer.ContainsPoint(new Borland.Vcl.TPoint(0, 0), vals);
-			layer.GetGridValues(ref cells, 0, 0, 1);
+			layer.ContainsPoint(new Borland.Vcl.TPoint(1, 0), vals);
+			layer.GetGridValues(ref cells, 0, 0, 2);
 
 			Assert.Equal(-5, vals[0]);
-			Assert.Equal(-5f, cells[0]);
+			Assert.Equal(new[] { 100f, -5f }, cells);
 		}
 
 		[Fact]
