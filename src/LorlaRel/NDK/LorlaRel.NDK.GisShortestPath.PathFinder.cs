@@ -878,8 +878,8 @@ namespace LorlaRel.NDK
 			}
 			edge.LeftBound = cost;
 			edge.RightBound = revCost;
-			// A type above 9 is not stored, so the edge keeps its initial Flags value.
-			if ((row <= 9))
+			// A type outside 0..9 is not stored, so the edge keeps its initial Flags value.
+			if (((row >= 0) && (row <= 9)))
 			{
 				edge.Flags = ((uint)(row));
 			}

@@ -80,6 +80,24 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void ALinkTypeBelowZeroLeavesTheCostUnmodified()
+		{
+			DRAROVEL_LayerVector layer = new DRAROVEL_LayerVector();
+			layer.AddField("Name", DRAROVEL_FieldType.gisFieldTypeString, 20, 0);
+			road(layer, "AB", 0, 0, 10, 0);
+			road(layer, "BC", 10, 0, 10, 20);
+
+			DRAROVEL_ShortestPath path = new DRAROVEL_ShortestPath(null);
+			path.LinkType += (_sender, _e) => _e.LinkType = -1;
+			path.LoadTheData(layer);
+			path.StartPos(GisDefs.GisPoint(0.1, 0.1), 1);
+			path.StopPos(GisDefs.GisPoint(9.9, 19.9), 1);
+
+			Assert.Equal(30, path.TotalCost, 9);
+			Assert.Equal(10, path.get_Items(0).CostModified, 9);
+		}
+
+		[Fact]
 		public void EachLinksCourseIsTheDirectionTheRouteTravelsIt()
 		{
 			DRAROVEL_LayerVector layer = new DRAROVEL_LayerVector();
