@@ -1235,7 +1235,6 @@ namespace LorlaRel.NDK {
           {
             for( _h = 0 ; _h < FieldMappings.Count ; _h++ )
             {
-              _rec.Layer = FieldMappings[ _h ] as StringRecord ;
               if( ( FieldMappings[ _h ] as StringRecord ).FirstText == _list[ _l ] )
               {
                 _rec.Layer = FieldMappings[ _h ] as StringRecord ;

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using Borland.Vcl;
+using GeocodingMappings;
 using LorlaRel.NDK;
 using Xunit;
 
@@ -24,6 +26,25 @@ namespace LorlaRel.Tests
 			{
 				File.Delete(path);
 			}
+		}
+
+		[Fact]
+		public void AComponentWithoutAMappingIsNotQueriedAsTheLastMapping()
+		{
+			// Zip has no mapping; the only mapping is the street, which this address lacks
+			DRAROVEL_Geocoding geocoding = new DRAROVEL_Geocoding(new DRAROVEL_LayerVector());
+			StringRecord street = new StringRecord();
+			street.FirstText = geocoding.StreetNameText;
+			street.SecondText = "NAME";
+			geocoding.FieldMappings.Add(street);
+			TStrings first = new TStringList(), second = new TStringList();
+			first.Add("Zip=12345");
+			second.Add("Zip=54321");
+			TObjectList firstList = new TObjectList(), secondList = new TObjectList();
+			firstList.Add(first);
+			secondList.Add(second);
+
+			Assert.Equal(0, geocoding.ParseEx(firstList, secondList));
 		}
 	}
 }
