@@ -263,7 +263,7 @@ namespace LorlaRel.NDK {
       ClearFieldMappings() ;
       for( _i = 0 ; _i < _defList.Count ; _i++ )
       {
-        _key   = _defList[ _i ] ;
+        _key   = _defList.get_Names( _i ) ;
         _value = _defList.get_Values( _key ) ;
         if( _key == UniqueNameText )
         {
@@ -1235,7 +1235,7 @@ namespace LorlaRel.NDK {
           {
             for( _h = 0 ; _h < FieldMappings.Count ; _h++ )
             {
-              if( ( FieldMappings[ _h ] as StringRecord ).FirstText == _list[ _l ] )
+              if( ( FieldMappings[ _h ] as StringRecord ).FirstText == _list.get_Names( _l ) )
               {
                 _rec.Layer = FieldMappings[ _h ] as StringRecord ;
                 break ;
@@ -1283,7 +1283,7 @@ namespace LorlaRel.NDK {
           {
             for( _h = 0 ; _h < FieldMappings.Count ; _h++ )
             {
-              if( ( FieldMappings[ _h ] as StringRecord ).FirstText == _list[ _l ] )
+              if( ( FieldMappings[ _h ] as StringRecord ).FirstText == _list.get_Names( _l ) )
               {
                 _rec.Layer = FieldMappings[ _h ] as StringRecord ;
                 break ;
@@ -1385,7 +1385,7 @@ namespace LorlaRel.NDK {
           _ctx.Match = null ;
           for( _h = 0 ; _h < FieldMappings.Count ; _h++ )
           {
-            if( ( FieldMappings[ _h ] as StringRecord ).FirstText == _list[ _p ] )
+            if( ( FieldMappings[ _h ] as StringRecord ).FirstText == _list.get_Names( _p ) )
             {
               _ctx.Match = FieldMappings[ _h ] as StringRecord ;
               break ;
@@ -2586,7 +2586,7 @@ namespace LorlaRel.NDK {
           _ini.Secondary.EraseSection( _section ) ;
           for( _c = 0 ; _c < _values.Count ; _c++ )
           {
-            _key   = _values[ _c ] ;
+            _key   = _values.get_Names( _c ) ;
             _value = _values.get_Values( _key ) ;
             if( !String.IsNullOrEmpty( _value ) )
               _ini.Secondary.WriteString( _section, _key, _value ) ;
@@ -2599,7 +2599,7 @@ namespace LorlaRel.NDK {
           _ini.Secondary.EraseSection( _section ) ;
           for( _c = 0 ; _c < _values.Count ; _c++ )
           {
-            _key   = _values[ _c ] ;
+            _key   = _values.get_Names( _c ) ;
             _value = _values.get_Values( _key ) ;
             if( !String.IsNullOrEmpty( _value ) )
               _ini.Secondary.WriteString( _section, _key, _value ) ;
@@ -2612,7 +2612,7 @@ namespace LorlaRel.NDK {
           _ini.Secondary.EraseSection( _section ) ;
           for( _c = 0 ; _c < _values.Count ; _c++ )
           {
-            _key   = _values[ _c ] ;
+            _key   = _values.get_Names( _c ) ;
             _value = _values.get_Values( _key ) ;
             _ini.Secondary.WriteString( _section, _key, _value ) ;
           }
@@ -2624,7 +2624,7 @@ namespace LorlaRel.NDK {
           _ini.Secondary.ReadSectionValues( _section, _current ) ;
           for( _c = 0 ; _c < _values.Count ; _c++ )
           {
-            _key   = _values[ _c ] ;
+            _key   = _values.get_Names( _c ) ;
             _value = _values.get_Values( _key ) ;
             if( _current.IndexOfName( _key ) > -1 )
               _ini.Secondary.DeleteKey( _section, _key ) ;

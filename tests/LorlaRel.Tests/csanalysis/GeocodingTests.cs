@@ -46,5 +46,18 @@ namespace LorlaRel.Tests
 
 			Assert.Equal(0, geocoding.ParseEx(firstList, secondList));
 		}
+
+		[Fact]
+		public void AMappingLineMapsItsNameToItsField()
+		{
+			DRAROVEL_Geocoding geocoding = new DRAROVEL_Geocoding(new DRAROVEL_LayerVector());
+			TStrings mappings = new TStringList();
+			mappings.Add("Street=NAME");
+			geocoding.ParseFieldMappings(mappings);
+
+			StringRecord street = (StringRecord)geocoding.FieldMappings[0];
+			Assert.Equal("Street", street.FirstText);
+			Assert.Equal("NAME", street.SecondText);
+		}
 	}
 }
