@@ -1170,11 +1170,16 @@ namespace LorlaRel.NDK {
                                       {
                                           part4New = new ColumnInfo();
                                           // The new B node copies the coordinates of part2New, so
-                                          // both shapes gain a vertex at the identical location.
+                                          // both shapes gain a vertex at the identical location,
+                                          // but keeps B's Z and M from ptTmp1.
                                           part4New.EndPoint = part2New.EndPoint;
                                           part4New.EndPoint3D = part2New.EndPoint3D;
+                                          part4New.EndPoint3D.Z = ptTmp1.Z;
+                                          part4New.EndPoint3D.M = ptTmp1.M;
                                           part4New.StartPoint = part2New.StartPoint;
                                           part4New.StartPoint3D = part2New.StartPoint3D;
+                                          part4New.StartPoint3D.Z = ptTmp1.Z;
+                                          part4New.StartPoint3D.M = ptTmp1.M;
                                           part4New.Canvas = OperandB as Shape;
                                           part4New.Previous = part3;
                                           part4New.Next = part4;

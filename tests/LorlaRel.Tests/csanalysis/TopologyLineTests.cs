@@ -103,5 +103,26 @@ namespace LorlaRel.Tests
 			Assert.False(topology.Disjoint(offAndOn, l1));
 			Assert.True(topology.Cross(offAndOn, l1));
 		}
+
+		[Fact]
+		public void EachLineKeepsItsOwnHeightWhereTheyCross()
+		{
+			DRAROVEL_Topology topology = new DRAROVEL_Topology();
+			DRAROVEL_Shape low = layer.CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc, DRAROVEL_DimensionType.gisDimensionTypeZ);
+			DRAROVEL_Shape high = layer.CreateShape(DRAROVEL_ShapeType.gisShapeTypeArc, DRAROVEL_DimensionType.gisDimensionTypeZ);
+			low.AddPart();
+			low.AddPoint3D(GisDefs.GisPoint3D(0, 0, 1));
+			low.AddPoint3D(GisDefs.GisPoint3D(10, 0, 1));
+			high.AddPart();
+			high.AddPoint3D(GisDefs.GisPoint3D(5, -5, 5));
+			high.AddPoint3D(GisDefs.GisPoint3D(5, 5, 5));
+
+			DRAROVEL_Shape union = topology.Union(low, high);
+
+			Assert.Equal("(0 0;5 0;10 0 | 5 -5;5 0 | 5 0;5 5)", text(union));
+			Assert.Equal(1, union.GetPoint3D(0, 1).Z);
+			Assert.Equal(5, union.GetPoint3D(1, 1).Z);
+			Assert.Equal(5, union.GetPoint3D(2, 0).Z);
+		}
 	}
 }
