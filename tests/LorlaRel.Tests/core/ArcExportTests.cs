@@ -103,5 +103,22 @@ namespace LorlaRel.Tests
 				points.ExportToGML());
 			Assert.Equal("[[1, 2], [3, 4]]", points.ExportToJSON());
 		}
+
+		[Fact]
+		public void EdgesOfASecondRingChainIntoOnePart()
+		{
+			DRAROVEL_LayerVector layer = new DRAROVEL_LayerVector();
+			Borland.Vcl.TList edges = new Borland.Vcl.TList();
+			edges.Add(arc(layer, new double[] { 0, 0, 0, 1, 1, 1, 1, 0, 0, 0 }));
+			// The second ring's first edge ends on point 1 of the first ring.
+			edges.Add(arc(layer, new double[] { 5, 5, 0, 1 }));
+			edges.Add(arc(layer, new double[] { 0, 1, 5, 6, 5, 5 }));
+
+			DRAROVEL_Shape polygon = GisGeometryFactory.GisBuildPolygonFromEdges(edges, 0.1, null, null, false, -1, layer, false);
+
+			Assert.Equal(2, polygon.GetNumParts());
+			Assert.Equal(5, polygon.GetPoint(1, 3).X);
+			Assert.Equal(6, polygon.GetPoint(1, 3).Y);
+		}
 	}
 }

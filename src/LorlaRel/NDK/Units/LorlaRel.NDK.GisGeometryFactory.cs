@@ -591,8 +591,8 @@ namespace LorlaRel.NDK.Units
                         // edges remain, or a full pass finds no candidate.
                         while ( ( !ArePointsWithinTolerance(
                                         edgePolygon                ,
-                                        0                          ,
                                         currentPart                ,
+                                        0                          ,
                                         edgePolygon                ,
                                         currentPart                ,
                                         edgePolygon.GetPartSize(
