@@ -111,10 +111,12 @@ namespace SpatialIndex {
             else {
                 if ( FreeInstance() < 1) {
                     // The root has no parent to take a split half. Its entries move to a new child
-                    // instead, so the tree grows one level and the root keeps its block.
+                    // instead, so the tree grows one level and the root keeps its block. The new
+                    // entry then goes into that child only, and the child's bounds reach the root.
                     if ( Parent == null ) {
                         MoveEntriesToChild( extent );
                         ChildNode.Insert( extent, position, true );
+                        return;
                     }
                     else {
                         SplitNode( extent );

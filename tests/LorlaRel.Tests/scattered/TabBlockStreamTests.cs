@@ -81,5 +81,39 @@ namespace LorlaRel.Tests
 				File.Delete(idPath);
 			}
 		}
+
+		[Fact]
+		public void AFullRootMovesItsEntriesDownAndHoldsOnlyNodes()
+		{
+			string path = TempPath(".map");
+			string idPath = Path.ChangeExtension(path, ".id");
+			try
+			{
+				TabFileStorage.TabFileStream map = new TabFileStorage.TabFileStream(
+					path, null, DRAROVEL_StreamMode.gisStreamCreate, null, null);
+				// Zeroed bytes stand in for the data blocks the entries point at.
+				map.Position = 0;
+				map.WriteBuffer(new byte[32768], 32768);
+				SpatialIndex.RTreeNode root = new SpatialIndex.RTreeNode(default(BlockModes.AccessMode), true);
+				root.InitNewBlock(map, 512, map.Allocator.NextOffset());
+				root.BlockFile = map.Allocator;
+
+				// The 26th entry finds the root full with 25.
+				for (int index = 0; index < 26; index++)
+				{
+					root.Insert(GisFileTAB.MakeRect(index * 10, 0, index * 10 + 5, 5), 20000 + index, false);
+				}
+
+				Assert.Equal(2, root.EntryCount);
+				Assert.All(new[] { root.Entries[0].Reserved, root.Entries[1].Reserved }, offset => Assert.True(offset < 20000));
+				Assert.Equal(255, root.GetBounds().XMax);
+				map.Dispose();
+			}
+			finally
+			{
+				File.Delete(path);
+				File.Delete(idPath);
+			}
+		}
 	}
 }
