@@ -25,8 +25,8 @@ namespace LorlaRel.NDK {
             GisRegistredLayers.RegisterLayer(
               "ADF Arc/Info Binary Coverage",     // Name
               "Parser for *.adf and *.nit files", // Description
-              DRAROVEL_LayerADF.LayerADFDescriptor.Instance, // Layer class type
-              "adf;nit",                          // List of extensions
+              DRAROVEL_LayerADF.LayerADFDescriptor.Instance2, // Layer class type
+              ".adf;.nit",                        // List of extensions
               DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeGrid,      // Layer type
               DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal,  // Format type
               DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead,     // Operations

@@ -22,9 +22,9 @@ namespace LorlaRel.NDK
     [BorDe.TMethodAttribute(4u)]
     public static void SelfRegisterLayer( Unit_GisLayerDWG.GisLayerDwgUnitClass Self )
     {
-      // Registers the format under the extension "dwg" as a local vector layer that supports
+      // Registers the format under the extension ".dwg" as a local vector layer that supports
       // reading only. New layers are created through LayerDwgClass.Instance.
-      LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer("DWG", "DWG", DRAROVEL_LayerDWG.LayerDwgClass.Instance, "dwg", DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, false);
+      LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer("DWG", "DWG", DRAROVEL_LayerDWG.LayerDwgClass.Instance, ".dwg", DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, false);
     }
 
     public void Free(  )

@@ -15,7 +15,7 @@ namespace LorlaRel.NDK
 		{
 			// Registers this layer as a read-only vector format for files ending in .LandXML or
 			// .xml. Its instances are built through the layer metaclass.
-			LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer("LandXML Format Files", "LandXML (*.xml)", DRAROVEL_LayerLandXML.LayerLandXmlMetaclass.Instance, "*.LandXML;*.xml", LorlaRel.NDK.DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, LorlaRel.NDK.DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, LorlaRel.NDK.DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, true);
+			LorlaRel.NDK.Units.GisRegistredLayers.RegisterLayer("LandXML Format Files", "LandXML (*.xml)", DRAROVEL_LayerLandXML.LayerLandXmlMetaclass.Instance, ".LandXML;.xml", LorlaRel.NDK.DRAROVEL_RegisteredLayerType.gisRegisteredLayerTypeVector, LorlaRel.NDK.DRAROVEL_RegisteredFormatType.gisRegisteredFormatTypeLocal, LorlaRel.NDK.DRAROVEL_RegisteredOperations.gisRegisteredOperationTypeRead, true);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

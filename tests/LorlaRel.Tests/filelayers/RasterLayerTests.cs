@@ -409,6 +409,16 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void DwgAdfAndLandXmlFilesAreGivenTheirLayers()
+		{
+			Assert.IsType<DRAROVEL_LayerDWG>(GisRegistredLayers.GisCreateLayer("dwg", Path.Combine(dir, "plan.dwg")));
+			Assert.IsType<DRAROVEL_LayerADF>(GisRegistredLayers.GisCreateLayer("adf", Path.Combine(dir, "hdr.adf")));
+			string site = Path.Combine(dir, "site.xml");
+			File.WriteAllText(site, "<?xml version=\"1.0\"?>\n<LandXML version=\"1.2\"></LandXML>");
+			Assert.IsType<DRAROVEL_LayerLandXML>(GisRegistredLayers.GisCreateLayer("xml", site));
+		}
+
+		[Fact]
 		public void CadrgIsFoundByItsTableOfContentsAndImgFilesByTheImagineReader()
 		{
 			// a CADRG data set is opened by its table of contents, A.TOC
