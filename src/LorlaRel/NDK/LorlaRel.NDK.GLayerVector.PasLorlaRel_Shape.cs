@@ -170,7 +170,7 @@ namespace LorlaRel.NDK
 								if ( oL_layer.joinState.SchemaRow == null )
 								{
 									syncJoin_h = 0 ;
-									syncJoin_i = o.Reader.GetSchemaTable( ).Rows.Count ;
+									syncJoin_i = o.Reader.GetSchemaTable( ).Rows.Count - 1 ;
 									if ( syncJoin_i >= syncJoin_h )
 									{
 										syncJoin_i = syncJoin_i + 1 ;
