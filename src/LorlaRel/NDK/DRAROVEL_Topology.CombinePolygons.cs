@@ -323,11 +323,11 @@ namespace LorlaRel.NDK
 				}
 				else
 				{
-					// The Atan2 result is moved into [0, 2π). For dx = -1, dy = -1 it gives -3π/4,
-					// which is stored as 5π/4.
+					// Angles run clockwise, as in the vertical case above. The Atan2 result is moved
+					// into [0, 2π). For dx = -1, dy = 1 it gives -3π/4, which is stored as 5π/4.
 					double dx = neighbour.StartPoint.X - origin.StartPoint.X;
 					double dy = neighbour.StartPoint.Y - origin.StartPoint.Y;
-					angle = System.Math.Atan2( dy, dx );
+					angle = System.Math.Atan2( -dy, dx );
 					if ( angle < 0d )
 					{
 						angle += 6.283185307179586;

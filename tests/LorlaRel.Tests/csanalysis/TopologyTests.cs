@@ -136,6 +136,37 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void SymmetricalDifferenceOfShearedSquaresHasTwoPieces()
+		{
+			DRAROVEL_LayerVector layer = new DRAROVEL_LayerVector();
+			// The squares (0,0)-(2,2) and (1,1)-(3,3) sheared by x + y / 2, so no edge is vertical.
+			DRAROVEL_Shape a = layer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePolygon);
+			a.AddPart();
+			foreach (double[] p in new[] { new[] { 0.0, 0 }, new[] { 1.0, 2 }, new[] { 3.0, 2 }, new[] { 2.0, 0 } })
+				a.AddPoint(GisDefs.GisPoint(p[0], p[1]));
+			DRAROVEL_Shape b = layer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePolygon);
+			b.AddPart();
+			foreach (double[] p in new[] { new[] { 1.5, 1 }, new[] { 2.5, 3 }, new[] { 4.5, 3 }, new[] { 3.5, 1 } })
+				b.AddPoint(GisDefs.GisPoint(p[0], p[1]));
+
+			DRAROVEL_Shape both = new DRAROVEL_Topology().SymmetricalDifference(a, b);
+
+			// Two L-shaped pieces of area 3 that touch at two corners, not one ring with a hole.
+			Assert.Equal(2, both.GetNumParts());
+			for (int part = 0; part < 2; part++)
+			{
+				double sum = 0;
+				int n = both.GetPartSize(part);
+				for (int i = 0; i < n; i++)
+				{
+					DRAROVEL_Point p = both.GetPoint(part, i), q = both.GetPoint(part, (i + 1) % n);
+					sum += p.X * q.Y - q.X * p.Y;
+				}
+				Assert.Equal(3, System.Math.Abs(sum / 2), 6);
+			}
+		}
+
+		[Fact]
 		public void RelationsOfTwoSquaresFollowTheirPosition()
 		{
 			DRAROVEL_LayerVector layer = new DRAROVEL_LayerVector();
