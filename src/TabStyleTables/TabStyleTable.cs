@@ -62,7 +62,7 @@ namespace TabStyleTables
 					// becomes 7.
 					width = (byte) System.Math.Min(System.Math.Max((int) this.pens[index].nPixelWidth, 1), 7);
 				}
-				// Each record starts with a type byte (1 pen, 2 brush, 4 symbol), and the same
+				// Each record starts with a type byte (1 pen, 2 brush, 3 font, 4 symbol), and the same
 				// code is passed to FlushIfFull. A pen record is 11 bytes: type, Int32 usage
 				// count, width, pattern, pointWidth and three colour bytes.
 				block.FlushIfFull(1);
@@ -95,6 +95,18 @@ namespace TabStyleTables
 				block.WriteByte((byte) (backColor >> 8));
 				block.WriteByte((byte) (backColor >> 16));
 			}
+			for (int index = 0; index < this.fontCount; index++)
+			{
+				// A font record is 37 bytes: type, Int32 usage count and the first 32 chars of the
+				// name, one byte each.
+				block.FlushIfFull(3);
+				block.WriteByte(3);
+				block.WriteInt32(this.fonts[index].nRefCount);
+				for (int i = 0; i < 32; i++)
+				{
+					block.WriteByte((byte) this.fonts[index].szFontName[i]);
+				}
+			}
 			for (int index = 0; index < this.symbolCount; index++)
 			{
 				block.FlushIfFull(4);
@@ -109,8 +121,8 @@ namespace TabStyleTables
 				block.WriteByte((byte) (symbolColor >> 8));
 				block.WriteByte((byte) (symbolColor >> 16));
 			}
-			// Commit runs once, after pens, brushes and symbols have all been written in that
-			// order.
+			// Commit runs once, after pens, brushes, fonts and symbols have all been written in
+			// that order.
 			block.CommitToFile();
 		}
 		

@@ -41,6 +41,11 @@ namespace Storage.IndexBlocks
             required = 13;
          }
          
+         else if( _switch1 == 3 )
+         {
+            required = 37;
+         }
+         
          else if( _switch1 == 4 )
          {
             required = 13;

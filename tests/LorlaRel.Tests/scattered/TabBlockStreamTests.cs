@@ -83,6 +83,49 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void StyleTableKeepsItsFontsWhenTheMapFileIsReadBack()
+		{
+			string path = TempPath(".map");
+			string idPath = Path.ChangeExtension(path, ".id");
+			try
+			{
+				TabFileStorage.TabFileStream map = new TabFileStorage.TabFileStream(
+					path, null, DRAROVEL_StreamMode.gisStreamCreate, null, null);
+				DRAROVEL_TABPenDef pen = default(DRAROVEL_TABPenDef);
+				pen.nLinePattern = 2;
+				Assert.Equal(1, map.GetPenIndex(pen));
+				foreach (string name in new[] { "Arial", "Courier New" })
+				{
+					DRAROVEL_TABFontDef font = default(DRAROVEL_TABFontDef);
+					font.__Initialize__();
+					name.CopyTo(0, font.szFontName, 0, name.Length);
+					map.GetFontIndex(font);
+				}
+				map.ReleaseAll();
+				map.Dispose();
+
+				DRAROVEL_FileTAB_MAP reader = new DRAROVEL_FileTAB_MAP(path, false);
+				try
+				{
+					reader.CursorOpen(0);
+					reader.ReadHeader();
+					Assert.Single(reader.TabPenDef);
+					Assert.Equal(2, reader.TabFontDef.Length);
+					Assert.Equal("Courier New", new string(reader.TabFontDef[1].szFontName).TrimEnd('\0'));
+				}
+				finally
+				{
+					reader.Free();
+				}
+			}
+			finally
+			{
+				File.Delete(path);
+				File.Delete(idPath);
+			}
+		}
+
+		[Fact]
 		public void AFullRootMovesItsEntriesDownAndHoldsOnlyNodes()
 		{
 			string path = TempPath(".map");
