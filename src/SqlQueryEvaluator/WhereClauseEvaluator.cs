@@ -1085,9 +1085,10 @@ namespace SqlQueryEvaluator {
 			for ( int i = 0; i < tokenCount; i++ ) {
 				entry = ValueStack[i];
 				if ( entry.Kind == SqlQueryEvaluator.EntryKind.Operator ) {
-					// When exactly one operator is pending, an AND over a constant equal to false,
-					// or an OR over a constant equal to true, already fixes the outcome, so it is
-					// returned without processing further tokens.
+					// When exactly one operator is pending, an AND over a constant equal to false
+					// with no OR anywhere after it, or an OR over a constant equal to true, already
+					// fixes the outcome, so it is returned without processing further tokens. A
+					// later OR ranks below the AND and can still make the whole filter true.
 					if ( OperatorStack.Count == 1 ) {
 						if ( LorlaRel.NDK.Units.GisDefs.VarEqual(
 							entry.Value,
@@ -1095,7 +1096,19 @@ namespace SqlQueryEvaluator {
 							) ) {
 							top = OperandStack.Peek();
 
-							if ( (top != null) && (top.Kind == SqlQueryEvaluator.EntryKind.Constant) &&
+							bool
+								orFollows = false;
+							for ( int j = i + 1; j < tokenCount; j++ ) {
+								if ( (ValueStack[j].Kind == SqlQueryEvaluator.EntryKind.Operator) &&
+									 LorlaRel.NDK.Units.GisDefs.VarEqual(
+										ValueStack[j].Value,
+										Borland.Vcl.VariantHelper.op_Implicit((int)SqlQueryEvaluator.CharValue.Or)
+										) ) {
+									orFollows = true;
+								}
+							}
+
+							if ( !orFollows && (top != null) && (top.Kind == SqlQueryEvaluator.EntryKind.Constant) &&
 								 (Borland.Vcl.Units.Variants.VarType(top.Value) == 11) &&
 								 LorlaRel.NDK.Units.GisDefs.VarEqual(top.Value, Borland.Vcl.VariantHelper.op_Implicit(false)) ) {
 								return Borland.Vcl.VariantHelper.op_Implicit(false);

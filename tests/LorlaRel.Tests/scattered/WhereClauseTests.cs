@@ -52,6 +52,14 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void FalseFirstTermBeforeAndLeavesALaterOrToDecide()
+		{
+			// (POP > 1000 AND NAME = 'x') OR CODE = 3
+			Assert.True(Test("(POP > 1000) AND NAME = 'x' OR CODE = 3", 10, "y", 3));
+			Assert.True(Test("FALSE AND NAME = 'x' OR CODE = 3", 10, "y", 3));
+		}
+
+		[Fact]
 		public void IsNullTestsANullField()
 		{
 			object nullValue = Borland.Vcl.Units.Variants.Null();
