@@ -52,6 +52,9 @@ namespace LayerLegend {
                                 } while (subIndex++ != subStop);
                             }
                         }
+                        if (result != null) {
+                            break;
+                        }
                         if (Legend.GIS_Viewer.Items[layerIndex] is DRAROVEL_LayerProject) {
                             var projectStop = (Legend.GIS_Viewer.Items[layerIndex] as DRAROVEL_LayerProject).Items.Count - 1;
                             subIndex = 0;
@@ -62,6 +65,9 @@ namespace LayerLegend {
                                         break;
                                     }
                                 } while (subIndex++ != projectStop);
+                            }
+                            if (result != null) {
+                                break;
                             }
                         }
                     } while (layerIndex++ != stop);
