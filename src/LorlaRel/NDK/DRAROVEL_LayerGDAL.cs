@@ -302,7 +302,7 @@ namespace LorlaRel.NDK
       // ImageDataSize stays zero unless band one exposed the flag checked when the file was
       // opened. In that case no pixels are read, but the requested byte count is still returned.
       if (ImageDataSize != 0) {
-        state.Count = 0;
+        state.Count = _offset;
         state.Index = 0;
         if (realBitCount == 24) {
           bytes = _bytes;
@@ -340,7 +340,7 @@ namespace LorlaRel.NDK
             // Each pass of this loop writes up to three bytes, band three first, then band two,
             // then band one. A three-band line therefore comes out in blue, green, red order.
             // State.Count moves once per band copied, while state.Index moves once per pixel.
-            while (state.Count < bytes) {
+            while (state.Count < _offset + bytes) {
               int pos = state.Index + state.Layers;
               // The check runs before any byte is read from the pinned buffers, so a pixel past
               // the shortest band buffer raises a read error instead of reading foreign memory.
