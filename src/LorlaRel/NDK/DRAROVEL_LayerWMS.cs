@@ -440,29 +440,28 @@ namespace LorlaRel.NDK
 			{
 				{i = 0; for( int i_ = wmsFile.ImageFormats.Count - 1; i <= i_; ++i )
 				{
-					// Pos == 1 only matches entries that start with the name. "PNG8" matches, but
-					// "image/png" does not, because Pos gives 7. Unmatched entries are taken as
-					// they stand and the loop goes on, so without a match imageFormat ends as the
-					// last listed format.
-					if ( posIgnoreCase( "PNG", wmsFile.ImageFormats[i] ) == 1 )
+					// The name may stand anywhere in the entry, so both "PNG8" and "image/png"
+					// match. Unmatched entries are taken as they stand and the loop goes on, so
+					// without a match imageFormat ends as the last listed format.
+					if ( posIgnoreCase( "PNG", wmsFile.ImageFormats[i] ) > 0 )
 					{
 						imageFormat 			= "image/png"		;
 
 						break						;
 					}
-					else if ( posIgnoreCase( "GIF", wmsFile.ImageFormats[i] ) == 1 )
+					else if ( posIgnoreCase( "GIF", wmsFile.ImageFormats[i] ) > 0 )
 					{
 						imageFormat 			= "image/gif"		;
 
 						break						;
 					}
-					else if ( posIgnoreCase( "JPG", wmsFile.ImageFormats[i] ) == 1 )
+					else if ( posIgnoreCase( "JPG", wmsFile.ImageFormats[i] ) > 0 || posIgnoreCase( "JPEG", wmsFile.ImageFormats[i] ) > 0 )
 					{
 						imageFormat 			= "image/jpeg"		;
 
 						break						;
 					}
-					else if ( posIgnoreCase( "TIFF", wmsFile.ImageFormats[i] ) == 1 )
+					else if ( posIgnoreCase( "TIFF", wmsFile.ImageFormats[i] ) > 0 )
 					{
 						imageFormat 			= "image/tiff"		;
 
