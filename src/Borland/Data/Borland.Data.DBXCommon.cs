@@ -156,7 +156,7 @@ namespace Borland.Data
 			{
 				// The value part is trimmed of surrounding spaces. Entries are appended, so
 				// existing names are not replaced.
-				entries.Add(string.Concat(List[LIndex], global::Strings.ResourceStrings.ResolveString(66822), Borland.Vcl.Units.SysUtils.Trim(List.get_ValueFromIndex(LIndex))));
+				entries.Add(string.Concat(List.get_Names(LIndex), global::Strings.ResourceStrings.ResolveString(66822), Borland.Vcl.Units.SysUtils.Trim(List.get_ValueFromIndex(LIndex))));
 			}
 		}}
 

@@ -198,6 +198,17 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void ClonedPropertiesHoldEachNameAndValueOnce()
+		{
+			TDBXProperties properties = new TDBXProperties();
+			properties["HostName"] = "srv";
+			string entry = properties.Clone().Properties.get_Strings(0);
+			// Whatever separator joins them, the copied entry is the name, then the value once.
+			Assert.StartsWith("HostName", entry);
+			Assert.Equal(entry.Length - "srv".Length, entry.IndexOf("srv"));
+		}
+
+		[Fact]
 		public void DelegateTableStorageReadsThroughTheStorageItWraps()
 		{
 			TDBXDelegateTableStorage storage = new TDBXDelegateTableStorage(new TwoRowStorage());
