@@ -75,12 +75,12 @@ namespace Borland.Data
 				String TraceMsg = default(String);
 				TraceMsg = Formatter.Comment(TDBXError.ErrorCodeToString(DBXError.ErrorCode) + Strings.ResourceStrings.ResolveString(75084) + DBXError.Message);
 				FDBXContext.Trace((TDBXTraceFlags.Error), TraceMsg);
-				// ErrorHandler is called only when Error tracing is on. With the flag off, errors
-				// are neither logged nor passed to the handler.
-				if (ErrorHandler != null)
-				{
-					ErrorHandler(DBXError);
-				}
+			}
+			// ErrorHandler is called whether or not Error tracing is on, since LogError took its
+			// place on the context.
+			if (ErrorHandler != null)
+			{
+				ErrorHandler(DBXError);
 			}
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

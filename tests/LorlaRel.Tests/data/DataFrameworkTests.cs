@@ -209,6 +209,22 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void TraceConnectionHandsErrorsToTheHandlerWithErrorTracingOff()
+		{
+			TDBXConnectionBuilder builder = new TDBXConnectionBuilder();
+			builder.Context = new TDBXContext();
+			builder.DelegateHead = new TDBXDelegateItem();
+			builder.DelegateHead.FProperties = new TDBXProperties();
+			TDBXError seen = null;
+			builder.Context.set_OnError(error => seen = error);
+			builder.Context.TraceFlags = TDBXTraceFlags.Connect;
+			TDBXTraceConnection connection = new TDBXTraceConnection(builder, new TDBXConsoleTraceOutput(), null, new TDBXDelegateConnection(builder, null), 1);
+
+			TDBXError thrown = Assert.Throws<TDBXError>(() => connection.FDBXContext.Error(29, "bad argument"));
+			Assert.Same(thrown, seen);
+		}
+
+		[Fact]
 		public void DelegateTableStorageReadsThroughTheStorageItWraps()
 		{
 			TDBXDelegateTableStorage storage = new TDBXDelegateTableStorage(new TwoRowStorage());
