@@ -89,7 +89,7 @@ namespace Borland.Vcl
                 // so a bit set in traceFlags excludes matching messages. Trace still runs for
                 // every message, logged or not.
                 LogTrace = ((TraceInfo.TraceFlag & traceFlags) == 0);
-                Trace(TraceInfo, LogTrace);
+                Trace(TraceInfo, ref LogTrace);
                 if (LogTrace)
                 {
                     string MessageString = TraceInfo.Message;
@@ -272,10 +272,10 @@ namespace Borland.Vcl
         }
 
         /// <summary>
-        /// Raises OnTrace for every message with its logging decision. LogTrace is received by
-        /// value here.
+        /// Raises OnTrace for every message with its logging decision, which the handler may
+        /// change.
         /// </summary>
-        protected internal virtual void Trace(TDBXTraceInfo TraceInfo, bool LogTrace)
+        protected internal virtual void Trace(TDBXTraceInfo TraceInfo, ref bool LogTrace)
         {
             if (onTrace != null)
                 onTrace(this, TraceInfo, ref LogTrace);

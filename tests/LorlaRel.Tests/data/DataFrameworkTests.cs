@@ -225,6 +225,19 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void MonitorLeavesOutAMessageItsTraceHandlerDeclines()
+		{
+			Borland.Vcl.TSQLMonitor monitor = new Borland.Vcl.TSQLMonitor(null);
+			monitor.set_OnTrace((object sender, TDBXTraceInfo info, ref bool log) => log = info.Message != "skip");
+			TDBXTraceInfo message = default(TDBXTraceInfo);
+			message.Message = "skip";
+			monitor.InvokeCallBack(message);
+			message.Message = "keep";
+			monitor.InvokeCallBack(message);
+			Assert.Equal(1, monitor.TraceCount);
+		}
+
+		[Fact]
 		public void DelegateTableStorageReadsThroughTheStorageItWraps()
 		{
 			TDBXDelegateTableStorage storage = new TDBXDelegateTableStorage(new TwoRowStorage());
