@@ -38,12 +38,12 @@ namespace Borland.Data {
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        protected internal virtual void GetStreamBytes(Borland.Data.TDBXStreamValue DbxValue, [System.Runtime.InteropServices.In] byte[] Buffer, long BufferOffset, long Length, long ReturnLength, ref Borland.Delphi.LongBool IsNull) {
+        protected internal virtual void GetStreamBytes(Borland.Data.TDBXStreamValue DbxValue, [System.Runtime.InteropServices.In] byte[] Buffer, long BufferOffset, long Length, ref long ReturnLength, ref Borland.Delphi.LongBool IsNull) {
             NotImplemented();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        protected internal virtual void GetStreamLength(Borland.Data.TDBXStreamValue DbxValue, long StreamLength, ref Borland.Delphi.LongBool IsNull) {
+        protected internal virtual void GetStreamLength(Borland.Data.TDBXStreamValue DbxValue, ref long StreamLength, ref Borland.Delphi.LongBool IsNull) {
             NotImplemented();
         }
 
