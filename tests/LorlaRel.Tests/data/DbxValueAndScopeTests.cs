@@ -31,5 +31,11 @@ namespace LorlaRel.Tests
 			Assert.EndsWith(" = 4", Borland.Vcl.Units.SqlExpr.ScopesToString(TTableScopes.tsTable | TTableScopes.tsSysTable));
 			Assert.EndsWith(" = 8", Borland.Vcl.Units.SqlExpr.ScopesToString(TTableScopes.tsTable | TTableScopes.tsSynonym));
 		}
+
+		[Fact]
+		public void ScopesWithoutTablesDoNotBeginWithAnOr()
+		{
+			Assert.Equal("1 = 2 or 1 = 4", Borland.Vcl.Units.SqlExpr.ScopesToString(TTableScopes.tsView | TTableScopes.tsSysTable));
+		}
 	}
 }

@@ -224,15 +224,15 @@ namespace Borland.Vcl.Units {
 				result += " = 1";
 			}
 			if ((scopes & TTableScopes.tsView) != 0) {
-				result += " or ";
+				if (result != "") { result += " or "; }
 				result += "1 = 2";
 			}
 			if ((scopes & TTableScopes.tsSysTable) != 0) {
-				result += " or ";
+				if (result != "") { result += " or "; }
 				result += "1 = 4";
 			}
 			if ((scopes & TTableScopes.tsSynonym) != 0) {
-				result += " or ";
+				if (result != "") { result += " or "; }
 				result += "1 = 8";
 			}
 			return result;
