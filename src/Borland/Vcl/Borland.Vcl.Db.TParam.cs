@@ -151,7 +151,7 @@ namespace Borland.Vcl
             }
             else
             {
-                Result = (TBcd)variantValue;
+                Result = FMTBcd.VarToBcd(variantValue);
                 Result.checkUninitFlag();
             }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using Borland.Delphi;
 using Borland.Vcl;
 using Xunit;
@@ -13,6 +14,26 @@ namespace LorlaRel.Tests
 			TParam param = new TParam((TCollection)null);
 			param.Value = (TDateTime)40000.5;
 			Assert.Equal(TFieldType.ftDateTime, param.DataType);
+		}
+
+		[Fact]
+		public void BcdParamSetAsCurrencyWritesItsValueAsBcd()
+		{
+			TParam param = new TParam((TCollection)null);
+			param.AsBCD = new Currency(12.34m);
+			IntPtr buffer = Marshal.AllocHGlobal(param.GetDataSize());
+			try
+			{
+				param.GetData(buffer);
+				TParam copy = new TParam((TCollection)null);
+				copy.DataType = TFieldType.ftBCD;
+				copy.SetData(buffer);
+				Assert.Equal(12.34m, (decimal)copy.AsBCD);
+			}
+			finally
+			{
+				Marshal.FreeHGlobal(buffer);
+			}
 		}
 
 		[Fact]
