@@ -344,7 +344,7 @@ namespace Borland.Vcl
         [PreserveSig()]
         [return: HRESULT()]
         int GetPriority(
-            out object nPriority);
+            out int nPriority);
 
         /// <summary>
         /// The reserved argument is passed through unchanged.
