@@ -88,7 +88,7 @@ namespace Borland.Vcl {
     /// </summary>
     [ComImportAttribute()]
     [InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
-    [GuidAttribute("00000000-0000-0000-0000-000000000000")]
+    [GuidAttribute("D82BE2B1-5764-11D0-A96E-00C04FD705A2")]
     public interface IShellChangeNotify {
         
         /// <summary>
