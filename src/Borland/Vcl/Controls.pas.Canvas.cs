@@ -230,6 +230,7 @@ namespace Borland.Vcl
 				if (deviceContext == null)
 				{
 					deviceContext = new TCanvasDC();
+					deviceContext.canvas = this;
 				}
 				// A context that is still held is reused; a new one is fetched only when the
 				// handle is zero.
@@ -401,6 +402,8 @@ namespace Borland.Vcl
         internal THwndWrapper hwndWrapper;
         // FinalizeNotify : TFinalizeHWNDNotify;
         internal TFinalizeHWNDNotify finalizeNotify;
+        // The canvas that holds this context, so FinalizeNotify can detach it.
+        internal TControlCanvas canvas;
 
         // procedure FinalizeNotify(Handle : HWND);
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -410,6 +413,10 @@ namespace Borland.Vcl
 			// passed to the callback.
 			if (hwndWrapper != null && handle != 0)
 			{
+				// As in FreeHandle, the canvas lets go of the context and leaves the shared list
+				// before the context is given back.
+				canvas.Handle = System.IntPtr.Zero;
+				Borland.Vcl.Units.Controls.ControlCanvasList.Remove(canvas);
 				Interop.NativeMethods.ReleaseDC(hwndWrapper.Handle, handle);
 				handle = System.IntPtr.Zero;
 			}
