@@ -331,8 +331,9 @@ namespace Borland.Vcl
         }
         
         /// <summary>
-        /// Maps a cell to a linear index whose order depends on ExpandStyle. emAddColumns and
-        /// emFixedSize use ColumnSpanIndex, and every other style uses RowSpanIndex.
+        /// Maps a cell to a linear index whose order depends on ExpandStyle, the inverse of
+        /// CellIndexToCell. emAddColumns and emFixedSize use RowSpanIndex, and every other style
+        /// uses ColumnSpanIndex.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected internal int CellToCellIndex(int AColumn, int ARow)
@@ -340,11 +341,11 @@ namespace Borland.Vcl
             int Result = default(int);
             if (expandStyle == Borland.Vcl.TExpandStyle.emAddColumns || expandStyle == Borland.Vcl.TExpandStyle.emFixedSize)
             {
-                Result = this[AColumn, ARow];
+                Result = get_RowSpanIndex(AColumn, ARow);
             }
             else
             {
-                Result = get_RowSpanIndex(AColumn, ARow);
+                Result = this[AColumn, ARow];
             }
             return Result;
         }
