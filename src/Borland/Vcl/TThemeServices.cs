@@ -296,7 +296,7 @@ namespace Borland.Vcl {
         /// </para>
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void DrawEdge([THandle] IntPtr DC, TThemedElementDetails Details, [In()] TRect R, uint Edge, uint Flags, TRect ContentRect) {
+        public void DrawEdge([THandle] IntPtr DC, TThemedElementDetails Details, [In()] TRect R, uint Edge, uint Flags, ref TRect ContentRect) {
             Gdi.MarginsLoader.DrawThemeEdgeChecked(this[Details.Element], DC, Details.Part, Details.State, R, Edge, Flags, out ContentRect);
         }
 
