@@ -476,14 +476,17 @@ namespace Borland.Vcl {
         internal bool interceptMouseEnabled;
         /// <summary>
         /// Hit test handler for this control. While InterceptMouse is false the result is set to
-        /// -1, which lets mouse hits through to what lies beneath. While it is true the result is
-        /// left exactly as it arrived.
+        /// -1, which lets mouse hits through to what lies beneath. While it is true the inherited
+        /// hit test decides, so the control receives the mouse.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [Borland.Delphi.MessageMethod(132)]
         public virtual void WMNCHitTest(ref TWMPosition Message) {
             if (!(this.interceptMouseEnabled)) {
                 Message.Result = (System.IntPtr) (-1);
+            }
+            else {
+                base.WMNCHitTest(ref Message);
             }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
