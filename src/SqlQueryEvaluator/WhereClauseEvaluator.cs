@@ -1096,22 +1096,22 @@ namespace SqlQueryEvaluator {
 							) ) {
 							top = OperandStack.Peek();
 
-							bool
-								orFollows = false;
-							for ( int j = i + 1; j < tokenCount; j++ ) {
-								if ( (ValueStack[j].Kind == SqlQueryEvaluator.EntryKind.Operator) &&
-									 LorlaRel.NDK.Units.GisDefs.VarEqual(
-										ValueStack[j].Value,
-										Borland.Vcl.VariantHelper.op_Implicit((int)SqlQueryEvaluator.CharValue.Or)
-										) ) {
-									orFollows = true;
-								}
-							}
-
-							if ( !orFollows && (top != null) && (top.Kind == SqlQueryEvaluator.EntryKind.Constant) &&
+							if ( (top != null) && (top.Kind == SqlQueryEvaluator.EntryKind.Constant) &&
 								 (Borland.Vcl.Units.Variants.VarType(top.Value) == 11) &&
 								 LorlaRel.NDK.Units.GisDefs.VarEqual(top.Value, Borland.Vcl.VariantHelper.op_Implicit(false)) ) {
-								return Borland.Vcl.VariantHelper.op_Implicit(false);
+								bool
+									orFollows = false;
+								for ( int j = i + 1; ( j < tokenCount ) && !orFollows; j++ ) {
+									orFollows = (ValueStack[j].Kind == SqlQueryEvaluator.EntryKind.Operator) &&
+										LorlaRel.NDK.Units.GisDefs.VarEqual(
+											ValueStack[j].Value,
+											Borland.Vcl.VariantHelper.op_Implicit((int)SqlQueryEvaluator.CharValue.Or)
+											);
+								}
+
+								if ( !orFollows ) {
+									return Borland.Vcl.VariantHelper.op_Implicit(false);
+								}
 							}
 						} else if ( LorlaRel.NDK.Units.GisDefs.VarEqual(
 							entry.Value,
