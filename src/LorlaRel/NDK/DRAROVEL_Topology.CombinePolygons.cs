@@ -584,7 +584,7 @@ namespace LorlaRel.NDK
 			// empty. Nothing is combined in that case.
 			if ( shapeA.GetPartSize( 0 ) < 3 )
 			{
-				if ( combineType == DRAROVEL_TopologyCombineType.gisTopologyCombineTypeSymmetricalDifference )
+				if ( combineType == DRAROVEL_TopologyCombineType.gisTopologyCombineTypeUnion || combineType == DRAROVEL_TopologyCombineType.gisTopologyCombineTypeSymmetricalDifference )
 				{
 					result = shapeB.CreateCopy() as DRAROVEL_ShapePolygon;
 				}
@@ -592,7 +592,10 @@ namespace LorlaRel.NDK
 			else
 			if ( shapeB.GetPartSize( 0 ) < 3 )
 			{
-				result = shapeA.CreateCopy() as DRAROVEL_ShapePolygon;
+				if ( combineType != DRAROVEL_TopologyCombineType.gisTopologyCombineTypeIntersection )
+				{
+					result = shapeA.CreateCopy() as DRAROVEL_ShapePolygon;
+				}
 			}
 			else
 			{
@@ -603,7 +606,7 @@ namespace LorlaRel.NDK
 				if ( (OperandA as Collections.Shape).PointCount == 0 )
 				{
 					LorlaRel.NDK.Units.GisDefs.FreeObject( ref OperandA );
-					if ( combineType == DRAROVEL_TopologyCombineType.gisTopologyCombineTypeSymmetricalDifference )
+					if ( combineType == DRAROVEL_TopologyCombineType.gisTopologyCombineTypeUnion || combineType == DRAROVEL_TopologyCombineType.gisTopologyCombineTypeSymmetricalDifference )
 					{
 						result = shapeB.CreateCopy() as DRAROVEL_ShapePolygon;
 					}
@@ -615,7 +618,10 @@ namespace LorlaRel.NDK
 					{
 						LorlaRel.NDK.Units.GisDefs.FreeObject( ref OperandA );
 						LorlaRel.NDK.Units.GisDefs.FreeObject( ref OperandB );
-						result = shapeA.CreateCopy() as DRAROVEL_ShapePolygon;
+						if ( combineType != DRAROVEL_TopologyCombineType.gisTopologyCombineTypeIntersection )
+						{
+							result = shapeA.CreateCopy() as DRAROVEL_ShapePolygon;
+						}
 					}
 					else
 					{

@@ -136,6 +136,28 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void UnionWithAnEmptyPolygonIsTheOtherAndTheirIntersectionIsEmpty()
+		{
+			DRAROVEL_LayerVector layer = new DRAROVEL_LayerVector();
+			DRAROVEL_Shape b = square(layer, 0, 0, 2);
+			// One repeated point keeps part 0 under three points; two distinct points are closed
+			// to three but load as no ring.
+			foreach (double[] xy in new[] { new[] { 1.0, 1, 1, 1, 1, 1 }, new[] { 0.0, 0, 1, 1 } })
+			{
+				DRAROVEL_Shape a = layer.CreateShape(DRAROVEL_ShapeType.gisShapeTypePolygon);
+				a.AddPart();
+				for (int i = 0; i < xy.Length; i += 2)
+					a.AddPoint(GisDefs.GisPoint(xy[i], xy[i + 1]));
+
+				DRAROVEL_Shape union = new DRAROVEL_Topology().Union(a, b);
+
+				Assert.NotNull(union);
+				Assert.Equal(4, (union as DRAROVEL_ShapePolygon).Area(), 6);
+				Assert.Null(new DRAROVEL_Topology().Intersection(b, a));
+			}
+		}
+
+		[Fact]
 		public void SymmetricalDifferenceOfShearedSquaresHasTwoPieces()
 		{
 			DRAROVEL_LayerVector layer = new DRAROVEL_LayerVector();
