@@ -229,12 +229,14 @@ namespace LorlaRel.NDK
 						return result;
 					}
 				}
-				// A node created on this branch is not put into SpatialIndex, so StartPos and
-				// StopPos cannot find it by position.
+				// A node created on this branch takes _id as its Count, so the next link end with
+				// the same id finds it, and it is put into SpatialIndex so StartPos and StopPos
+				// find it by position.
 				node = new ShortestPathNodes.ShapeBuffer();
-				node.Count = this.NextNodeId();
+				node.Count = _id;
 				node.Origin = _ptg;
 				this.Nodes.Add(node);
+				SpatialIndex.Insert(LorlaRel.NDK.Units.GisDefs.GisExtent(node.Origin.X, node.Origin.Y, node.Origin.X, node.Origin.Y), (this.Nodes.Count - 1));
 				node.Id = node.Id + 1;
 				result = node;
 			}

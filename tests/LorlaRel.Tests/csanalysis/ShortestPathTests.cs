@@ -39,6 +39,22 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void NodesMadeFromIdsAreFoundByIdAndByPosition()
+		{
+			DRAROVEL_ShortestPath path = new DRAROVEL_ShortestPath(null);
+			path.LoadTheData(new DRAROVEL_LayerVector());
+
+			object start = path.GetNodeAt(GisDefs.GisPoint(0, 0), 100);
+			object stop = path.GetNodeAt(GisDefs.GisPoint(10, 0), 200);
+			path.StartPos(GisDefs.GisPoint(0.1, 0.1), 1);
+			path.StopPos(GisDefs.GisPoint(9.9, 0.1), 1);
+
+			Assert.Same(start, path.StartNode);
+			Assert.Same(stop, path.StopNode);
+			Assert.Same(stop, path.GetNodeAt(GisDefs.GisPoint(10, 0), 200));
+		}
+
+		[Fact]
 		public void EachLinkReportsTheCostAndLengthOfItsOwnRoad()
 		{
 			DRAROVEL_LayerVector layer = new DRAROVEL_LayerVector();
