@@ -210,7 +210,7 @@ namespace LorlaRel.NDK
 			HandleQuad TheSave = default;
 			CreatePenHandle(ref TheSave, this);
 			CreateBrushHandle(ref TheSave, this);
-			int ARop    = NativeMethods.SetROP2(Handle, 1);
+			int ARop    = NativeMethods.SetROP2(Handle, LorlaRel.NDK.Units.GisGDI.PermutationTable[(int)pen.Mode]);
 			try
 			{
 				NativeMethods.MoveToEx(Handle, _x1, _y1, out TPoint ThisTempTPoint);
