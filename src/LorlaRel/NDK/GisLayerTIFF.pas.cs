@@ -1847,7 +1847,7 @@ namespace LorlaRel.NDK {
 					int stripIndex = line / RowsPerStrip ;
 					strip = Strips [stripIndex] ;
 					samples = new ushort [ System.Math.Max ( 3 * _count , 0 ) ] ;
-					int position = ( int ) ( strip.StripOffsets + ( ( long ) ( realLineWidth * row ) + ( start + 3 ) ) * 2 ) ;
+					int position = ( int ) ( strip.StripOffsets + ( ( long ) ( realLineWidth * row ) + 3 * start ) * 2 ) ;
 					fileStream.Position = position ;
 					for ( int idx = 0 ; idx <= 3 * _count - 1 ; idx ++ ) {
 						fileStream.Read ( ref samples [idx] ) ;

@@ -125,6 +125,38 @@ namespace LorlaRel.Tests
 			AssertNear(Color.FromArgb(120, 120, 120), Cell(viewer, layer.Extent, true));
 		}
 
+		[Fact]
+		public void Rgb48TiffGridValuesFromAColumnAreThoseOfThatColumn()
+		{
+			// 3x1 of 16-bit RGB, red samples 100, 200, 300; read as a grid of band 1 from column 1
+			MemoryStream m = new MemoryStream();
+			BinaryWriter w = new BinaryWriter(m);
+			w.Write((ushort)0x4949); w.Write((ushort)42); w.Write(8u);
+			w.Write((ushort)9);
+			Entry(w, 256, 3, 1, 3);      // width
+			Entry(w, 257, 3, 1, 1);      // height
+			Entry(w, 258, 3, 3, 122);    // 16 bits per sample, at 122
+			Entry(w, 259, 3, 1, 1);      // no compression
+			Entry(w, 262, 3, 1, 2);      // RGB
+			Entry(w, 273, 4, 1, 128);    // strip offset
+			Entry(w, 277, 3, 1, 3);      // three samples
+			Entry(w, 278, 3, 1, 1);      // rows per strip
+			Entry(w, 279, 4, 1, 18);     // strip bytes
+			w.Write(0u);
+			w.Write((ushort)16); w.Write((ushort)16); w.Write((ushort)16);
+			foreach (ushort red in new ushort[] { 100, 200, 300 }) {
+				w.Write(red); w.Write((ushort)7); w.Write((ushort)9);
+			}
+			DRAROVEL_LayerTIFF layer = new DRAROVEL_LayerTIFF();
+			layer.Params.Pixel.GridBand = 1;
+			DRAROVEL_ViewerBmp viewer = Drawn(layer, Write("rgb48.tif", m.ToArray()));
+			float[] cells = new float[2];
+
+			layer.GetGridValues(ref cells, 0, 1, 2);
+
+			Assert.Equal(new[] { 200f, 300f }, cells);
+		}
+
 		private static byte[] Png()
 		{
 			using (Bitmap b = new Bitmap(2, 2, PixelFormat.Format32bppArgb))
