@@ -1006,8 +1006,7 @@ namespace LorlaRel.NDK {
 					int size = header.Height / header.Pitch * ( header.Pitch + ExtraSamplesCount ) ;
 					int start = _start / header.Pitch * ( header.Pitch + ExtraSamplesCount ) ;
 					header.Palette = new byte [ System.Math.Max ( size , 0 ) ] ;
-					int offset = header.Columns / header.Pitch * ( header.Pitch + ExtraSamplesCount ) ;
-					result = DecodeLine ( header.Palette , offset , line , start , size , -1 ) ;
+					result = DecodeLine ( header.Palette , 0 , line , start , size , -1 ) ;
 					UnpackExtraSamples ( ref _buffer , this , ref header ) ;
 				}
 				else {

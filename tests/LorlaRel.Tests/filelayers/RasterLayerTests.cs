@@ -157,6 +157,37 @@ namespace LorlaRel.Tests
 			Assert.Equal(new[] { 200f, 300f }, cells);
 		}
 
+		[Fact]
+		public void PackBitsRgbaTiffRowIsReadToTheGivenBufferOffset()
+		{
+			// 2x1 of RGBA compressed as one literal run: red, then blue, both opaque
+			MemoryStream m = new MemoryStream();
+			BinaryWriter w = new BinaryWriter(m);
+			w.Write((ushort)0x4949); w.Write((ushort)42); w.Write(8u);
+			w.Write((ushort)10);
+			Entry(w, 256, 3, 1, 2);      // width
+			Entry(w, 257, 3, 1, 1);      // height
+			Entry(w, 258, 3, 4, 134);    // 8 bits per sample, at 134
+			Entry(w, 259, 3, 1, 32773);  // PackBits
+			Entry(w, 262, 3, 1, 2);      // RGB
+			Entry(w, 273, 4, 1, 142);    // strip offset
+			Entry(w, 277, 3, 1, 4);      // four samples
+			Entry(w, 278, 3, 1, 1);      // rows per strip
+			Entry(w, 279, 4, 1, 9);      // strip bytes
+			Entry(w, 338, 3, 1, 2);      // the fourth is alpha
+			w.Write(0u);
+			w.Write((ushort)8); w.Write((ushort)8); w.Write((ushort)8); w.Write((ushort)8);
+			w.Write(new byte[] { 7, 255, 0, 0, 255, 0, 0, 255, 255 });
+			DRAROVEL_LayerTIFF layer = new DRAROVEL_LayerTIFF();
+			DRAROVEL_ViewerBmp viewer = Drawn(layer, Write("rgba.tif", m.ToArray()));
+			byte[] row = new byte[9];
+
+			layer.GetRawLine(ref row, 3, 0, 0, 6);
+
+			// blue, green, red of each pixel after the first three bytes
+			Assert.Equal(new byte[] { 0, 0, 0, 0, 0, 255, 255, 0, 0 }, row);
+		}
+
 		private static byte[] Png()
 		{
 			using (Bitmap b = new Bitmap(2, 2, PixelFormat.Format32bppArgb))
