@@ -12,6 +12,7 @@ namespace LorlaRel.NDK
         internal double FileScale;
         internal float[] Float32Samples;
         internal int CachedLine;
+        internal int CachedColumn;
 
         /// <summary>
         /// Constructor.
@@ -218,9 +219,10 @@ namespace LorlaRel.NDK
                 // 0.5 gives column 200.
                 int id0 = (int)(System.Int64)(
                     System.Math.Round(_start / 3 / FileScale));
-                // The cache key is the file row together with the scale. When both match, the
-                // samples from the previous call are reused and the stream is not touched.
-                if ((CachedLine != band1byteposy) || (CachedZoom != FileScale)) {
+                // The cache key is the file row together with the scale and the first column. When
+                // all match, the samples from the previous call are reused and the stream is not
+                // touched.
+                if ((CachedLine != band1byteposy) || (CachedZoom != FileScale) || (CachedColumn != id0)) {
                     i = 0;
                     // sc starts at half a step so that sampling is centred. Each column adds
                     // FileScale, and a sample is kept whenever sc reaches 1. With FileScale 0.5,
@@ -269,6 +271,7 @@ namespace LorlaRel.NDK
 
                     CachedZoom = FileScale;
                     CachedLine = band1byteposy;
+                    CachedColumn = id0;
                 }
                 idx = 0;
                 // Bytes are taken from the TColor value lowest first, so its low byte lands at

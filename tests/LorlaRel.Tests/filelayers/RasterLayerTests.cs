@@ -337,6 +337,23 @@ namespace LorlaRel.Tests
 			Assert.False(layer.GetGrid(GisDefs.GisExtent(10, 10, 13, 12), grid));
 		}
 
+		[Fact]
+		public void BtRowReadAgainFromALaterColumnIsColouredFromThatColumn()
+		{
+			DRAROVEL_ViewerBmp viewer = new DRAROVEL_ViewerBmp(30, 20);
+			DRAROVEL_LayerBT layer = new DRAROVEL_LayerBT();
+			layer.Path = BtGrid();
+			layer.UseConfig = false;
+			viewer.Add(layer);
+			byte[] whole = new byte[9], part = new byte[6];
+
+			layer.GetRawLine(ref whole, 0, 0, 0, 9);
+			layer.GetRawLine(ref part, 0, 0, 3, 6);
+
+			Assert.NotEqual(whole.Take(3), whole.Skip(3).Take(3));
+			Assert.Equal(whole.Skip(3), part);
+		}
+
 		private static byte[] Ascii(string _text, int _length)
 		{
 			return Encoding.ASCII.GetBytes(_text.PadRight(_length));
