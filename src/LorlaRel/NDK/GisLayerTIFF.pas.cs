@@ -1201,7 +1201,7 @@ namespace LorlaRel.NDK {
 				int planeLineWidth = realLineWidth / 3 ;
 				int lineBytes ;
 				if ( is48BitsPerPixel ) {
-					lineBytes = 2 * planeLineWidth ;
+					lineBytes = planeLineWidth ;
 				}
 				else {
 					lineBytes = planeLineWidth ;
@@ -1466,7 +1466,7 @@ namespace LorlaRel.NDK {
 					int stripIndex = line / RowsPerStrip ;
 					strip = Strips [stripIndex] ;
 					samples = new ushort [ System.Math.Max ( _bytes , 0 ) ] ;
-					int position = ( int ) ( strip.StripOffsets + ( ( long ) ( realLineWidth * row ) + _start ) * 2 ) ;
+					int position = ( int ) ( strip.StripOffsets + ( long ) ( realLineWidth * row ) + _start * 2 ) ;
 					fileStream.Position = position ;
 					for ( int idx = 0 ; idx <= _bytes - 1 ; idx ++ ) {
 						fileStream.Read ( ref samples [idx] ) ;
@@ -1477,7 +1477,7 @@ namespace LorlaRel.NDK {
 					bandOffset = 0 ;
 					int stripIndex = band * ( ( ImageHeight + RowsPerStrip - 1 ) / RowsPerStrip ) + line / RowsPerStrip ;
 					strip = Strips [stripIndex] ;
-					int lineBytes = 2 * ( realLineWidth / 3 ) ;
+					int lineBytes = realLineWidth / 3 ;
 					int position = ( int ) ( strip.StripOffsets + lineBytes * row + ( start << 1 ) ) ;
 					samples = new ushort [ System.Math.Max ( count , 0 ) ] ;
 					fileStream.Position = position ;
@@ -1645,7 +1645,7 @@ namespace LorlaRel.NDK {
 					else if ( is48BitsPerPixel ) {
 						int stripIndex = _pt.Y / RowsPerStrip ;
 						int row = _pt.Y % RowsPerStrip ;
-						long position = Strips [stripIndex].StripOffsets + ( uint ) ( 2 * realLineWidth * row + 6 * _pt.X ) ;
+						long position = Strips [stripIndex].StripOffsets + ( uint ) ( realLineWidth * row + 6 * _pt.X ) ;
 						fileStream.Position = position ;
 						fileStream.Read ( ref samples [0] , 2 ) ;
 						fileStream.Read ( ref samples [1] , 2 ) ;
@@ -1791,7 +1791,7 @@ namespace LorlaRel.NDK {
 						int row = line % RowsPerStrip ;
 						samples = new ushort [ System.Math.Max ( count * 3 , 0 ) ] ;
 						long stripOffset = Strips [stripIndex].StripOffsets ;
-						long lineOffset = 2 * realLineWidth * row ;
+						long lineOffset = realLineWidth * row ;
 						long startOffset = 6 * start ;
 						long position = stripOffset + lineOffset + startOffset ;
 						fileStream.Position = position ;
@@ -1846,7 +1846,7 @@ namespace LorlaRel.NDK {
 					int stripIndex = line / RowsPerStrip ;
 					strip = Strips [stripIndex] ;
 					samples = new ushort [ System.Math.Max ( 3 * _count , 0 ) ] ;
-					int position = ( int ) ( strip.StripOffsets + ( ( long ) ( realLineWidth * row ) + 3 * start ) * 2 ) ;
+					int position = ( int ) ( strip.StripOffsets + ( long ) ( realLineWidth * row ) + 6 * start ) ;
 					fileStream.Position = position ;
 					for ( int idx = 0 ; idx <= 3 * _count - 1 ; idx ++ ) {
 						fileStream.Read ( ref samples [idx] ) ;
@@ -1857,7 +1857,7 @@ namespace LorlaRel.NDK {
 					bandOffset = 0 ;
 					int stripIndex = band * ( ( ImageHeight + RowsPerStrip - 1 ) / RowsPerStrip ) + line / RowsPerStrip ;
 					strip = Strips [stripIndex] ;
-					int lineBytes = 2 * ( realLineWidth / 3 ) ;
+					int lineBytes = realLineWidth / 3 ;
 					int position = ( int ) ( strip.StripOffsets + lineBytes * row + ( start << 1 ) ) ;
 					samples = new ushort [ System.Math.Max ( count , 0 ) ] ;
 					fileStream.Position = position ;

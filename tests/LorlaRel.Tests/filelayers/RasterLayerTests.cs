@@ -158,6 +158,39 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void Rgb48TiffSecondRowOfAStripIsReadFromThatRow()
+		{
+			// 1x2 of 16-bit RGB in one strip: (1, 2, 3) above (400, 500, 600)
+			MemoryStream m = new MemoryStream();
+			BinaryWriter w = new BinaryWriter(m);
+			w.Write((ushort)0x4949); w.Write((ushort)42); w.Write(8u);
+			w.Write((ushort)9);
+			Entry(w, 256, 3, 1, 1);      // width
+			Entry(w, 257, 3, 1, 2);      // height
+			Entry(w, 258, 3, 3, 122);    // 16 bits per sample, at 122
+			Entry(w, 259, 3, 1, 1);      // no compression
+			Entry(w, 262, 3, 1, 2);      // RGB
+			Entry(w, 273, 4, 1, 128);    // strip offset
+			Entry(w, 277, 3, 1, 3);      // three samples
+			Entry(w, 278, 3, 1, 2);      // rows per strip
+			Entry(w, 279, 4, 1, 12);     // strip bytes
+			w.Write(0u);
+			w.Write((ushort)16); w.Write((ushort)16); w.Write((ushort)16);
+			foreach (ushort v in new ushort[] { 1, 2, 3, 400, 500, 600 })
+				w.Write(v);
+			DRAROVEL_LayerTIFF layer = new DRAROVEL_LayerTIFF();
+			DRAROVEL_ViewerBmp viewer = new DRAROVEL_ViewerBmp(20, 40);
+			layer.Path = Write("rgb48rows.tif", m.ToArray());
+			layer.UseConfig = false;
+			viewer.Add(layer);
+			double[] vals = new double[3];
+
+			Assert.True(layer.ContainsPoint(new Borland.Vcl.TPoint(0, 1), vals));
+
+			Assert.Equal(new double[] { 600, 500, 400 }, vals);
+		}
+
+		[Fact]
 		public void PackBitsRgbaTiffRowIsReadToTheGivenBufferOffset()
 		{
 			// 2x1 of RGBA compressed as one literal run: red, then blue, both opaque
