@@ -169,9 +169,9 @@ namespace LorlaRel.NDK
         {
         }
         /// <summary>
-        /// Position, the sync marker and Size all start at -1. Buffers stay null until the first
-        /// Read or Write. Events are stored by the base constructor, not here; the one-argument
-        /// constructor leaves them null.
+        /// Position, the sync marker and Size start at the given stream's position and size, or at
+        /// -1 when no stream is given. Buffers stay null until the first Read or Write. Events are
+        /// stored by the base constructor, not here; the one-argument constructor leaves them null.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected internal void doCreate(                 [System.Runtime.InteropServices.In]       Borland.Vcl.TStream _stream,
@@ -179,9 +179,9 @@ namespace LorlaRel.NDK
                                          [System.Runtime.InteropServices.In][System.Runtime.InteropServices.DefaultParameterValue(null)]                DRAROVEL_ReadWriteEvent _onwrite)
         {
             innerStream = _stream   ;
-            logicalPosition = -1;
-            syncPosition = -1;
-            streamLength = -1;
+            logicalPosition = ( _stream != null ) ? _stream.Position : -1;
+            syncPosition = logicalPosition;
+            streamLength = ( _stream != null ) ? _stream.Size : -1;
             readEventTag = "";
             bufferReadIndex = 0;
             bufferValidCount = 0;

@@ -48,6 +48,22 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void AStreamOverExistingDataTakesItsSizeAndSeeksFromTheEnd()
+		{
+			TMemoryStream inner = new TMemoryStream();
+			inner.Write(new byte[] { 10, 20, 30, 40, 50 }, 0, 5);
+			inner.Position = 0;
+			DRAROVEL_BufferedStream s = new DRAROVEL_BufferedStream(inner);
+			Assert.Equal(5, s.Size);
+			Assert.False(s.Eof());
+			s.Seek(2, TSeekOrigin.soEnd);
+			byte[] one = new byte[1];
+			s.Read(ref one, 0, 1);
+			Assert.Equal(40, one[0]);
+			Assert.Equal(4, s.Position);
+		}
+
+		[Fact]
 		public void AppendModeWritesIntoTheExistingFile()
 		{
 			string path = Path.Combine(Path.GetTempPath(), "bfs-" + Guid.NewGuid().ToString("N") + ".txt");
