@@ -261,13 +261,14 @@ namespace LorlaRel.NDK
 				}
 				
 				setExtent ( extent ) ;
-				// Only these two level strings set CS, and any other value leaves it unchanged.
-				if ( Borland.Delphi.Units.System.CompareStrings ( Borland.Delphi.Units.System.SubBytesToStringNull ( buffers.Section21 , 0 , 5 ) , "DTED0" ) == 0 )
+				// Section21 is the DSI horizontal datum code. Only these two datum codes set CS,
+				// and any other value leaves it unchanged.
+				if ( Borland.Delphi.Units.System.CompareStrings ( Borland.Delphi.Units.System.SubBytesToStringNull ( buffers.Section21 , 0 , 5 ) , "WGS84" ) == 0 )
 				{
 					// EPSG 4326 is WGS 84 and 4322 is WGS 72.
 					CS = LorlaRel.NDK.Units.GisCsSystems.CSGeographicCoordinateSystemList (  ) . ByEPSG ( 4326 ) ;
 				}
-				else if ( Borland.Delphi.Units.System.CompareStrings ( Borland.Delphi.Units.System.SubBytesToStringNull ( buffers.Section21 , 0 , 5 ) , "DTED1" ) == 0 )
+				else if ( Borland.Delphi.Units.System.CompareStrings ( Borland.Delphi.Units.System.SubBytesToStringNull ( buffers.Section21 , 0 , 5 ) , "WGS72" ) == 0 )
 				{
 					CS = LorlaRel.NDK.Units.GisCsSystems.CSGeographicCoordinateSystemList (  ) . ByEPSG ( 4322 ) ;
 				}

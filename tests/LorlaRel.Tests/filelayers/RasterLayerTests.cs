@@ -400,7 +400,8 @@ namespace LorlaRel.Tests
 			MemoryStream m = new MemoryStream();
 			BinaryWriter w = new BinaryWriter(m);
 			w.Write(Ascii("UHL10163000E0450000N03000300NA  U              00030003", 80));
-			w.Write(Ascii("DSIU", 648));
+			// product level DTED1 at DSI byte 60, horizontal datum WGS72 at byte 145
+			w.Write(Ascii("DSIU".PadRight(59) + "DTED1".PadRight(85) + "WGS72", 648));
 			w.Write(Ascii("ACC", 2700));
 			for (int x = 0; x < 3; x++) {
 				w.Write(new byte[] { 0xAA, 0, 0, (byte)x, 0, (byte)x, 0, 0 });
@@ -426,6 +427,7 @@ namespace LorlaRel.Tests
 			// the middle column's northern post
 			Assert.True(layer.Locate(GisDefs.GisPoint(16.5125, 45.02), ref rgb, ref vals, ref transparent));
 			Assert.Equal(202, vals[0]);
+			Assert.Equal(4322, layer.CS.EPSG);
 		}
 
 		/// <summary>
