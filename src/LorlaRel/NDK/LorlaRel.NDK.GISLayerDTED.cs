@@ -10,9 +10,10 @@ namespace LorlaRel.NDK
 		internal double Scale;
 		internal int CachedLine;
 		/// <summary>
-		/// Swaps the bytes of the first _length LineBuffer entries in place, and a length of zero
-		/// or less does nothing. Run it once per fresh read, since a second swap restores the file
-		/// order.
+		/// Decodes the first _length LineBuffer entries in place from the file's signed magnitude,
+		/// high byte first, as ContainsPoint does, and a length of zero or less does nothing. Run it
+		/// once per fresh read, since the file bytes are not kept. Example: file bytes 0x80, 0x05
+		/// give -5, and 0xFF, 0xFF give the no-data -32767.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected internal void convertLineToLE ( [System.Runtime.InteropServices.In] int _length )
@@ -29,6 +30,11 @@ namespace LorlaRel.NDK
 				do
 				{
 					LineBuffer [ index ] = LorlaRel.NDK.Units.GisLayerPixel.SwapSmallInt ( LineBuffer [ index ] ) ;
+					if ( LineBuffer [ index ] < 0 )
+					{
+						LineBuffer [ index ] = (short)( - ( LineBuffer [ index ] & 32767 ) ) ;
+					}
+					
 					index ++ ;
 				}
 				while ( ! ( index == last ) ) ;

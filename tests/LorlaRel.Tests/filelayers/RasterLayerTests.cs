@@ -396,7 +396,8 @@ namespace LorlaRel.Tests
 		public void DtedCellOpensWithItsExtentAndHeights()
 		{
 			// a cell of 3x3 posts 30 seconds apart from 16 30' E, 45 N; the post in column x and
-			// row i from the south is 100 * (x + 1) + i metres high
+			// row i from the south is 100 * (x + 1) + i metres high, but the south-west post is
+			// 5 metres below sea level
 			MemoryStream m = new MemoryStream();
 			BinaryWriter w = new BinaryWriter(m);
 			w.Write(Ascii("UHL10163000E0450000N03000300NA  U              00030003", 80));
@@ -406,7 +407,8 @@ namespace LorlaRel.Tests
 			for (int x = 0; x < 3; x++) {
 				w.Write(new byte[] { 0xAA, 0, 0, (byte)x, 0, (byte)x, 0, 0 });
 				for (int i = 0; i < 3; i++) {
-					int h = 100 * (x + 1) + i;
+					// 0x8005 is -5 in signed magnitude
+					int h = x + i == 0 ? 0x8005 : 100 * (x + 1) + i;
 					w.Write(new byte[] { (byte)(h >> 8), (byte)h });
 				}
 				w.Write(0);
@@ -428,6 +430,10 @@ namespace LorlaRel.Tests
 			Assert.True(layer.Locate(GisDefs.GisPoint(16.5125, 45.02), ref rgb, ref vals, ref transparent));
 			Assert.Equal(202, vals[0]);
 			Assert.Equal(4322, layer.CS.EPSG);
+			Assert.Equal(-5, layer.MinHeight);
+			float[][] grid = { new float[3], new float[3], new float[3] };
+			Assert.True(layer.GetGrid(layer.Extent, grid));
+			Assert.Equal(new float[] { -5, 200, 300 }, grid[2]);
 		}
 
 		/// <summary>
