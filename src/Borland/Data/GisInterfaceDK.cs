@@ -441,8 +441,13 @@ namespace Borland.Data {
 				IsNull = LongTrue;
 			} else {
 				IsNull = LongFalse;
-				// The value is read as a boolean and stored as a 16-bit 1 or 0.
-				if (dbxValue.GetBoolean()) {
+				// A boolean column is stored as a 16-bit 1 or 0; any other column as its 16-bit
+				// number, low byte first.
+				if (dbxValue.ValueType.DataType != TDBXDataTypes.BooleanType) {
+					short number = dbxValue.GetInt16();
+					Value[0] = (byte)number;
+					Value[1] = (byte)(number >> 8);
+				} else if (dbxValue.GetBoolean()) {
 					Value[0] = 1;
 					Value[1] = 0;
 				} else {

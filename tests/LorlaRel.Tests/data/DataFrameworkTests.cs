@@ -59,8 +59,58 @@ namespace LorlaRel.Tests
 		}
 	}
 
+	/// <summary>A driver row whose 16-bit integer column holds 300.</summary>
+	public class Int16Row : TDBXRow
+	{
+		public Int16Row(TDBXContext context) : base(context)
+		{
+			FGeneration = 0;
+		}
+
+		protected internal override void GetInt16(TDBXInt16Value DbxValue, ref short Value, ref LongBool IsNull)
+		{
+			Value = 300;
+			IsNull = false;
+		}
+	}
+
+	/// <summary>A reader over an Int16Row with a single 16-bit integer column.</summary>
+	public class Int16Reader : TDBXReader
+	{
+		public Int16Reader(TDBXContext context, TDBXRow row) : base(context, row, null)
+		{
+			TDBXValueType type = new TDBXValueType(context);
+			type.Name = "n";
+			type.DataType = TDBXDataTypes.Int16Type;
+			SetValues(new TDBXValue[] { TDBXValue.CreateValue(TDBXValue.ValueClass.ValueInstance, context, type, row, true) });
+		}
+
+		protected internal override bool DerivedNext()
+		{
+			return true;
+		}
+
+		protected internal override void DerivedClose()
+		{
+		}
+	}
+
 	public class DataFrameworkTests
 	{
+		[Fact]
+		public void ByteReaderGivesAnInt16ColumnItsNumberLowByteFirst()
+		{
+			TDBXContext context = new TDBXContext();
+			Int16Reader rows = new Int16Reader(context, new Int16Row(context));
+			rows.Next();
+			TDBXReaderByteReader reader = new TDBXReaderByteReader(context, rows);
+			byte[] buffer = new byte[2];
+			LongBool isNull = true;
+			reader.GetInt16(0, buffer, 0, ref isNull);
+			Assert.False(isNull);
+			Assert.Equal(new byte[] { 44, 1 }, buffer);
+		}
+
 		[Fact]
 		public void WideMemoWithAnOddByteCountReadsItsWholeCharacters()
 		{
