@@ -33,6 +33,12 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void TextBetweenTwoQuotedRunsIsKept()
+		{
+			Assert.Equal("x = '' and y = ''", Borland.Vcl.Units.SqlExpr.ReplaceQuotedTokens("x = 'a' and y = 'b'", 1, "'"));
+		}
+
+		[Fact]
 		public void ScopesWithoutTablesDoNotBeginWithAnOr()
 		{
 			Assert.Equal("1 = 2 or 1 = 4", Borland.Vcl.Units.SqlExpr.ScopesToString(TTableScopes.tsView | TTableScopes.tsSysTable));

@@ -334,6 +334,7 @@ namespace Borland.Vcl.Units {
 						token = Borland.Delphi.Units.System.CopyStringPart(rest, 1, rest == null ? 0 : rest.Length);
 					} else {
 						token = Borland.Delphi.Units.System.CopyStringPart(rest, 1, end - 1);
+						rest = Borland.Delphi.Units.System.CopyStringPart(rest, end + 1, (rest == null ? 0 : rest.Length) - end);
 					}
 					sql = SysUtils.StringReplace(sql, token, "", 0);
 					start = FindQuote(rest, inQuote, quote, false);
