@@ -995,6 +995,7 @@ namespace LorlaRel.NDK
             object result;
             int i ;
             result = Borland.Vcl.Units.Variants.Null(  ) ;
+            GeomVariant = result ;
             GeomVarFlag = true ;
             if ( Cursors[_cursor].GeomField == null )
             {
