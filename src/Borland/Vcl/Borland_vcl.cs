@@ -286,7 +286,7 @@ namespace Borland.Vcl {
         
         [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
-        int GetDefaultSearchGUID([Out()] [MarshalAs(UnmanagedType.LPStruct)] System.Guid pguid);
+        int GetDefaultSearchGUID(out System.Guid pguid);
         
         [MethodImplAttribute(MethodImplOptions.PreserveSig)]
         [return: HRESULT()]
