@@ -261,7 +261,7 @@ namespace Borland.Vcl.Units {
 				Ptr=Interop.NativeMethods.GlobalLock(DeviceNames);
 				try {
 					Marshal.StructureToPtr(Dev , Ptr, false);
-					Ptr=(System.IntPtr)((int)Ptr+Marshal.SizeOf(typeof(tagDEVNAMES)));
+					Ptr=new System.IntPtr(Ptr.ToInt64()+Marshal.SizeOf(typeof(tagDEVNAMES)));
 					Marshal.Copy(ByteArray,0,Ptr,Offset1);
 				}
 				finally {
@@ -306,13 +306,13 @@ namespace Borland.Vcl.Units {
 					var Dev=(tagDEVNAMES)Marshal.PtrToStructure(Ptr2,typeof(tagDEVNAMES));
 					// Each offset is in characters from the block start, so it is scaled by the
 					// character size before the base address is added.
-					var Offset=(Dev.wDriverOffset*Marshal.SystemDefaultCharSize)+(int)Ptr2;
+					var Offset=(Dev.wDriverOffset*Marshal.SystemDefaultCharSize)+(long)Ptr2;
 					Ptr=new System.IntPtr(Offset);
 					DriverName=Marshal.PtrToStringAuto(Ptr);
-					Offset=(Dev.wDeviceOffset*Marshal.SystemDefaultCharSize)+(int)Ptr2;
+					Offset=(Dev.wDeviceOffset*Marshal.SystemDefaultCharSize)+(long)Ptr2;
 					Ptr=new System.IntPtr(Offset);
 					DeviceName=Marshal.PtrToStringAuto(Ptr);
-					Offset=(Dev.wOutputOffset*Marshal.SystemDefaultCharSize)+(int)Ptr2;
+					Offset=(Dev.wOutputOffset*Marshal.SystemDefaultCharSize)+(long)Ptr2;
 					Ptr=new System.IntPtr(Offset);
 					OutputName=Marshal.PtrToStringAuto(Ptr);
 				}
