@@ -304,6 +304,7 @@ namespace LorlaRel.NDK {
 				this.WidthEx.WriteToIni(_ini, @"WidthEx", defaults.WidthEx);
 				_ini.WriteColor(@"Color", this.Color, defaults.Color);
 				this.ColorEx.WriteToIni(_ini, @"ColorEx", defaults.ColorEx);
+				_ini.WriteBitmap(@"Bitmap", this.RestoreBitmap(), defaults.RestoreBitmap());
 				_ini.WritePattern(@"Pattern", this.Pattern, defaults.Pattern);
 				_ini.WriteSymbol(@"Symbol", this.Symbol, defaults.Symbol);
 				_ini.WriteInteger(@"SymbolGap", this.SymbolGap, defaults.SymbolGap);
@@ -313,6 +314,7 @@ namespace LorlaRel.NDK {
 				_ini.WriteInteger(@"OutlineWidth", this.OutlineWidth, defaults.OutlineWidth);
 				_ini.WriteColor(@"OutlineColor", this.OutlineColor, defaults.OutlineColor);
 				this.OutlineColorEx.WriteToIni(_ini, @"OutlineColorEx", defaults.OutlineColorEx);
+				_ini.WriteBitmap(@"OutlineBitmap", this.RestoreOutlineBitmap(), defaults.RestoreOutlineBitmap());
 				_ini.WritePattern(@"OutlinePattern", this.OutlinePattern, defaults.OutlinePattern);
 				_ini.WriteInteger(@"SmartSize", this.SmartSize, defaults.SmartSize);
 				_ini.WriteString(@"SmartSizeField", this.SmartSizeField, defaults.SmartSizeField);

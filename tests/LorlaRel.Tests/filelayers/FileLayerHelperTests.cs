@@ -115,6 +115,43 @@ namespace LorlaRel.Tests
 		}
 
 		[Fact]
+		public void LineBitmapsAreSavedToTheIniAndLoadedBack()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "lineini-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			try
+			{
+				string image = Path.Combine(dir, "fill.bmp");
+				using (System.Drawing.Bitmap b = new System.Drawing.Bitmap(4, 4))
+					b.Save(image, System.Drawing.Imaging.ImageFormat.Bmp);
+				DRAROVEL_Bitmap pattern = new DRAROVEL_Bitmap((System.Drawing.Image)null);
+				pattern.LoadFromFile(image);
+				// a second section, measured against the first; named colours throughout
+				DRAROVEL_LayerVector layer = new DRAROVEL_LayerVector();
+				layer.ParamsList.Add();
+				foreach (int i in new[] { 0, 1 })
+				{
+					((DRAROVEL_ParamsSectionVector)layer.ParamsList[i]).Line.Color = System.Drawing.Color.Red;
+					((DRAROVEL_ParamsSectionVector)layer.ParamsList[i]).Line.OutlineColor = System.Drawing.Color.Red;
+				}
+				DRAROVEL_ParamsLine saved = ((DRAROVEL_ParamsSectionVector)layer.ParamsList[1]).Line;
+				saved.AssignBitmap(pattern);
+				saved.AssignOutlineBitmap(pattern);
+				DRAROVEL_Ini ini = new DRAROVEL_Ini(null, Path.Combine(dir, "layer.ini"));
+				saved.SaveToIni(ini);
+
+				DRAROVEL_ParamsLine loaded = new DRAROVEL_ParamsSectionVector().Line;
+				loaded.LoadFromIni(ini);
+				Assert.Equal(image, loaded.RestoreBitmap().Path);
+				Assert.Equal(image, loaded.RestoreOutlineBitmap().Path);
+			}
+			finally
+			{
+				Directory.Delete(dir, true);
+			}
+		}
+
+		[Fact]
 		public void LayerWhoseNativeLibraryIsMissingFailsToOpen()
 		{
 			// the OGR layer goes to the library's folder, looks for it beside this module, then
