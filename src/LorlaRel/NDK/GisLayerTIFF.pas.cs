@@ -1199,13 +1199,7 @@ namespace LorlaRel.NDK {
 			else {
 				line = _linenr * DecimationFactor ;
 				int planeLineWidth = realLineWidth / 3 ;
-				int lineBytes ;
-				if ( is48BitsPerPixel ) {
-					lineBytes = planeLineWidth ;
-				}
-				else {
-					lineBytes = planeLineWidth ;
-				}
+				int lineBytes = planeLineWidth ;
 				int tilesPerPlane = TilesPerRow * TilesPerColumn ;
 				int firstTile ;
 				int tilesCount ;
